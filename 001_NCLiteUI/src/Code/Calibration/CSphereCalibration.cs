@@ -1,0 +1,85 @@
+using Garrolor.Software.NCGage.HelperLib;
+using Utilities;
+using Utilities.EventArgs;
+using NCLiteUI.resources;
+using Utility.NC.Metrology;
+using NCLiteCore;
+using NCLiteUI.Forms.Common;
+using NCLiteUI.Forms.Report;
+using NCLiteUI.Forms.Calibration;
+using NCLiteUI.Forms.Setup;
+using PluginMetrology;
+
+namespace NCLiteUI.Code.Calibration
+{
+    /// <summary>
+    /// Sphere-artifact version of the calibration check. It mirrors the ring version apart from the
+    /// command type, icon, tooltip, help anchor and find-center form.
+    /// </summary>
+    public class CSphereCalibration : CBaseCalibration
+    {
+        #region Constructor
+
+        public CSphereCalibration() : base()
+        {
+            m_cmdType = CommandType.DSPHERE;
+            m_calType = CalType.CHECKSphere;
+            m_calFindCenterIcon = ImageResource.IconResource.Measure_sphere_96;
+            m_calFindCenterTooltip = GlobalResource.StringRes.PCD_FIND_SPHERE_ARTIFACT;
+
+            m_helpContent = "start.htm#Sphere_Calibration";
+        }
+
+        protected override void FindCenterClick()
+        {
+            // The artifact search opens only when the rotary axes are at zero. Otherwise the user
+            // is told to move the rotary table and no form opens.
+            if( !IsRotAxisZero()) {
+                UpdateInternalGuideMsg(GlobalResource.StringRes.MSG_WRIST_CAL_MOVE_ROT_TABLE_FOR_SPHERE_TOOL);
+            } else {
+                baseCode pNextForm = new CFindSphereArtifact();
+                pNextForm.ShowForm(this);
+                this.OpenNewFormNotify(pNextForm);
+            }
+        }
+
+        /// <summary>
+        /// Returns false if the form is missing or invalid, or if the command parameter test fails.
+        /// At the measurement stage it also returns false when the rotary axes are not zero.
+        /// </summary>
+        protected override bool CheckValidation(CommandTestStage testStage)
+        {
+            bool bTest = true;
+            CommandTestFailure testState = CommandTestFailure.COMMAND_PASSTEST;
+
+            if ((m_frm != null) && (m_frm.ValidateInputs(true)))
+            {
+                // This only runs after the form inputs have validated, so m_command is not reached
+                // when m_frm is null.
+                if ((testState = m_command.TestParameters(testStage)) != CommandTestFailure.COMMAND_PASSTEST)
+                {
+                    UpdateInternalGuideMsg(Global.ReportParameterTestError(testState));
+                    bTest = false;
+                }
+                
+            }
+            else
+                bTest = false;
+
+            // Test Rot Axis Zero for non MillTurn - measurement only
+            if (testStage == CommandTestStage.MEASUREMENT)
+            {
+                // Runs even when an earlier check has failed, so the rotary-table message can
+                // replace the parameter error message.
+                if (!IsRotAxisZero())
+                {
+                    UpdateInternalGuideMsg(GlobalResource.StringRes.MSG_WRIST_CAL_MOVE_ROT_TABLE_FOR_SPHERE_TOOL);
+                    bTest = false;
+                }
+            }
+            return bTest;
+        }
+        #endregion
+
+    }
+}

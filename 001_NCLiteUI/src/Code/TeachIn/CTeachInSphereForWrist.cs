@@ -1,0 +1,56 @@
+using System;
+namespace NCLiteUI.Code.TeachIn
+{
+    using ImageResource;
+    using GlobalResource;
+    using NCLiteCore;
+    using NCLiteCore.Commands;
+    using Kinematics;
+    using NCLiteCore.Commands.Measurement;
+    using Utilities;
+    using Utility.NC.Metrology;
+    using Garrolor.SoftwarePD.Data;
+    using Garrolor.Software.NCGage.HelperLib;
+    using Garrolor.Software.NCGage.HelperLib.Constant;
+    using System.Windows;
+    using Global = NCLiteUI.Code.Global;
+    using GraphicHelpControl;
+
+
+    /// <summary>
+    /// Rotary-axis sphere finding whose result goes to wrist-head calibration instead of
+    /// rotary-table calibration.
+    /// </summary>
+    public class CTeachInSphereForWrist : CTeachInSphereTool
+    {
+
+        #region Constructor
+            /// <summary>
+            /// Constructor
+            /// </summary>           
+            public CTeachInSphereForWrist(CommandFeature ffcmd, MeasureFeature bf)
+                : base(ffcmd, bf)
+            {
+                m_helpContent = @"Start.htm#Find_Sphere_Artifact_for_Rotary_Axes_Cal";
+            }
+        #endregion
+
+        #region Virtual/Protected Function
+
+            /// <summary>
+            /// The parent window is shown first. The form values and the counter name are handed
+            /// over while this feature still exists, and only then does it close and return.
+            /// </summary>
+            protected override void AfterLearnCompleted()
+            {
+                m_currentFeature.ShowWindow(true);
+                String SelectCounter = GlobalConstParameters.CounterName;
+                (m_currentFeature as NCLiteUI.Code.Calibration.CWristHeadCalibration).UpdateSphereTool(
+                    (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_Center, (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_Vector, 
+                    (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_Diameter, (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_TableAngle, SelectCounter);
+                baseCode p = PressReturn();
+                OpenNewFormNotify(p);
+            }
+        #endregion
+    }
+}

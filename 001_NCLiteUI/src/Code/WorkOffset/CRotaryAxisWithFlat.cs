@@ -1,0 +1,177 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using NCLiteUI.Forms.WorkOffset;
+using NCLiteCore;
+using NCLiteCore.Commands;
+using NCLiteCore.Commands.SetWorkOffsetCommand;
+
+using Kinematics;
+
+using Utilities;
+using Utility.NC;
+using Utility.NC.Metrology;
+
+namespace NCLiteUI.Code.WorkOffset
+{
+    /// <summary>
+    /// Sets a rotary-axis angle work offset by probing a flat; uses command type
+    /// SETWORKINGOFFSET_HEXCONT.
+    /// </summary>
+    public class CRotaryAxisWithFlat : CSetWorkOffsetBase
+    {
+        public CRotaryAxisWithFlat()
+            : base()
+        {
+            m_cmdType = CommandType.SETWORKINGOFFSET_HEXCONT;
+            m_bValueMode = false;
+            m_helpContent = "start.htm#Set_Rotary_Axis_Angle_with_Flat";
+        }
+
+        #region IUserCommand Members
+
+        /// <summary>
+        /// for feature command.
+        /// </summary>
+        /// <param name="parent"></param>
+        public override void ShowForm(baseCode parent)
+        {
+            // Form values are set with NeedUpdateUI false; the angle offset starts at 0 and search
+            // and pre-hit come from the global settings.
+            if ((m_frm == null) || !m_frm.IsHandleCreated)
+            {
+                m_frm = new SetRotaryAxisWithFlat();
+                CreateFormEvent();
+            }
+            m_frm.Show();
+            m_frm.NeedUpdateUI = false;
+
+            (m_frm as SetRotaryAxisWithFlat).wkoListControl1.init_WorkOffset();
+
+            SetRotaryAxisWithFlat frmSetRotaryAxisWithFlat = m_frm as SetRotaryAxisWithFlat;
+            base.ShowForm(parent);
+            frmSetRotaryAxisWithFlat.OffsetAngle = 0.0;
+            GlobalManager gm = Core.GlobalManager;
+            frmSetRotaryAxisWithFlat.SearchDistance = gm.SearchAngleDistance;
+            frmSetRotaryAxisWithFlat.PrehitDistance = gm.PreHitAngle;
+
+            m_frm.NeedUpdateUI = true;
+
+            // The axis-change handler is attached before axes are loaded and the default set, so
+            // picking the default axis already reaches the command.
+            frmSetRotaryAxisWithFlat.TriggerRotaryAxisChanged = new ancestorForm.Invokingdelegate(RotaryAxisChanged);
+
+            List<AxisDef> listAxis;
+            GetAvailableAxes(out listAxis, false);
+
+            frmSetRotaryAxisWithFlat.LoadRotaryAxes(listAxis);
+            frmSetRotaryAxisWithFlat.SetDefaultAxis();
+            m_frm.ValidateInputs(true);
+        }
+
+        /// <summary>
+        /// A new axis is copied to the command, the buttons and work-offset type are refreshed, and
+        /// learning restarts unless the axis is NONE.
+        /// </summary>
+        private void RotaryAxisChanged()
+        {
+            CommandSetRotaryAxisFlat cmd = m_command as CommandSetRotaryAxisFlat;
+            SetRotaryAxisWithFlat frmSetRotaryAxisWithFlat = m_frm as SetRotaryAxisWithFlat;
+            if (cmd != null && frmSetRotaryAxisWithFlat != null)
+            {
+                cmd.TargetRotaryAxis = frmSetRotaryAxisWithFlat.RotaryAxis;
+                RefreshButtonLayout(false);
+                ChangeSetAngleWorkOffsetType(frmSetRotaryAxisWithFlat.RotaryAxis);
+                if (frmSetRotaryAxisWithFlat.RotaryAxis != AxisDef.NONE)
+                    m_command.StartLearn();
+            }
+        }
+
+        public override void FormLoaded()
+        {
+            base.FormLoaded();
+            m_frm.ValidateInputs(true);
+        }
+
+        public override void FeatureLearnStart()
+        {
+            CreateCommand(false);
+            m_command.StartLearn();
+        }
+
+        protected override void UpdateControlStatus()
+        {
+        }
+
+        protected override void SelectTargetWorkOffset()
+        {
+            (m_frm as SetRotaryAxisWithFlat).wkoListControl1.set_WorkOffset();
+        }
+
+        protected override void FindHelp()
+        {
+            ShowHelp();
+        }
+
+
+        /// <summary>
+        /// Axis and search range go to the command before the base update uses it.
+        /// </summary>
+        public override bool UpdateCommand(bool isPropertyOnly)
+        {
+            CommandSetRotaryAxisFlat cmd = m_command as CommandSetRotaryAxisFlat;
+            SetRotaryAxisWithFlat frmSetRotaryAxisWithFlat = m_frm as SetRotaryAxisWithFlat;
+            cmd.TargetRotaryAxis = frmSetRotaryAxisWithFlat.RotaryAxis;
+            cmd.SearchAngleRange = frmSetRotaryAxisWithFlat.SearchDistance;
+            base.UpdateCommand(isPropertyOnly);
+            return true;
+        }
+
+        /// <summary>
+        /// Only the first element carries the angle: written value is measured angle minus offset,
+        /// e.g. 30.0 - 0.5 gives 29.5.
+        /// </summary>
+        protected override void UpdateWorkOffset()
+        {
+            string workOffsetName = (m_frm as SetRotaryAxisWithFlat).wkoListControl1.workOffsetName;
+            double[] v = new double[3];
+            double[] offset = new double[3];
+            v[0] = (m_frm as SetRotaryAxisWithFlat).RotationAngle;
+            offset[0] = (m_frm as SetRotaryAxisWithFlat).OffsetAngle;
+
+            m_command.UpdateWorkOffset(workOffsetName, Global.pointSub(v, offset));
+        }
+        #endregion
+
+        public override Command CreateCommand(bool isInsertedCommand)
+        {
+            return CreateCommandWork(CommandType.SETWORKINGOFFSET_HEXCONT, isInsertedCommand);
+        }
+
+        protected override void updateDoneInfo()
+        {
+            m_frm.NeedUpdateUI = false;
+            this.GuideInfo = GlobalResource.StringRes.MSG_SELECT_WORKOFFSET_UPDATE;
+
+            (m_frm as SetRotaryAxisWithFlat).RotationAngle = (m_command as CommandSetRotaryAxisFlat).ActualAngle;
+
+            m_frm.NeedUpdateUI = true;
+        }
+
+        /// <summary>
+        /// The finished command is kept as the previous one and a fresh one starts learning at
+        /// once, so probing can repeat.
+        /// </summary>
+        protected override void AfterLearnCompleted()
+        {
+            m_preCommand = m_command;
+            FeatureLearnStart();
+            m_frm.ValidateInputs(true);
+        }
+
+        public override ancestorForm GetFormObject()
+        {
+            return m_frm;
+        }
+    }
+}

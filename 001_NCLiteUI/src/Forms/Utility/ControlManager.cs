@@ -1,0 +1,44 @@
+namespace NCLiteUI.Forms.Utility
+{
+    using NCLiteUI.Forms.CustomControl;
+    using System;
+    using System.Windows.Forms;
+
+    public static class ControlManager
+    {
+        /// <summary>
+        /// Sets PCDText on the UI thread; from another thread it marshals through parent and drops
+        /// the update if parent is disposed.
+        /// </summary>
+        public static void textControl(Control parent, PCDStarTextBox myControl, string txt)
+        {
+            if (myControl.InvokeRequired)
+            {
+                callback_PCDControl method = new callback_PCDControl(ControlManager.textControl);
+                if (!parent.IsDisposed)
+                {
+                    try
+                    {
+                        // Passes itself as the delegate so the same method runs again on the
+                        // owning thread and takes the else branch.
+                        parent.Invoke(method, new object[] { parent, myControl, txt });
+                    }
+                    catch (Exception exception)
+                    {
+                        // Failures during invoke are logged and swallowed so the worker thread
+                        // keeps running.
+                        Console.WriteLine("Annoying exception was caught: " + exception.Message);
+                        Garrolor.Software.NCGage.HelperLib.Bugout.CreateException(exception);
+                    }
+                }
+            }
+            else
+            {
+                myControl.PCDText = txt;
+            }
+        }
+        private delegate void callback_PCDControl(Control parent, PCDStarTextBox myControl, string txt);
+
+        private delegate void callback_PCDControlReadOnly(PCDStarTextBox myControl, bool bEnabled);
+    }
+}

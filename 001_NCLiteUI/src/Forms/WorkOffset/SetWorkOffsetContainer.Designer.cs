@@ -1,0 +1,6 @@
+namespace NCLiteUI.Forms.WorkOffset
+{
+    partial class SetWorkOffsetContainer
+    {
+    }
+}

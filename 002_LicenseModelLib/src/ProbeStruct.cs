@@ -1,0 +1,12 @@
+namespace LicenseModelLib
+{
+    public class ProbeStruct
+    {
+        #region Variable
+        // Setter
+        public string _ProbeManufacturer;
+        public string _ProbeModel;
+        public string _ProbeSerialNumber;
+        #endregion
+    }
+}

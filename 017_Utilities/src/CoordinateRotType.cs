@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable]
+    public enum CoordinateRotType
+    {
+        /// <summary>
+        /// None is 0, so an unset field means no coordinate rotation.
+        /// </summary>
+        None,
+        G68,
+        G68_2
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable]
+    public enum DiameterType
+    {
+        /// <summary>
+        /// Values are pinned, with ID as 0 and OD as 1, so default means ID.
+        /// </summary>
+        ID = 0,
+        OD = 1
+    }
+}

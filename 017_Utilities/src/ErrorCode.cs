@@ -1,0 +1,39 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    #region Enumeration
+    /// <span class="code-SummaryComment"><summary></span>
+    /// Machine Error Enum equal to  ErrorCode
+    /// <span class="code-SummaryComment"></summary></span>
+    public enum ErrorCode
+    {
+        /// <summary>
+        /// Zero is success and negatives are failures, while 1 means queued rather than done. Check
+        /// the sign, not equality with ok. Values from -17 to -74 are unused.
+        /// </summary>
+        adding_to_queue = 1
+        ,ok = 0
+        ,no_machine = -1	
+        ,parse_error = -2
+        ,busy =  -3
+        ,beyond_machine_limit = -4
+        ,load_configure_file_failed = -5
+        ,Failed_to_execute_command = -6
+        ,Failed_to_get_last_hit_position = -7
+        ,Failed_to_get_last_manual_point = -8
+	    ,interface_disconnected = -9
+        ,invalid_interfaceHandle = -10
+        ,reset_request = -11
+        ,stop_request = -12
+        ,machine_alarm = -13
+        ,wrist_angle_not_match = -14 
+        ,RotarySearch_Failed = -15
+        ,Failed_to_uploade_macro_program = -16
+        ,path_obstructed = -75
+        ,point_not_found = -76
+        ,out_multitouch_deviationRange = -77
+    }
+    #endregion
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable]
+    public enum FeatureFrameOriginType
+    {
+        /// <summary>
+        /// Part is 0 and is the default frame origin.
+        /// </summary>
+        Part,
+        RotatedWorkOffset
+
+    }
+}

@@ -1,0 +1,13 @@
+ 
+
+namespace Utilities
+{
+    public enum OffsetType
+    {
+        /// <summary>
+        /// machine is 0 and is the default.
+        /// </summary>
+        machine,
+        workOffset
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable]
+    public enum OutputFormat
+    {
+        /// <summary>
+        /// XML is 0 and is the default output format.
+        /// </summary>
+        XML,
+        CSV
+    }
+}

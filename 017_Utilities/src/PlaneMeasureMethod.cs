@@ -1,0 +1,22 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Enumeration list for the plane measurement methods, grid pattern and circular pattern
+    /// </summary>
+    [Serializable()]
+    public enum PlaneMeasureMethod
+    {
+        /// <summary>
+        /// Grid pattern used for the planes, points probed will be distributed in a grid pattern on the surface being measured
+        /// </summary>
+        GridPattern,
+        /// <summary>
+        /// Circular pattern used for the planes, points probed will be distributed in a circular patter on the surface being measured
+        /// </summary>
+        CircularPattern
+    };
+
+}

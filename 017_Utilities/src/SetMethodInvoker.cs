@@ -1,0 +1,7 @@
+namespace Utilities
+{
+    /// <summary>
+    /// Takes no arguments and returns nothing.
+    /// </summary>
+    public delegate void SetMethodInvoker();
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable()]
+    public enum SlaveState
+    { 
+        /// <summary>
+        /// NONE is -1, so the default 0 is START. States run START, EXECUTE, then DONE or ERROR.
+        /// </summary>
+        NONE = -1,
+        START = 0,
+        EXECUTE = 1,
+        DONE = 2,
+        ERROR = 3
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Utilities
+{
+    public static class SystemTime
+    {
+        public static Func<DateTime> Now = () => DateTime.Now;
+    }
+}

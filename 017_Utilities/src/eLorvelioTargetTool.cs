@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable]
+    public enum eLorvelioTargetTool
+    {
+        /// <summary>
+        /// LatheTool is 0 and is the default.
+        /// </summary>
+        LatheTool,
+        RotaryTool 
+    };
+}

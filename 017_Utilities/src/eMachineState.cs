@@ -1,0 +1,20 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Machine State.
+    /// </summary>
+    [Serializable]
+    public enum eMachineState
+    {
+        /// <summary>
+        /// offline is 0, so an unset state reads as offline.
+        /// </summary>
+        offline,
+        idle,
+        Running,
+        Alarm
+    };
+}

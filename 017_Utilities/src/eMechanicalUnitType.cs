@@ -1,0 +1,22 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Enum for Mechanical Unit Type
+    /// </summary>
+    [Serializable]
+    public enum eMechanicalUnitType
+    {
+        /// <summary>
+        /// Values are sparse: -1 unavailable, 0 no rotation, then 2, 12 and 21. Do not use them as
+        /// indexes.
+        /// </summary>
+        NotAvailable = -1,
+        NoRotationAxis = 0,
+        DualWrists = 2,
+        StackedTables = 12,
+        WristTable = 21
+    };
+}

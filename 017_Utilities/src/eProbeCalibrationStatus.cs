@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    [Serializable]
+    public enum eProbeCalibrationStatus
+    {
+       /// <summary>
+       /// No is 0, so default means not calibrated.
+       /// </summary>
+       No,
+       Yes
+    };
+}

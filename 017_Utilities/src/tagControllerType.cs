@@ -1,0 +1,66 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Utilities
+{
+    /// <summary>
+    /// * Obsolete *
+    /// Enumeration for the different controller types.
+    /// </summary>
+    [Serializable]
+    public enum tagControllerType
+    {
+        /// <summary>
+        /// Values are explicit from 0 to 46, with no gaps. lastcontrol is 45, and none at 46 comes
+        /// after it. Entries from one maker are not all contiguous; 27 to 29 follow the test entry
+        /// at 26. A range check against lastcontrol excludes none.
+        /// </summary>
+        generic = 0,
+        fanuc0im = 1,
+        fanuc15m = 2,
+        fanuc15m_24axes = 3,
+        fanuc15im = 4,
+        fanuc16im = 5,
+        fanuc18im = 6,
+        fanuc21im = 7,
+        fanuc30im = 8,
+        fanucTest = 9,
+        haas=10,
+        siemens810=11,
+        siemens840d=12,
+        siemens840di=13,
+        siemensTest=14,
+        acramatic950=15,
+        siemensA2100 = 16,
+        heidenhain = 17,
+        tosnuc888 = 18,
+        lorvelioMachiningCenterThinc = 19,
+        lorvelioRemote = 20,
+        lorvelioVTMThinc = 21,
+        lorvelioMultusOSP = 22,
+        lorvelioMultusThinc = 23,
+        lorvelioVTMOSP = 24,
+        lorvelioMachineCenter = 25,
+        lorvelioTest = 26,
+	    fanuc31im = 27,
+        fanuc32im = 28,
+        fanuc31it = 29,
+        pelvavel = 30,
+        pelvavelDemo = 31,
+        pelvavelSmoothMachiningCenter = 32,
+        pelvavelMATRIXMachiningCenter = 33,
+        pelvavelSmoothMultiTasking = 34,
+        pelvavelMATRIXMultiTasking = 35,
+        pelvavelSMART = 36,
+        pelvavelSmoothMachiningCenterVTC = 37,
+        mitsubishiM700 = 38,
+        mitsubishiM730 = 39,
+        mitsubishiM750 = 40,
+        mitsubishi730bm=41,
+        mitsubishi750bm=42,
+        selvotroDemo = 43,
+        selvotroProfessionalSeries = 44,
+        lastcontrol = 45,
+        none = 46
+    };
+}
