@@ -78,7 +78,6 @@ namespace NCLiteUI
             m_global = new Global();
             Global.MainHandle = Handle;
             Global.Init_CounterManager();
-            Global.Init_NCClient();
             RegUtility.SetMainFormHandle((int)Handle);
             // A second instance brings this window to the front through this key.
             KeyAccess.SetProductValueData(ConstantKey.ValueNameEnum.NCGAGERUN, Handle.ToString());
@@ -97,6 +96,8 @@ namespace NCLiteUI
             Application.AddMessageFilter(m_mouseHandler);
 
             m_menu = new MenuManager(this);
+            // After the menu's form manager, which registers the Pelvavel counter the NC client reads.
+            Global.Init_NCClient();
             // A minimize asked from another thread.
             m_menu.gNotifyMainFrame = new MenuManager.NotifyMainFrame(e =>
                 BeginInvoke(new Action(() => { WindowState = FormWindowState.Minimized; })));

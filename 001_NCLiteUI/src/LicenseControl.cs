@@ -806,8 +806,8 @@ namespace NCLiteUI
                 // Remaining uses are clamped at zero, so a counter above the allowance shows 0
                 // instead of a negative number. Example: allowance 5 and counter 7 gives 0.
                 int nLeftCounter = ((Global.TrialCountNumber - Global.TrialLicenseCounter) > 0) ? (Global.TrialCountNumber - Global.TrialLicenseCounter) : 0;
-                m_licenseInformation += string.Format(GlobalResource.StringRes.LIC_FMT_LEFT_TIMES, nLeftCounter) + "\n";
-                NCGUtility.InfoManager.AddInformation(GlobalResource.StringRes.LIC_FMT_LEFT_TIMES, nLeftCounter);
+                m_licenseInformation += string.Format(GlobalResource.StringRes.LIC_FMT_LEFT_TIMES, Global.TrialCountNumber, nLeftCounter) + "\n";
+                NCGUtility.InfoManager.AddInformation(GlobalResource.StringRes.LIC_FMT_LEFT_TIMES, Global.TrialCountNumber, nLeftCounter);
 
                 if (Global.TrialLicenseCounter >= Global.TrialCountNumber)
                 {

@@ -253,8 +253,8 @@ namespace LicenseModelLib
                     int leftTimes = (licData._allowedTimes - _memSysObj._LicTrialCounter) > 0
                                         ? (licData._allowedTimes - _memSysObj._LicTrialCounter)
                                         : 0;
-                    allinfo += String.Format(StringRes.LIC_FMT_LEFT_TIMES, leftTimes) + "\n";
-                    InformationManager.Instance.AddInformation(StringRes.LIC_FMT_LEFT_TIMES, leftTimes);
+                    allinfo += String.Format(StringRes.LIC_FMT_LEFT_TIMES, licData._allowedTimes, leftTimes) + "\n";
+                    InformationManager.Instance.AddInformation(StringRes.LIC_FMT_LEFT_TIMES, licData._allowedTimes, leftTimes);
                     // A newly imported trial license starts counting from zero.
                     if (bLicUpdated)
                     {

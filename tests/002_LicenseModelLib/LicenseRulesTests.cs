@@ -5,6 +5,7 @@ using System.Xml;
 using Garrolor.Software.NCGage.HelperLib;
 using GlobalResource;
 using LicenseModelLib;
+using Utility.NC.Metrology;
 using Xunit;
 
 namespace Tests
@@ -14,6 +15,7 @@ namespace Tests
     // last run are refused, and a refusal drops the licence to the basic pack. No key is made: the
     // tests start from the 90-day demo set-up and the system file that the licence model writes.
     // (A licence file for another PC is refused by its WMI fingerprint, which Mono doesn't read.)
+    // The screens enable a function when the licence's pack and categories hold it.
     public class LicenseRulesTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "ncg-licence-" + Guid.NewGuid().ToString("N"));
@@ -44,6 +46,26 @@ namespace Tests
             Assert.False(LicenseModel.ValidateMachineNumber("NCG-THIS-MACHINE", out errMsg));
             Assert.Equal(StringRes.MSG_LIC_CODE_INVALID, errMsg);
             Assert.Equal(LicensePack.BasicPack, LicenseModel.LicMgrObj.LicenseData._LicenseLevel);
+        }
+
+        [Fact]
+        public void AFunctionIsEnabledOnlyWhileTheLicenceHoldsIt()
+        {
+            // The function list as the program defines it at start, the licence state from the demo.
+            LicenseCategory.Instance.DefineFunctionLevel();
+            LicenseModel.ResetLicensing();
+            Assert.True(LicenseCategory.Instance.FunctionEnabled(eNCGFunctions.eExecuteAll));
+            Assert.True(LicenseCategory.Instance.FunctionEnabled(eNCGFunctions.eSetRotMidPlane));
+
+            // A refused key code drops the licence to the basic pack, which holds no category.
+            LicenseModel.LicMgrObj.BindingSerialNumber = "BCDEFGHJKL";
+            LicenseModel.LicMgrObj.LicensingRandomValue = 3;
+            string errMsg;
+            Assert.False(LicenseModel.ValidateMachineNumber("NCG-THIS-MACHINE", out errMsg));
+            LicenseModel.ResetLicensing();
+            Assert.True(LicenseCategory.Instance.FunctionEnabled(eNCGFunctions.eExecuteAll));
+            Assert.False(LicenseCategory.Instance.FunctionEnabled(eNCGFunctions.eSetRotMidPlane));
+            Assert.False(LicenseCategory.Instance.FunctionEnabled(eNCGFunctions.eAdvancedFormality));
         }
 
         [Fact]

@@ -31,6 +31,15 @@ namespace Tests
         }
 
         [Fact]
+        public void TextsThatCallersFormatKeepTheirValues()
+        {
+            // What the information manager shows after a run: the program and time, the files saved.
+            Assert.Equal("Program PART-7 executed on 09:30", string.Format(StringRes.MSG_PROGRAM_EXECUTED_ON_DATETIME, "PART-7", "09:30"));
+            Assert.Contains("PART-7.rtf", string.Format(StringRes.MSG_REPORT_AUTO_SAVED_PATH, "PART-7.rtf"));
+            Assert.Contains("PART-7.dfq", string.Format(StringRes.MSG_STAT_AUTO_SAVE_PATH, "PART-7.dfq"));
+        }
+
+        [Fact]
         public void DefaultCalibrationDataPassesItsSchemaAndMakesTheFirstEntry()
         {
             // The engine starts a new rotary-table or wrist calibration from the built-in default data.

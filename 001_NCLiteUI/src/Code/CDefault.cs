@@ -608,9 +608,9 @@ namespace NCLiteUI.Code
                 return eEventType.eNone;
             }
 
-            // Events are not unsubscribed here, unlike most other buttons, so the supervisor
-            // events stay hooked while calibration is open.
             Destroy();
+
+            UnsubscribeEvents();
 
             m_calibration = new Calibration.CalibrationMenu();
             m_calibration.ShowForm(this);
@@ -689,6 +689,8 @@ namespace NCLiteUI.Code
             }
 
             Destroy();
+
+            UnsubscribeEvents();
 
             m_workoffsetMenu = new Code.WorkOffset.CWorkOffsetMenu();
             m_workoffsetMenu.ShowForm(this);

@@ -41,7 +41,7 @@ namespace MvvmBase.Ioc
         }
 
         /// <summary>
-        /// Throws InvalidOperationException for a type that is not registered.
+        /// Gives null (the type's default) for a type that is not registered.
         /// </summary>
         public TClass GetInstance<TClass>()
         {
@@ -52,7 +52,7 @@ namespace MvvmBase.Ioc
                 {
                     Func<object> factory;
                     if (!_factories.TryGetValue(typeof(TClass), out factory))
-                        throw new InvalidOperationException(typeof(TClass).FullName + " is not registered.");
+                        return default(TClass);
                     _instances[typeof(TClass)] = instance = factory();
                 }
                 return (TClass)instance;
