@@ -228,7 +228,7 @@ namespace NCLiteUI.Code
                             case CommandStatus.Failed:
                                 message = StringRes.MSG_FAILED_TO_MEASURE + arg.CommandText;
                                 break;
-                            case CommandStatus.Executing:
+                            case CommandStatus.Measuring:
                                 message = StringRes.MSG_MEASURING + arg.CommandText;
                                 break;
                             case CommandStatus.Pending:

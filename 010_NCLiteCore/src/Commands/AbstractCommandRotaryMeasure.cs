@@ -366,7 +366,7 @@ namespace NCLiteCore.Commands
         public override bool Learn(int step)
         {
             m_learningStep = step;
-            m_status = CommandStatus.EXECUTING;
+            m_status = CommandStatus.Learning;
 
             double endAngle;
 
@@ -720,7 +720,7 @@ namespace NCLiteCore.Commands
                 pass = true;
             }
 
-            if (m_status == CommandStatus.EXECUTING)
+            if (m_status == CommandStatus.Learning)
             {
                 if (!pass)
                     m_status = CommandStatus.ERR;

@@ -786,7 +786,7 @@ namespace NCLiteCore.Commands
 					if (m_measMode == MeasurementMode.LEARN_AND_MEASURE) 
 					{
 						this.BuildExecutionQueue(true, false);
-						m_status = CommandStatus.LEARNED; // Then executing queue
+						m_status = CommandStatus.Measuring; // Then executing queue
 					}
 					else 
 					{
@@ -919,7 +919,7 @@ namespace NCLiteCore.Commands
 				tag = this.CreateSuspendRequest();
 			}
 			m_executeManager.Execute(firstTag, tag);
-			m_status = CommandStatus.LEARNED;
+			m_status = CommandStatus.Measuring;
 			return true;
 		}
 		//----------------------------------------------------
@@ -1041,7 +1041,7 @@ namespace NCLiteCore.Commands
 			}
 			//Finish top center point
 			EndMove(measurePoint, ref tag);
-			m_status = CommandStatus.LEARNED;
+			m_status = CommandStatus.Measuring;
 			if (suspendAfter) 
 			{
 				tag = this.CreateSuspendRequest();

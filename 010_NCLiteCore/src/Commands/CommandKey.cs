@@ -409,7 +409,7 @@ namespace NCLiteCore.Commands
                     }
                     else
                     {
-                        m_status = CommandStatus.Pending;
+                        m_status = CommandStatus.Done;
                     }
                 }
             }
@@ -423,7 +423,7 @@ namespace NCLiteCore.Commands
                     {
                         BackToActualCenterAngle();
                     }
-                    m_status = CommandStatus.Pending;
+                    m_status = CommandStatus.Done;
                 }
             }
 
@@ -517,7 +517,7 @@ namespace NCLiteCore.Commands
                 m_status = CommandStatus.Executing;
             else
             {
-                m_status = CommandStatus.Learning;
+                m_status = CommandStatus.Measuring;
             }
 
 			start[2] = GetClearanceHeightInFeatureCoord();

@@ -173,7 +173,7 @@ namespace NCLiteUI.Code.FindSphereTool
                         searchButtonBy(eButtonNames.Cancel.ToString()).Enabled = true;
                         this.EnableButton(eButtonNames.Return.ToString(), false);
                     }
-                    if (comm != null && comm.Status == CommandStatus.Executing)
+                    if (comm != null && comm.Status == CommandStatus.Measuring)
                     {
                         searchButtonBy(eButtonNames.RemovePoint.ToString()).Enabled = false;
                         searchButtonBy(eButtonNames.ReadPoint.ToString()).Enabled = false;
@@ -183,7 +183,7 @@ namespace NCLiteUI.Code.FindSphereTool
 
                     // While parameters are invalid, the guide text set by input validation is left
                     // in place.
-                    if (m_frm.IsParametersReady && !comm.IsLearnCompleted && !(comm.Status == CommandStatus.Executing))
+                    if (m_frm.IsParametersReady && !comm.IsLearnCompleted && !(comm.Status == CommandStatus.Measuring))
                         this.GuideInfo = comm.GuideMessage;
                     // Any pending point or cancellable step locks Return and the form inputs, so
                     // partial data cannot be abandoned by accident.

@@ -403,7 +403,7 @@ namespace NCLiteUI.Code.TeachIn
                         searchButtonBy(eButtonNames.Cancel.ToString()).Enabled = true;
                         this.EnableButton(eButtonNames.Return.ToString(), false);
                     }
-                    else if (comm != null && comm.Status == CommandStatus.Executing)
+                    else if (comm != null && comm.Status == CommandStatus.Measuring)
                     {
                         if (searchButtonBy(eButtonNames.WorkFace.ToString()) != null)
                             searchButtonBy(eButtonNames.WorkFace.ToString()).Enabled = false;
@@ -415,7 +415,7 @@ namespace NCLiteUI.Code.TeachIn
 
                     // Once learning is done or the command is executing, the guide asks the
                     // operator to accept the values.
-                    if (!comm.IsLearnCompleted && !(comm.Status == CommandStatus.Executing))
+                    if (!comm.IsLearnCompleted && !(comm.Status == CommandStatus.Measuring))
                         GuideInfo = comm.GuideMessage;
                     else
                         GuideInfo = GlobalResource.StringRes.MSG_ACCEPT_VALUES;

@@ -659,7 +659,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
             {
                 lastMoveReq = CreateSuspendRequest();
             }
-            ExecuteQueue(firstExecReq, lastMoveReq, CommandStatus.Learning, true);
+            ExecuteQueue(firstExecReq, lastMoveReq, CommandStatus.Measuring, true);
             return true;
         }
 

@@ -208,7 +208,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
         {
             Boolean ok = false;
 
-            if (m_status == CommandStatus.Completed)
+            if (m_status == CommandStatus.Measuring)
             {
                 // A completed run must have filled the buffer for every sphere. Otherwise the fit
                 // is not tried. With the defaults this means 4 positions times 5 points, which is
@@ -596,7 +596,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
             m_numPointsInBuffer = 0;
             m_pointBuffer.Reset();
             m_status = CommandStatus.Completed;
-            ExecuteQueue(executePointTableFirstMove, executePointTableLastMove, CommandStatus.Completed, true);
+            ExecuteQueue(executePointTableFirstMove, executePointTableLastMove, CommandStatus.Measuring, true);
             return true;
         }
 

@@ -215,7 +215,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
 
    BuildExecutionQueue(suspendOnComplete,calcFindingOffset);
 
-   m_status=CommandStatus.Done;
+   m_status=CommandStatus.Learning;
    // update UI
    TriggerUI();
    return true;
@@ -278,7 +278,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
     m_useClearancePlane = false;
     BuildExecutionQueue( suspendOnComplete, calcFindingOffset );
 
-    m_status = CommandStatus.Done;
+    m_status = CommandStatus.Learning;
     // update UI
     TriggerUI();
 
@@ -716,7 +716,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
    m_currentLearnPoint = -1;
    if ( suspendAfter )
     nextMove = CreateSuspendRequest( );
-   ExecuteQueue( firstMove , nextMove , CommandStatus.Executed , true );
+   ExecuteQueue( firstMove , nextMove , CommandStatus.Measuring , true );
 
    return true;
   }
