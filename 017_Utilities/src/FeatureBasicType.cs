@@ -22,22 +22,22 @@ namespace Utilities
         /// Feature type for all the line features, such as lines, slots, cylinders, etc.
         /// </summary>
         Line_Type = 1,
-        [XmlIgnore] POINT_FEATURE = Point_Type,
-        [XmlIgnore] POINT = Point_Type,
-        [XmlIgnore] ePoint = Point_Type,
-        [XmlIgnore] Point = Point_Type,
+        fsVECTOR = Line_Type,
+        CF = Line_Type,
+        FEAT_1D = Line_Type,
+        STATUS = Line_Type,
         /// <summary>
         /// Feature type for all the point features
         /// </summary>
         Point_Type = 2,
-        RF,
-        fsVECTOR,
-        FEAT_2D,
-        FEAT_1D,
-        CONSTRUCT,
-        STATUS,
-        CF,
-        CE_2DFEATURE,
-        fsCIRCLE
+        POINT_FEATURE = Point_Type,
+        POINT = Point_Type,
+        ePoint = Point_Type,
+        Point = Point_Type,
+        fsCIRCLE = Point_Type,
+        RF = Point_Type,
+        FEAT_2D = Point_Type,
+        CONSTRUCT = Point_Type,
+        CE_2DFEATURE = Point_Type
     }
 }

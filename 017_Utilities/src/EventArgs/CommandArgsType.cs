@@ -9,33 +9,37 @@ namespace Utilities.EventArgs
     [Serializable]
     public enum CommandArgsType
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // None: a plain refresh that carries no learned values (Command.TriggerUI).
+        [XmlIgnore] CLICK = None,
+        [XmlIgnore] eTriggerPoint = None,
         /// <summary>
         /// None is 0, so an unset event type means no command.
         /// </summary>
-        None,
-        UpdateInput,
-        ManualTrigger,
-        UpdateValidAxes,
-        FeatureComputed,
-        ACQUIRE_CURRENT_POINT,
-        eArgsLearning,
-        LocatePosition,
-        kGetManualPoint,
-        ePointMeasured,
-        ePointStatus,
-        AxesChanged,
-        TrailUpdate,
-        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
-        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
-        [XmlIgnore] eTriggerPoint = TriggerPoint,
-        TriggerPoint = 13,
-        eManualTriggerPoint,
-        eTriggerPointAxes_Feature,
-        eCommand_Add_Point,
-        LEARN_DONE,
-        SetMachineRec,
-        RESET_BUTTON,
-        Learn_Compute_Clearance_Check,
-        CLICK
+        None = 0,
+        // UpdateInput: the command learned values that the screen copies into its inputs.
+        [XmlIgnore] FeatureComputed = UpdateInput,
+        [XmlIgnore] AxesChanged = UpdateInput,
+        [XmlIgnore] TrailUpdate = UpdateInput,
+        [XmlIgnore] Learn_Compute_Clearance_Check = UpdateInput,
+        [XmlIgnore] RESET_BUTTON = UpdateInput,
+        [XmlIgnore] SetMachineRec = UpdateInput,
+        [XmlIgnore] LEARN_DONE = UpdateInput,
+        [XmlIgnore] eCommand_Add_Point = UpdateInput,
+        UpdateInput = 1,
+        eArgsLearning = UpdateInput,
+        TriggerPoint = UpdateInput,
+        ePointStatus = UpdateInput,
+        ACQUIRE_CURRENT_POINT = UpdateInput,
+        ePointMeasured = UpdateInput,
+        // ManualTrigger: a manual point came in, or was refused.
+        ManualTrigger = 2,
+        kGetManualPoint = ManualTrigger,
+        eManualTriggerPoint = ManualTrigger,
+        // UpdateValidAxes: the probe direction changed, so the screen shows the axes it allows.
+        UpdateValidAxes = 3,
+        LocatePosition = UpdateValidAxes,
+        eTriggerPointAxes_Feature = UpdateValidAxes
     }
 }

@@ -95,7 +95,7 @@ namespace NCLiteUI.Forms.CustomControl
                 for (int i = 0; i < prog.CommandsCount; ++i)
                 {
                     Command cmd = prog.GetCommand(i);
-                    if (cmd.BasicType != FeatureBasicType.None && cmd.BasicType != FeatureBasicType.STATUS)
+                    if (cmd.BasicType != FeatureBasicType.None)
                         names.Add(cmd.DisplayName);
                 }
             }
