@@ -13,12 +13,12 @@ namespace Utilities
         /// completed is 0, so a default status reads as completed, not pending.
         /// </summary>
         completed = 0,
+        Start = completed,
         executing,
-        [XmlIgnore] ExecuteStatus_Pending = pending,
         pending = 2,
+        ExecuteStatus_Pending = pending,
         error,
         ready,
-        dataReturned,
-        Start
+        dataReturned
     };
 }

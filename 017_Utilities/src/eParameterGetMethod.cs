@@ -12,22 +12,25 @@ namespace Utilities
     [Serializable]
     public enum eParameterGetMethod
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // Learn: the feature is measured; Input: the values on the screen are used.
+        [XmlIgnore] MeasureNew = Learn,
+        [XmlIgnore] eNormal = Learn,
         /// <summary>
         /// Learn is 0, so the default source is Learn.
         /// </summary>
-        Learn,
-        Input,
-        MeasureNew,
-        eManual,
-        eUseValueShownOnCOntrol,
-        UseExistingStored,
-        eNormal,
-        eUseValue,
-        eCollectCommandandMotionData,
-        eUseValuesShowinOnScreen,
-        GET_FROM_LEARN,
-        UsingValue,
-        LearnUsingValues,
-        MethodSTM
+        Learn = 0,
+        eCollectCommandandMotionData = Learn,
+        eManual = Learn,
+        [XmlIgnore] UseExistingStored = Input,
+        Input = 1,
+        eUseValue = Input,
+        eUseValuesShowinOnScreen = Input,
+        eUseValueShownOnCOntrol = Input,
+        LearnUsingValues = Input,
+        MethodSTM = Input,
+        UsingValue = Input,
+        GET_FROM_LEARN = Input
     }
 }
