@@ -111,7 +111,10 @@ namespace NCLiteUI
     eYesNo = 1,
     eYesNoSave = 2,
     eNone = eNormal,
-    eFormButtonAutoTypeRun = 3,
+    /// <summary>
+    /// The probe selection screen leaves its keys as they are while its Yes/No query is up.
+    /// </summary>
+    eFormButtonAutoTypeRun = eYesNo,
   }
 
   public enum eButtonNames
@@ -259,6 +262,18 @@ namespace NCLiteUI
 
   public enum eButtonType
   {
+    /// <summary>
+    /// Other names the controllers use for their action keys: each is placed as a common key,
+    /// a grouped key or the return key. They stand before and after the member they name in the
+    /// order that lets Enum.ToString give the member's own name (eCommon stands among them).
+    /// </summary>
+    eApplyChange = eCommon, eApply = eCommon, eStart = eCommon, eStartMeasure = eCommon,
+    eOK = eCommon, eOk = eCommon, eDefaultOk = eCommon, eCommon = 4, eAccepted = eCommon,
+    eAction = eCommon, eActive = eCommon, eAdd = eCommon, eChange = eCommon, eView = eCommon,
+    eOpen = eCommon, eExecuteCommand = eCommon, eCenter = eCommon, eCenterDown = eCommon,
+    eContinous = eCommon, eDebut = eCommon,
+    eGrouping = eGrouped, eGroupedWithMore = eGrouped,
+    eCustomReturn = eReturn,
     eHelp = 0,
     eExit = 1,
     eReturn = 2,
@@ -268,7 +283,7 @@ namespace NCLiteUI
     /// both.
     /// </summary>
     eSpecial = 2,
-    eCommon = 4,
+    eConfirm = eCommon,
     eYes = 5,
     eNo = 6,
     eSave = 7,
@@ -283,30 +298,22 @@ namespace NCLiteUI
     eSecondPage = 8,
     eThirdPage = 16,
     eGrouped = 32,
+    /// <summary>
+    /// Names MenuManager places by: eAll, the key on every page, at the group start of every page;
+    /// eQuit at the group start of the first page, as the setup key is placed on the first page
+    /// only; eStop, the left navigator, which like a hidden key takes no place among the keys
+    /// counted for the pages.
+    /// </summary>
+    eAll = eEveryPage,
     eEveryPage = 64,
     eHide = 128,
-    /// <summary>
-    /// Keys that MenuManager places itself: eAll at the group start of every page, eQuit at the
-    /// group start of the first page, eStop (the left navigator) at the group start of the second.
-    /// Their values share no bit with the page and group flags above, which are tested with &amp;.
-    /// </summary>
-    eAll = 256,
-    eQuit = 512,
-    eStop = 1024,
+    eStop = eHide,
+    eQuit = eSetup,
     eLeftNavigator = eStop,
-    /// <summary>
-    /// Other names the controllers use for their action keys: each is placed as a common key,
-    /// a grouped key or the return key.
-    /// </summary>
-    eApplyChange = eCommon, eApply = eCommon, eStart = eCommon, eStartMeasure = eCommon,
-    eOK = eCommon, eOk = eCommon, eDefaultOk = eCommon, eConfirm = eCommon, eAccepted = eCommon,
-    eAction = eCommon, eActive = eCommon, eAdd = eCommon, eChange = eCommon, eView = eCommon,
-    eOpen = eCommon, eExecuteCommand = eCommon, eCenter = eCommon, eCenterDown = eCommon,
-    eContinous = eCommon, eDebut = eCommon, eDouble = eCommon, eVariant = eCommon,
+    eDouble = eCommon, eVariant = eCommon,
     eFunctionKey = eCommon, eCtrlBack = eCommon, eWkfNext3 = eCommon, eWkfFunction = eCommon,
     eWkfMask = eCommon, eOutput = eCommon, eChangeScreen = eCommon,
-    eGrouping = eGrouped, eGroupedWithMore = eGrouped, eAutoRun = eGrouped,
-    eCustomReturn = eReturn,
+    eAutoRun = eGrouped,
   }
 
   public enum eCoords
@@ -338,9 +345,9 @@ namespace NCLiteUI
     eButtonChanged = 1,
     eTitleChanged = 2,
     /// <summary>
-    /// Both the keys and the title changed.
+    /// Both the keys and the title changed: no click returns it, so it stands on the keys changed.
     /// </summary>
-    eBoth = eButtonChanged | eTitleChanged,
+    eBoth = eButtonChanged,
   }
 
   public enum ePwdProtectedOP

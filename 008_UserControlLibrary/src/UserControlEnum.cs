@@ -63,12 +63,16 @@ namespace UserControlLibrary
 
     public enum SelectModelType 
     { 
-        Pocket, 
-        Web, 
-        Step,
-        Square,
-        Circle,
-        From2Points
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // The work-offset mid-point page lists Square, Circle and From2Points for the web, the
+        // pocket and the step (eSetMidPointShape names them the same way).
+        Pocket = 0, 
+        Circle = Pocket,
+        Web = 1, 
+        Square = Web,
+        Step = 2,
+        From2Points = Step
     }
 
     /// <summary>

@@ -10,19 +10,21 @@ namespace Utilities
     [Serializable()]
     public enum EditToggleMode
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // Regular/None and Multiple/CutMode are the edit screen's two selection modes, under which
+        // EditProgramRule.CheckCommandStatus marks a command valid.
+        [XmlIgnore] Regular = SingleSelect,
+        [XmlIgnore] None = SingleSelect,
         /// <summary>
         /// Only one sequence can be expand at a time 
         /// </summary>
-        SingleSelect,
+        SingleSelect = 0,
+        [XmlIgnore] Multiple = MultipleSelect,
         /// <summary>
         /// Multiple sequences can be expanded at at time
         /// </summary>
-        MultipleSelect,
-        None,
-        CutMode,
-
-        // Other spellings the callers use for the members above.
-        Regular = SingleSelect,
-        Multiple = MultipleSelect
+        MultipleSelect = 1,
+        CutMode = MultipleSelect
     }
 }

@@ -9,27 +9,29 @@ namespace Utilities
     [Serializable()]
     public enum ReportType
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // The whole program's report (ReportManager.BuildReportData) is the text report.
+        [XmlIgnore] Feature = eText,
+        [XmlIgnore] eFeature = eText,
+        [XmlIgnore] ReportView = eText,
+        [XmlIgnore] View = eText,
+        [XmlIgnore] Default = eText,
         /// <summary>
         /// Text type report
         /// </summary>
-        eText,
+        eText = 0,
         /// <summary>
         /// Grid type report
         /// </summary>
-        eGridText,
+        eGridText = 1,
+        // The report of the one command selected (ReportManager.BuildCommandData) is the single report.
+        [XmlIgnore] eBasic = eSingleText,
         /// <summary>
         /// Single type report
         /// </summary>
-        eSingleText,
-        ReportView,
-        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
-        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
-        [XmlIgnore] Feature = eFeature,
-        eFeature = 4,
-        CommandList,
-        PrimaryFeatureReport,
-        eBasic,
-        View,
-        Default
+        eSingleText = 2,
+        CommandList = eSingleText,
+        PrimaryFeatureReport = eSingleText
     };
 }

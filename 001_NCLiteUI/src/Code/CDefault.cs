@@ -467,7 +467,7 @@ namespace NCLiteUI.Code
                 return false;
             if ( co.Table1Status != eTableCalibrationStatus.NotExist && co.Table1Status == eTableCalibrationStatus.NotCalibrated )
                 return false;
-            if ( co.Table2Status != eTableCalibrationStatus.NotExist && co.Table1Status == eTableCalibrationStatus.Outdated )
+            if ( co.Table2Status != eTableCalibrationStatus.NotExist && co.Table2Status == eTableCalibrationStatus.Outdated )
                 return false;
             // With a sub-spindle, the rule depends on the saved spindle type: the head spindle
             // checks table 1 and any other type checks table 2.

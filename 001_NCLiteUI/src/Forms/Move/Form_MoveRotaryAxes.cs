@@ -386,8 +386,8 @@ namespace NCLiteUI.Forms.Move
             for (int iAxesIndex = 0; iAxesIndex < axesList.Count; iAxesIndex++)
             {
                 RotaryAxisData data = axesList[iAxesIndex];
-                // Axis enum values are mapped to slots by their offset from B_Axis, so B maps to
-                // slot 0; an axis name further than two steps from B_Axis would index past the
+                // Axis enum values are mapped to slots by their offset from B_Axis (the A axis), so
+                // A, B and C take slots 0 to 2; any other axis name would index outside the
                 // three-element flag array.
                 m_axesEnable[(int)(data.AxisName - MachineAxesEnum.B_Axis)] = true;
 
