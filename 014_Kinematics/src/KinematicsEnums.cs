@@ -210,6 +210,8 @@ namespace Kinematics
         PrimaryAxis = 0,
         MainSpindle = 1,
         SubSpindle = 2,
+        US = SubSpindle,
+        Connect = SubSpindle,
         UpperTurret = 3,
         [XmlIgnore] LOWER_TURRET = LowerTurret,
         LowerTurret = 4,
@@ -219,20 +221,18 @@ namespace Kinematics
         PCH = 6,
         AuxiliaryAxis = 7,
         [XmlIgnore] None = Unknown,
-        [XmlIgnore] eNot = Unknown,
-        [XmlIgnore] MCConnectionNone = Unknown,
         Unknown = 8,
+        eNot = Unknown,
+        MCConnectionNone = Unknown,
         [XmlIgnore] PART = Part,
         Part = 9,
-        Machine = 10,
-        US = 11,
+        [XmlIgnore] Machine = BOTH,
         BOTH = 12,
         MCConnectionHead = 13,
         Grouped1 = 14,
         ProbeRotary = 15,
         AntPos = 16,
         Carriage = 17,
-        Connect = 18,
         MCConnectionWyzd = 19,
         OPTIONAL = 20,
         REG_OPTION = 21,
@@ -312,16 +312,23 @@ namespace Kinematics
     }
 
     /// <summary>
-    /// Where the pivot of a rotary axis is taken.
+    /// Where the pivot of a rotary axis is taken: the wrist centre, or the wrist zero from which the
+    /// engine adds the pivot offset (PIVOT_TYPE). The config tool's choices (TableRotPivot,
+    /// PivotOnly, Lorvelio's Screwy) are those two. arcBall and sphere are its fallbacks.
+    /// Each value has one main name, set to the number; the other names are aliases of it. Aliases are
+    /// left out of XML serialization (XmlIgnore), so XmlSerializer writes the main name. Members stand
+    /// in ascending order (negative values last, as the runtime compares them unsigned), and each main
+    /// name takes the place among its aliases that Enum.ToString's binary search reads, so ToString
+    /// gives the main name too: keep both when adding a member.
     /// </summary>
     public enum ePivotType
     {
+        [XmlIgnore] TableRotPivot = WristCenter,
         WristCenter = 0,
+        [XmlIgnore] PivotOnly = WristZero,
         WristZero = 1,
-        PIVOT_TYPE = 2,
-        PivotOnly = 3,
-        Screwy = 4,
-        TableRotPivot = 5,
+        PIVOT_TYPE = WristZero,
+        Screwy = WristZero,
         arcBall = 6,
         sphere = 7
     }

@@ -13,8 +13,8 @@ namespace Utilities
         /// Values are pinned to 0, 1 and 2 in rising severity.
         /// </summary>
         Okay = 0,
+        ExistVariableCheckOk = Okay,
         Warning = 1,
-        Error = 2,
-        ExistVariableCheckOk
+        Error = 2
     };
 }

@@ -179,11 +179,18 @@ namespace CtrlrInterface
         }
 
         /// <summary>
-        /// Loads the given file; a file of another vendor loads too, and its vendor is kept.
+        /// Loads the given file when it holds this controller vendor's settings; a file that is
+        /// missing, fails the schema or belongs to another vendor leaves this instance as it was
+        /// and gives MacroOrBinaryFileNotFound.
         /// </summary>
         public FailureReason LoadMachineDef(string fileName, eControlModel model)
         {
-            return Load(fileName);
+            MachineDef def = new MachineDef();
+            if (def.Load(fileName) != FailureReason.OK || def.CtrlrVendor != model)
+                return FailureReason.MacroOrBinaryFileNotFound;
+            def.CopyTo(this);
+            SavePath = def.SavePath;
+            return FailureReason.OK;
         }
 
         public void SaveMachineDef()

@@ -780,6 +780,7 @@ namespace NCGAGE_ConfigTool.BaseControl
             this.textBoxWithKB_Configpwd.TextEntryMode = KeyBoard.EntryMode.Text;
             this.textBoxWithKB_Configpwd.Wrap = false;
             this.textBoxWithKB_Configpwd.IsUsePwd = true;
+            this.textBoxWithKB_Configpwd.TextObject.TextChanged += new System.EventHandler(this.PWD_TextChangedEventHandler);
             this.textBoxWithKB_Configpwd.Name = "textBoxWithKB_Configpwd";
             this.textBoxWithKB_Configpwd.TabIndex = 31;
             // 
@@ -801,6 +802,7 @@ namespace NCGAGE_ConfigTool.BaseControl
             this.textBoxWithKB_NCG.TextEntryMode = KeyBoard.EntryMode.Text;
             this.textBoxWithKB_NCG.Wrap = false;
             this.textBoxWithKB_NCG.IsUsePwd = true;
+            this.textBoxWithKB_NCG.TextObject.TextChanged += new System.EventHandler(this.PWD_TextChangedEventHandler);
             this.textBoxWithKB_NCG.Name = "textBoxWithKB_NCG";
             this.textBoxWithKB_NCG.TabIndex = 33;
             // 

@@ -38,6 +38,7 @@ namespace NCGAGE_ConfigTool.FanucControl
         {
             base.SetDefaultValues();
             MachineName = "Fanuc";
+            OutputFileName = "FanucMonitor.cnc";
         }
 
         /// <summary>

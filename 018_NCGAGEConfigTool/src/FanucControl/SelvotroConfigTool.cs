@@ -26,6 +26,7 @@ namespace NCGAGE_ConfigTool.FanucControl
         {
             base.SetDefaultValues();
             MachineName = "Selvotro";
+            OutputFileName = "SelvotroMonitor.cnc";
         }
 
         protected override bool ReadMachineEx(string ctrlname, eCommType commType,

@@ -26,7 +26,8 @@ namespace NCGAGE_ConfigTool.PelvavelControl
         }
 
         /// <summary>
-        /// The advanced page holds the file deletion settings that the Pelvavel edition applies.
+        /// The advanced page holds the file deletion settings and the NC collect switch that the
+        /// Pelvavel edition applies.
         /// </summary>
         protected override void CustomizedControls()
         {
@@ -40,6 +41,7 @@ namespace NCGAGE_ConfigTool.PelvavelControl
             MachineName = "Pelvavel";
             ControllerType = tagControllerType.ctrltypePelvavel;
             CommType = eCommType.commEthernet;
+            OutputFileName = "PelvavelMonitor.cnc";
         }
 
         /// <summary>
@@ -52,13 +54,21 @@ namespace NCGAGE_ConfigTool.PelvavelControl
             UseMacroVar = m_bPelvavelMacroVariablesForMachineMaker;
         }
 
+        /// <summary>
+        /// The NC collect switch of the advanced page is kept in the settings' PCD monitor block.
+        /// </summary>
         protected override bool LoadSettingsEx(MachineDef mdef)
         {
+            if (mdef.PCDMonitorSettings != null)
+                IsPCDCollectEnalbed = mdef.PCDMonitorSettings.EnablePCDMonitor;
             return true;
         }
 
         protected override void SaveSettingsEx(MachineDef mdef)
         {
+            if (mdef.PCDMonitorSettings == null)
+                mdef.PCDMonitorSettings = new PCDMonitorSettings();
+            mdef.PCDMonitorSettings.EnablePCDMonitor = IsPCDCollectEnalbed;
         }
 
         protected override void GenerateMacrosEx(TclInterpreter interp)
