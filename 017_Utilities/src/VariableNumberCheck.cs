@@ -9,11 +9,11 @@ namespace Utilities
     [Serializable]
     public enum VariableNumberCheck
     {
+        [XmlIgnore] ExistVariableCheckOk = Okay,
         /// <summary>
         /// Values are pinned to 0, 1 and 2 in rising severity.
         /// </summary>
         Okay = 0,
-        ExistVariableCheckOk = Okay,
         Warning = 1,
         Error = 2
     };

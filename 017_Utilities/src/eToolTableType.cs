@@ -6,22 +6,24 @@ namespace Utilities
     [Serializable]
     public enum eToolTableType
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // The EIA table is Cutter in NC collect requests, DiePack on the Pelvavel tool page and
+        // BASIC_TOOL in the tool update; the table with entries (eFanuc_30I) is the Mazatrol one.
+        [XmlIgnore] Cutter = EIAToolOffset,
+        [XmlIgnore] DiePack = EIAToolOffset,
         /// <summary>
         /// EIAToolOffset is 0 and is the default table type.
         /// </summary>
-        EIAToolOffset,
-        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
-        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        EIAToolOffset = 0,
+        BASIC_TOOL = EIAToolOffset,
         [XmlIgnore] Mazatrol = MazatrolToolData,
         MazatrolToolData = 1,
         MAZATROL_TOOL = MazatrolToolData,
-        Cutter,
-        DiePack,
+        eFanuc_30I = MazatrolToolData,
         LENGTH,
         Work,
         ToolSetup,
-        eFanuc_30I,
-        None,
-        BASIC_TOOL
+        None
     };
 }
