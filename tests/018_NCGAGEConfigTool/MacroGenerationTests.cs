@@ -32,9 +32,9 @@ namespace Tests
         // The settings as BaseConfigTool.GenerateMacros hands them to the rule script: X, Y, Z and a
         // B axis at offsets 1, 2, 3 and 5, no A or C axis (offset -1), and the Probe tab's macros
         // with the tool's own names in them.
-        private string Generate(string controller, string subFolder, string rules, string fileName, string[] macros)
+        private string Generate(string controller, string rules, string fileName, string[] macros)
         {
-            string folder = RuleFolder(controller) + subFolder;
+            string folder = RuleFolder(controller);
             m_interp.tclSetVar("tcl_library", folder);
             Assert.Equal(0, m_interp.InitInterpreter());
             string target = Path.Combine(m_dir, fileName);
@@ -82,7 +82,7 @@ namespace Tests
         [InlineData("selvotro")]
         public void FanucStyleRulesWriteTheMonitorWithEachAxisOwnVariables(string controller)
         {
-            string text = Generate(controller, "", controller + "Macro.tcl", "Monitor.cnc", new[] {
+            string text = Generate(controller, controller + "Macro.tcl", "Monitor.cnc", new[] {
                 "M19S<angle>",
                 "(ENABLE*PROBE)\nM83\nM99\n\n",
                 "(LOAD*PROBE)\nIF[#20 EQ 9998.]GOTO100\nT#20M06\nN100\n#[#31+8.]=#TOOLZ\n#[#5+3.]=0\nG65PSUBENABLEPROBE\nG65PSUBMOVETEST\nM99\n\n",
@@ -113,7 +113,7 @@ namespace Tests
         public void LorvelioRulesWriteTheMonitorAndSpindleProgramInTheControllerSyntax()
         {
             // "OSP P200M ThinC", the form's default model: its rules are in the controller folder.
-            string text = Generate("lorvelio", "", "lorvelioMacro.tcl", "LORVELIOMonitor.SSB", new[] {
+            string text = Generate("lorvelio", "lorvelioMacro.tcl", "LORVELIOMonitor.SSB", new[] {
                 "M19 RS=<angle>",
                 "(ENABLE*PROBE)\nCALL OO18\nRTS\n",
                 "(LOAD*PROBE)\nIF[LTN EQ 9998.]GOTO N100\nT=LTN M06\nN100\nVC[PADR+8.]=VTOFH[VTLCN]\nVC[IADR+3.]=0\nCALL OSUBENABLEPROBE\nRTS\n\n",
