@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using Kinematics;
 
 namespace CtrlrInterface
 {
@@ -43,6 +44,10 @@ namespace CtrlrInterface
         public List<VariableValue> Variables = new List<VariableValue>();
         public List<ToolOffsetValue> ToolOffsets = new List<ToolOffsetValue>();
         public int CurrentTool = 0;
+        /// <summary>The monitor program's pocket variable, apart from the tool in the spindle.</summary>
+        public int MonitorPocket = 0;
+        /// <summary>Degree index of each axis, in AxisLetters order (1: whole degrees); axes past its end read 0.</summary>
+        public int[] AxisDegreeIndex = new int[0];
         public int ToolCount = 200;
         public int ExtendedWorkOffsets = 48;
         public double AxisOffset = 0;
@@ -128,6 +133,27 @@ namespace CtrlrInterface
                 ToolOffsets.Add(new ToolOffsetValue { Table = table, Number = number, Type = type, Value = value });
             else
                 t.Value = value;
+        }
+
+        public int GetDegreeIndex(string letter)
+        {
+            int i = Array.IndexOf(AxisLetters, letter);
+            return i >= 0 && i < AxisDegreeIndex.Length ? AxisDegreeIndex[i] : 0;
+        }
+
+        /// <summary>The controller's letter of an axis; null for none.</summary>
+        public static string AxisLetter(MachineAxesEnum axis)
+        {
+            int i = (int)axis;
+            if (i >= 0 && i < 9)
+                return "XYZUVWABC".Substring(i, 1);
+            switch (axis)
+            {
+                case MachineAxesEnum.A_Tilt: return "A";
+                case MachineAxesEnum.B_Vect: return "B";
+                case MachineAxesEnum.C_Spin: return "C";
+            }
+            return null;
         }
 
         /// <summary>Active work offset plus the common shift, per axis.</summary>

@@ -91,11 +91,13 @@ namespace CtrlrInterface.DataReader
 
     public class LorvelioReader : BaseCtrlrInterface.BaseReader
     {
-        /// <summary>Rotary axes of the stand-in index in whole degrees (index 0).</summary>
+        /// <summary>The axis's degree index in the controller; false when the controller has no such axis.</summary>
         public bool ReadAxisDegreeIdx(string controller, MachineAxesEnum axis, out int degreeIndex)
         {
-            degreeIndex = 0;
-            return Array.IndexOf(ControllerState.Load().AxisLetters, axis.ToString()) >= 0;
+            ControllerState state = ControllerState.Load();
+            string letter = ControllerState.AxisLetter(axis);
+            degreeIndex = state.GetDegreeIndex(letter);
+            return Array.IndexOf(state.AxisLetters, letter) >= 0;
         }
     }
 }

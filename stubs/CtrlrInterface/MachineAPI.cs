@@ -17,6 +17,7 @@ using Utilities;
 using Utilities.CommandDef;
 using Utilities.EventArgs;
 using Utilities.MachineDefinition;
+using Utilities.Settings;
 using Utilities.SupportInterface;
 
 namespace CtrlrInterface
@@ -90,17 +91,23 @@ namespace CtrlrInterface
             return s_machineDef.Axes;
         }
 
+        /// <summary>Disconnects: the worker that answers queued calls ends here.</summary>
         public void DestroyMachineObject()
         {
-            EndExecutionThread();
+            m_running = false;
+            lock (m_queue) Monitor.PulseAll(m_queue);
             SaveState();
             m_connected = false;
         }
 
+        /// <summary>
+        /// Ends the controller's current execution: each queued call runs to its end in one step,
+        /// so nothing is left in motion or probing. The worker lives on and answers the calls
+        /// queued after this one (CleanMachineObject drops those still waiting).
+        /// </summary>
         public void EndExecutionThread()
         {
-            m_running = false;
-            lock (m_queue) Monitor.PulseAll(m_queue);
+            m_probing = false;
         }
 
         public void CleanMachineObject()
@@ -348,7 +355,7 @@ namespace CtrlrInterface
         /// <summary>Error when the range overlaps the variables the monitor program uses.</summary>
         public VariableNumberCheck CheckVariableRanges(int startBlock, int endBlock)
         {
-            int vb = s_machineDef.VariablesBase, sb = s_machineDef.SettingsBase;
+            int vb = VariablesBase, sb = SettingsBase;
             bool overlap = (startBlock < vb + VariablesLength && endBlock >= vb) ||
                            (startBlock < sb + SettingsLength && endBlock >= sb);
             return overlap ? VariableNumberCheck.Error : VariableNumberCheck.Okay;
@@ -451,7 +458,7 @@ namespace CtrlrInterface
 
         public void GetRotaryAxisDegreeIndex(MachineAxesEnum axis, ref int degreeIndex)
         {
-            degreeIndex = 0;
+            degreeIndex = m_state.GetDegreeIndex(ControllerState.AxisLetter(axis));
         }
 
         public void SetActiveSpindleType(eSpindleType spindle) { m_spindle = spindle; }
@@ -470,7 +477,14 @@ namespace CtrlrInterface
         public ErrorCode ExitMonitor(int tag) { m_monitorRunning = false; return ErrorCode.ok; }
         public ErrorCode DisconnectMonitor() { m_monitorRunning = false; return ErrorCode.ok; }
         public void WriteSentryToMonitor() { }
-        public bool WriteCurrentPocketToMonitor(ushort pocketNumber) { m_state.CurrentTool = pocketNumber; return true; }
+        /// <summary>The monitor's pocket variable (9999, 9998 or a pocket); the spindle's tool stays as it is.</summary>
+        public bool WriteCurrentPocketToMonitor(ushort pocketNumber)
+        {
+            lock (m_lock)
+                m_state.MonitorPocket = pocketNumber;
+            SaveState();
+            return true;
+        }
 
         /// <summary>Zeroes the variables of the monitor's window (variables and settings bases).</summary>
         public void ZeroControlVariables()
@@ -478,8 +492,22 @@ namespace CtrlrInterface
             lock (m_lock)
             {
                 for (int i = 0; i < VariablesLength; i++)
-                    m_state.SetVariable(s_machineDef.VariablesBase + i, 0);
+                    m_state.SetVariable(VariablesBase + i, 0);
+                for (int i = 0; i < SettingsLength; i++)
+                    m_state.SetVariable(SettingsBase + i, 0);
             }
+            SaveState();
+        }
+
+        /// <summary>The monitor's bases: the fixed machine-maker addresses when macro variables are used.</summary>
+        private static int VariablesBase
+        {
+            get { return s_machineDef.UseMacroVar ? NTIFSettings.MKLclAddress : s_machineDef.VariablesBase; }
+        }
+
+        private static int SettingsBase
+        {
+            get { return s_machineDef.UseMacroVar ? NTIFSettings.MKCmnAddress : s_machineDef.SettingsBase; }
         }
 
         /// <summary>Copies the program into the controller's program memory.</summary>
