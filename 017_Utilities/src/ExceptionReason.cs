@@ -18,12 +18,14 @@ namespace Utilities
         /// Exceptions caused by trying to terminate the API program all together and continuing from NC.Metrology 
         /// </summary>
         ExitNCG,
+        [XmlIgnore] UnsupportedFile = DifferentUnit,
         /// <summary>
         /// Exception caused by trying to run a part with incompatible units
         /// </summary>
-        DifferentUnit,
-        UnsupportedFile,
-        InvalidOperation,
-        eProgramFormat
+        DifferentUnit = 2,
+        eProgramFormat = DifferentUnit,
+
+        // Other spellings the callers use for the members above.
+        InvalidOperation = Unknown,
     };
 }

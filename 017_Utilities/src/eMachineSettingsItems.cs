@@ -39,15 +39,15 @@ namespace Utilities
         MachineTypeName = MachineName,
 	    IsAxisXRadius               = 14,
 	    HorizontalStrokeLimits      = 15,
+        [XmlIgnore] AxisLimits = VerticalAxisLimits,
         VerticalAxisLimits          = 16,
+        [XmlIgnore] DecimalDigitOffsets = DecimalPlaces,
         DecimalPlaces               = 17,
         FiveAxisDefinition          = 18,
         Version                     = 19,
+        ControlMachineApiVersion = Version,
         PelvavelMacroDup               = 20,
         PelvavelMacroVariablesForMachineMaker = 21,
-        PelvavelMacrosForMachineMaker = PelvavelMacroVariablesForMachineMaker,
-        AxisLimits,
-        DecimalDigitOffsets,
-        ControlMachineApiVersion
+        PelvavelMacrosForMachineMaker = PelvavelMacroVariablesForMachineMaker
     };
 }

@@ -13,14 +13,12 @@ namespace Utilities
         /// offline is 0, so an unset state reads as offline.
         /// </summary>
         offline,
-        idle,
-        Running,
-        Alarm,
-        Busy,
-        DrivesAreOn,
-
-        // Other spellings the callers use for the members above.
-        Idle = idle,
-        Run = Running
+        [XmlIgnore] Idle = idle,
+        [XmlIgnore] DrivesAreOn = idle,
+        idle = 1,
+        [XmlIgnore] Run = Running,
+        Running = 2,
+        Busy = Running,
+        Alarm
     };
 }

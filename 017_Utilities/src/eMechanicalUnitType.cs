@@ -16,9 +16,11 @@ namespace Utilities
         NotAvailable = -1,
         NoRotationAxis = 0,
         DualWrists = 2,
+        [XmlIgnore] RotaryTable = StackedTables,
         StackedTables = 12,
         WristTable = 21,
-        NoMechanicalType,
-        RotaryTable
+
+        // Other spellings the callers use for the members above.
+        NoMechanicalType = NotAvailable,
     };
 }
