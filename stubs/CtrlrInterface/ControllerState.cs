@@ -145,15 +145,7 @@ namespace CtrlrInterface
         public static string AxisLetter(MachineAxesEnum axis)
         {
             int i = (int)axis;
-            if (i >= 0 && i < 9)
-                return "XYZUVWABC".Substring(i, 1);
-            switch (axis)
-            {
-                case MachineAxesEnum.A_Tilt: return "A";
-                case MachineAxesEnum.B_Vect: return "B";
-                case MachineAxesEnum.C_Spin: return "C";
-            }
-            return null;
+            return i >= 0 && i < 9 ? "XYZUVWABC".Substring(i, 1) : null;
         }
 
         /// <summary>Active work offset plus the common shift, per axis.</summary>
