@@ -46,7 +46,7 @@ namespace NCLiteCore.Commands
             : base( ref executeManager, commandID, tip )
 		{
 			// Set the starting variables
-			m_categoryType = CommandType.FEATURE;
+			m_categoryType = CommandType.CYLINDER;
 			m_createdType = CommandType.CYLINDER;
 
 			m_nominal = new FeatureCylinder();
