@@ -40,8 +40,8 @@ namespace Utilities
         FACEYZ,
         FACEXZ,
         FACEXY,
-        FACE_3D,
-        List,
+        List = 12,
+        FACE_3D = List,
         YZ,
         ZX,
         XY

@@ -11,26 +11,26 @@ namespace Utilities
         /// Values are pinned 0 to 4, with None as the default.
         /// </summary>
         None = 0,
-        FeatureName = 1,
         // Other spellings stand beside the member they name, in the order that lets Enum.ToString
         // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
-        COMMAND = FeatureName,
+        [XmlIgnore] COMMAND = FeatureName,
+        [XmlIgnore] eBold = FeatureName,
+        [XmlIgnore] eCalculated = FeatureName,
+        FeatureName = 1,
+        AXIS_DIVIDER_LINE = FeatureName,
+        BlankLine = FeatureName,
+        LENGTH = FeatureName,
         [XmlIgnore] COMMENT = Comment,
         Comment = 2,
+        eFref = Comment,
+        eResult = Comment,
         [XmlIgnore] ColumnHeader = DataHeader,
+        [XmlIgnore] eColHeader = DataHeader,
         DataHeader = 3,
-        eColHeader = DataHeader,
-        [XmlIgnore] Data = AxesData,
+        eDesp = DataHeader,
         AxesData = 4,
-        eData = AxesData,
-        AXIS_DIVIDER_LINE,
-        eBold,
-        eDesp,
-        eFref,
-        BlankLine,
-        LENGTH,
-        eCalculated,
-        eResult
+        Data = AxesData,
+        eData = AxesData
     };
     #endregion
 }
