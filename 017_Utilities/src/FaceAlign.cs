@@ -35,14 +35,14 @@ namespace Utilities
         FACE_BOTTOM = Bottom,
         NegativeZ = Bottom,
         Z_NEGATIVE = Bottom,
+        [XmlIgnore] FACE_3D = Skew,
         Skew = 6,
+        List = Skew,
         Up,
         FACEYZ,
         FACEXZ,
         FACEXY,
-        List = 12,
-        FACE_3D = List,
-        YZ,
+        YZ = 13,
         ZX,
         XY
     };
