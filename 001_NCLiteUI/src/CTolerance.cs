@@ -172,8 +172,8 @@ namespace NCLiteUI
         void m_frm_m_isoChanged()
         {
             SaveReportInfo();
-            // The standard ISO diameter is used only for circle and scan circle features.
-            // Cylinders, widths and shafts pass false.
+            // The standard ISO diameter (hole) is used only for circle and cylinder bores
+            // (eCIRCLE, eScanCircle); bosses, widths and shafts pass false.
             bool useStandardISOdiameter = false;
             if (m_CurrentFeature.FormCommandType == CommandType.eCIRCLE || m_CurrentFeature.FormCommandType == CommandType.eScanCircle)
             {

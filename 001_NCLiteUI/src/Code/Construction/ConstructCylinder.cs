@@ -141,7 +141,7 @@ namespace NCLiteUI.Code.Construction
 
             List<NCLiteCore.Commands.Command> ListFeatures = new List<NCLiteCore.Commands.Command>();
 
-            // Only circle, arc and the CRefCXY and COuAir types are offered as source features.
+            // Only circles (bore, boss, shaft and constructed) are offered as source features.
             foreach (NCLiteCore.Commands.Command cmd in program.CommandList)
             {
                 if (cmd.Type == CommandType.CRefCXY ||

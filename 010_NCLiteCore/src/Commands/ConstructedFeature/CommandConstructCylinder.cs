@@ -334,8 +334,8 @@ namespace NCLiteCore.Commands.ConstructedFeature
 
             foreach (Command com in this.m_Features)
             {
-                // Only height, point, circle and constructed circle features are accepted; no
-                // message is set for a rejected type.
+                // Only circles (bore, boss, shaft and constructed) are accepted; no message is set
+                // for a rejected type.
                 if (com.Type != CommandType.CE_FEATURE_ZHEIGHT
                     && com.Type != CommandType.CE_FEATURE_POINT
                     && com.Type != CommandType.CE_FEATURE_CIRCLE

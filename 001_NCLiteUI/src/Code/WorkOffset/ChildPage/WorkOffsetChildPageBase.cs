@@ -350,8 +350,8 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             
             foreach (AxisDef ax in Axes)
             {
-                // Because of the negation, the A-table ATC axis is skipped only for keyway-center,
-                // angle-surface and line commands. All other axes are always kept.
+                // Because of the negation, the A-table ATC axis is skipped only for the key, flat
+                // and line pages. All other axes are always kept.
                 if (!(m_cmdType != CommandType.eSetKeyWayCenterWorkOffset &&
                         m_cmdType != CommandType.eSetAngleSurfaceWorkOffset) ||
                         m_cmdType == CommandType.eSetLineWorkOffset)
