@@ -65,7 +65,7 @@ namespace NCLiteUI
             m_calsetup.FormErrorTolerance       = m_frm.ToleranceF;
 
             // save to a file for record 
-            m_calsetup.SaveFile(ConstantDef.PCD_CALIBRATION_TEST_SETTING_FILE);
+            m_calsetup.SaveFile(Utilities.NCGUtility.LocalUserPath + ConstantDef.PCD_CALIBRATION_TEST_SETTING_FILE);
 
             // return to the previous screen
             baseCode baseCode = CloseAndReturn(this);

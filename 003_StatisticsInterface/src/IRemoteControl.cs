@@ -54,12 +54,11 @@ namespace Statistics.Interface
         Mean,
         Min,
         /// <summary>
-        /// The value of the measured and of the theoretical distribution that 012's chart rates
-        /// against the tolerance. Their statistic numbers are the statistics program's and no file
-        /// here gives them, so QsTokens maps neither and a read of them reports the error.
+        /// The statistic that 012's chart rates against the tolerance for the evaluation target
+        /// DisMe (Last) or DisTh (Mean): the last value and the mean, as QsTokens maps them.
         /// </summary>
-        qcaValueDistme,
-        qcaValueDistth
+        qcaValueDistme = Last,
+        qcaValueDistth = Mean
     }
 
     #endregion // Enums

@@ -11,15 +11,18 @@ namespace Garrolor.Software.NCGage.HelperLib
     /// </summary>
     public enum MeasurementEvaluationTarget
     {
-        Unknow = 0,
-        Last = 1,
         // Other spellings stand beside the member they name, in the order that lets Enum.ToString
         // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // PositionDeviation is the unset target that the setup file's list of choices leaves out;
+        // DisMe and DisTh are the targets whose chart status QdasImage rates on the last value and
+        // on the mean.
+        [XmlIgnore] PositionDeviation = Unknow,
+        Unknow = 0,
+        [XmlIgnore] DisMe = Last,
+        Last = 1,
         [XmlIgnore] Average = Mean,
         Mean = 2,
-        DisMe = 3,
-        DisTh = 4,
-        PositionDeviation = 5
+        DisTh = Mean,
     }
 
     public enum LayoutModes

@@ -1004,7 +1004,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_A.
+        ///   Looks up a localized string similar to A.
         /// </summary>
         public static string S_ES_A {
             get {
@@ -1013,7 +1013,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_B.
+        ///   Looks up a localized string similar to B.
         /// </summary>
         public static string S_ES_B {
             get {
@@ -1022,7 +1022,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_C.
+        ///   Looks up a localized string similar to C.
         /// </summary>
         public static string S_ES_C {
             get {
@@ -1031,7 +1031,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_CD.
+        ///   Looks up a localized string similar to CD.
         /// </summary>
         public static string S_ES_CD {
             get {
@@ -1040,7 +1040,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_D.
+        ///   Looks up a localized string similar to D.
         /// </summary>
         public static string S_ES_D {
             get {
@@ -1049,7 +1049,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_E.
+        ///   Looks up a localized string similar to E.
         /// </summary>
         public static string S_ES_E {
             get {
@@ -1058,7 +1058,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_EF.
+        ///   Looks up a localized string similar to EF.
         /// </summary>
         public static string S_ES_EF {
             get {
@@ -1067,7 +1067,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_F.
+        ///   Looks up a localized string similar to F.
         /// </summary>
         public static string S_ES_F {
             get {
@@ -1076,7 +1076,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_FG.
+        ///   Looks up a localized string similar to FG.
         /// </summary>
         public static string S_ES_FG {
             get {
@@ -1085,7 +1085,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_G.
+        ///   Looks up a localized string similar to G.
         /// </summary>
         public static string S_ES_G {
             get {
@@ -1094,7 +1094,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_H.
+        ///   Looks up a localized string similar to H.
         /// </summary>
         public static string S_ES_H {
             get {
@@ -1103,7 +1103,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_IT.
+        ///   Looks up a localized string similar to IT.
         /// </summary>
         public static string S_ES_IT {
             get {
@@ -1112,7 +1112,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_J.
+        ///   Looks up a localized string similar to J.
         /// </summary>
         public static string S_ES_J {
             get {
@@ -1121,7 +1121,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_JS.
+        ///   Looks up a localized string similar to JS.
         /// </summary>
         public static string S_ES_JS {
             get {
@@ -1130,7 +1130,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_K.
+        ///   Looks up a localized string similar to K.
         /// </summary>
         public static string S_ES_K {
             get {
@@ -1139,7 +1139,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_M.
+        ///   Looks up a localized string similar to M.
         /// </summary>
         public static string S_ES_M {
             get {
@@ -1148,7 +1148,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_N.
+        ///   Looks up a localized string similar to N.
         /// </summary>
         public static string S_ES_N {
             get {
@@ -1157,7 +1157,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_NONE.
+        ///   Looks up a localized string similar to None.
         /// </summary>
         public static string S_ES_NONE {
             get {
@@ -1166,7 +1166,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_P.
+        ///   Looks up a localized string similar to P.
         /// </summary>
         public static string S_ES_P {
             get {
@@ -1175,7 +1175,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_R.
+        ///   Looks up a localized string similar to R.
         /// </summary>
         public static string S_ES_R {
             get {
@@ -1184,7 +1184,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_S.
+        ///   Looks up a localized string similar to S.
         /// </summary>
         public static string S_ES_S {
             get {
@@ -1193,7 +1193,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_T.
+        ///   Looks up a localized string similar to T.
         /// </summary>
         public static string S_ES_T {
             get {
@@ -1202,7 +1202,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_U.
+        ///   Looks up a localized string similar to U.
         /// </summary>
         public static string S_ES_U {
             get {
@@ -1211,7 +1211,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_V.
+        ///   Looks up a localized string similar to V.
         /// </summary>
         public static string S_ES_V {
             get {
@@ -1220,7 +1220,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_X.
+        ///   Looks up a localized string similar to X.
         /// </summary>
         public static string S_ES_X {
             get {
@@ -1229,7 +1229,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_Y.
+        ///   Looks up a localized string similar to Y.
         /// </summary>
         public static string S_ES_Y {
             get {
@@ -1238,7 +1238,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_Z.
+        ///   Looks up a localized string similar to Z.
         /// </summary>
         public static string S_ES_Z {
             get {
@@ -1247,7 +1247,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_ZA.
+        ///   Looks up a localized string similar to ZA.
         /// </summary>
         public static string S_ES_ZA {
             get {
@@ -1256,7 +1256,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_ZB.
+        ///   Looks up a localized string similar to ZB.
         /// </summary>
         public static string S_ES_ZB {
             get {
@@ -1265,7 +1265,7 @@ namespace ImageResource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to S_ES_ZC.
+        ///   Looks up a localized string similar to ZC.
         /// </summary>
         public static string S_ES_ZC {
             get {

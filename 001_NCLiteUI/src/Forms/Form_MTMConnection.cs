@@ -84,6 +84,7 @@ namespace NCLiteUI.Forms
                 return;
             }
 
+            this.lv_connections.Items.Clear();
             for (int i = 0; i < users.Count; i++)
             {
                 UserConnections info = users[i];

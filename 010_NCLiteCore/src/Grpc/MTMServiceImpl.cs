@@ -689,7 +689,7 @@ namespace NCLiteCore.Grpc
                     reqDataBytes = request.ReqData.ToByteArray();
                 }
 
-                string reqPath = Core.MachineManager.MachineDef.PCDMonitorSettings.RequestSubDirectory;
+                string reqPath = Core.pcdMonitor.RequestPath;
                 string reqFileName = Path.Combine(reqPath, request.ReqName);
                 if (!IsInsideFolder(reqPath, reqFileName))
                 {
@@ -729,7 +729,7 @@ namespace NCLiteCore.Grpc
             {
                 if (request.ReqType == InteractiveTypes.ReadVar)
                 {
-                    string reqPath = Core.MachineManager.MachineDef.PCDMonitorSettings.RequestSubDirectory;
+                    string reqPath = Core.pcdMonitor.RequestPath;
                     string resFileName = Path.Combine(reqPath, request.ReqName);
                     if (!IsInsideFolder(reqPath, resFileName))
                     {

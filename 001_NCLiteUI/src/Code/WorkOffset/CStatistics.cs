@@ -13,6 +13,9 @@ using Utility.NC;
 using Utility.NC.Metrology;
 
 using Utilities.EventArgs;
+using Garrolor.Software.NCGage.HelperLib;
+using LicenseModelLib;
+using Statistics.Interface;
 
 namespace NCLiteUI.Code.WorkOffset
 {
@@ -79,6 +82,10 @@ namespace NCLiteUI.Code.WorkOffset
             m_frmHanle.Show();
             initialForm(parent);
             m_frmHanle.UpdateMachineStatusInfo(StringRes.OnOpenStatistics_Prompt);
+            // The statistics plug-in is connected as the Pelvavel dashboard does, before the
+            // program's data files go to it; here the page waits for it.
+            if (LicenseModel.IsStatisticsLicensed && QsStatManager.Instance.Status == ConnectionStatus.Disconnected)
+                QsStatManager.Instance.ConnectQsStat(NCGApplication.ExecutablePath + "\\Qdas\\");
             if (ProgramsManager.GetCurrentProgram() != null)
             {
                 m_frmHanle.LoadDefaultProgram(ProgramsManager.GetCurrentProgram().FullPath);
