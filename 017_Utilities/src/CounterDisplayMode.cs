@@ -16,16 +16,17 @@ namespace Utilities
         /// </summary>
         AlwaysToolLength = 0,
         ToolEnd = AlwaysToolLength,
+        // The counter's probe location without tool length is the point on the tool axis.
         [XmlIgnore] NO_TOOL = NoToolLength,
         [XmlIgnore] DM_NOTOOLLENGTH = NoToolLength,
         NoToolLength = 1,
+        COUNTER_MODE_PROBE_LOCATION = NoToolLength,
+        ToolAxis = NoToolLength,
         [XmlIgnore] TIP_CENTER = ProbeTipCenter,
-        [XmlIgnore] DM_PROBETIPCENTER = ProbeTipCenter,
-        [XmlIgnore] COUNTER_MODE_TIP_CENTER = ProbeTipCenter,
         ProbeTipCenter = 2,
-        MatchMachine,
-        COUNTER_MODE_PROBE_LOCATION,
-        ToolAxis,
-        ToolCenter
+        DM_PROBETIPCENTER = ProbeTipCenter,
+        COUNTER_MODE_TIP_CENTER = ProbeTipCenter,
+        ToolCenter = ProbeTipCenter,
+        MatchMachine = 3
     }
 }

@@ -21,7 +21,9 @@ namespace Utilities
         [XmlIgnore] Z_TYPE = Z,
         Z = 2,
         DIR_TYPE_Z = Z,
-        Axial,
-        Both
+        /// <summary>
+        /// The probe along the tool axis (the teaching picture's wrist at 0 degrees).
+        /// </summary>
+        Axial = Z
     }
 }

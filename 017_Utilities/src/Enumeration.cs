@@ -10,13 +10,15 @@ namespace Utilities
         [XmlIgnore] NONE = Off,
         Off = 0,
         None = Off,
+        // Ask is the setting whose report and data files keep the program's own name, overwritten
+        // on each save; ONFINISH and IMMEDIATELY, the defaults, save with a time stamp.
         [XmlIgnore] OVERWRITE = Overwrite,
         Overwrite = 1,
-        TimeStamp,
-        TIMESTAMP = TimeStamp,
-        ONFINISH,
-        Ask,
-        IMMEDIATELY
+        Ask = Overwrite,
+        [XmlIgnore] TIMESTAMP = TimeStamp,
+        TimeStamp = 2,
+        ONFINISH = TimeStamp,
+        IMMEDIATELY = TimeStamp
     }
     public enum CalType
     {

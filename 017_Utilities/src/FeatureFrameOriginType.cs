@@ -11,12 +11,13 @@ namespace Utilities
         /// </summary>
         Part,
         RotatedWorkOffset,
-        fNoOrigin,
 
-        // Other spellings the callers use for the members above.
+        // Other spellings the callers use for the members above; a new command's frame with no
+        // origin of its own keeps the rotated work offset's, as files without one load.
         ePart = Part,
         RWO = RotatedWorkOffset,
-        eWKO = RotatedWorkOffset
+        eWKO = RotatedWorkOffset,
+        fNoOrigin = RotatedWorkOffset
 
     }
 }

@@ -8,7 +8,10 @@ namespace Utilities
         Integer,
         Positive,
         Rational,
-        Int_positive,
-        Double_positive
+
+        // Other spellings the config tool uses for the members above: digits only, and digits
+        // with a decimal point.
+        Int_positive = Integer,
+        Double_positive = Positive
     }
 }

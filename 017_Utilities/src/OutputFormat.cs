@@ -11,9 +11,10 @@ namespace Utilities
         /// </summary>
         XML,
         CSV,
-        NCGStat,
 
-        // Other spellings the callers use for the members above.
-        eCSV = CSV
+        // Other spellings the callers use for the members above; NCGStat is the program's own
+        // XML data file, the default.
+        eCSV = CSV,
+        NCGStat = XML
     }
 }

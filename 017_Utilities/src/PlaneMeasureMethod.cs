@@ -13,23 +13,25 @@ namespace Utilities
         // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
         [XmlIgnore] m_Grid = GridPattern,
         [XmlIgnore] GRID = GridPattern,
+        // The plane screen's point pattern, the work-offset plane's angular strategy and the
+        // rotation-from-plane screen's standard 2 by 2 grid are the grid; its custom points, the circle.
+        [XmlIgnore] PointPattern = GridPattern,
+        [XmlIgnore] ANGULAR_STRATEGY = GridPattern,
+        [XmlIgnore] Standard = GridPattern,
+        [XmlIgnore] Normal = GridPattern,
         /// <summary>
         /// Grid pattern used for the planes, points probed will be distributed in a grid pattern on the surface being measured
         /// </summary>
         GridPattern = 0,
         Grid = GridPattern,
         [XmlIgnore] Circle = CircularPattern,
-        [XmlIgnore] CIRCLE = CircularPattern,
         /// <summary>
         /// Circular pattern used for the planes, points probed will be distributed in a circular patter on the surface being measured
         /// </summary>
         CircularPattern = 1,
+        CIRCLE = CircularPattern,
         CIRCULAR_STRATEGY = CircularPattern,
-        PointPattern,
-        ANGULAR_STRATEGY,
-        Standard,
-        Normal,
-        Custom
+        Custom = CircularPattern
     };
 
 }

@@ -1,3 +1,4 @@
+using System.Xml.Serialization;
 namespace Utilities.ExternalFile
 {
     /// <summary>
@@ -5,16 +6,17 @@ namespace Utilities.ExternalFile
     /// </summary>
     public enum ePathType
     {
+        // Other spellings the callers use stand beside the member they name, in the order that
+        // lets Enum.ToString give the member's own name: the 3-D curve screen's approach and
+        // vertex points are moves, its points with a normal vector are probing points.
+        [XmlIgnore] approach = Move,
         Move = 0,
-        Probe,
-        Rotate,
-        approach,
-        normal,
-        vertex,
-
-        // Other spellings the callers use for the members above.
-        PATH_ROTARY = Rotate,
-        PATH_PROBE = Probe
+        vertex = Move,
+        Probe = 1,
+        PATH_PROBE = Probe,
+        normal = Probe,
+        Rotate = 2,
+        PATH_ROTARY = Rotate
     }
 
     public enum eMotionType
