@@ -31,16 +31,22 @@ namespace Utilities
     [Serializable]
     public enum TypeOfDistance 
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // The engine's planar distances about the third, major and minor axis (DIST_TYPE_3D, DIA,
+        // DIA2) are XY, YZ and XZ on the standard face; DIST_TYPE_N and a new distance's Optimal
+        // are the spatial distance.
+        [XmlIgnore] XYDistance = XY,
+        [XmlIgnore] DIST_TYPE_3D = XY,
         /// <summary>
         /// Numbered by position, XY being 0 and Distance3D 6.
         /// </summary>
-        XY,
-        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
-        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
-        XYDistance = XY,
-        YZ,
-        YZDistance = YZ,
+        XY = 0,
+        [XmlIgnore] YZDistance = YZ,
+        [XmlIgnore] DIST_TYPE_DIA = YZ,
+        YZ = 1,
         [XmlIgnore] XZDistance = XZ,
+        [XmlIgnore] DIST_TYPE_DIA2 = XZ,
         XZ = 2,
         [XmlIgnore] DistanceX = X,
         [XmlIgnore] DIST_TYPE_X = X,
@@ -54,11 +60,8 @@ namespace Utilities
         [XmlIgnore] Distance = Distance3D,
         [XmlIgnore] EUCLIDEAN = Distance3D,
         Distance3D = 6,
-        DIST_TYPE_3D = Distance3D,
-        Optimal,
-        DIST_TYPE_DIA,
-        DIST_TYPE_DIA2,
-        DIST_TYPE_N
+        DIST_TYPE_N = Distance3D,
+        Optimal = Distance3D
     }
 
     /// <summary>
@@ -89,15 +92,17 @@ namespace Utilities
         /// </summary>
         Intersection = 0,
         IntersectPoint = Intersection,
+        // The engine's point of three lines is their intersection; its point on a line, the
+        // projection.
+        Const3Line = Intersection,
         [XmlIgnore] Project = Projection,
-        [XmlIgnore] ProjectPoint = Projection,
         Projection = 1,
+        ProjectPoint = Projection,
+        ConstLinePointIntersect = Projection,
         [XmlIgnore] ConstMidpoint = Midpoint,
-        [XmlIgnore] Middle = Midpoint,
-        [XmlIgnore] MiddlePoint = Midpoint,
         Midpoint = 2,
-        OffsetPoint,
-        ConstLinePointIntersect,
-        Const3Line
+        Middle = Midpoint,
+        MiddlePoint = Midpoint,
+        OffsetPoint
     }
 }

@@ -427,8 +427,8 @@ namespace NCLiteCore.Commands.ConstructedFeature
             switch (DistanceOption)
             {
                 case TypeOfDistance.DIST_TYPE_3D:
-                    // The 3D option goes through the planar routine with m_third as its axis
-                    // argument, while the N option is the one that uses the full spatial distance.
+                    // DIST_TYPE_3D is the XY distance: the planar routine about m_third, while the
+                    // N option, the 3D distance, is the one that uses the full spatial distance.
                     bRet = Construct2DDistance(m_third, firstCmd, secondCmd, overrideNominal);
                     break;
                 case TypeOfDistance.DIST_TYPE_DIA:
