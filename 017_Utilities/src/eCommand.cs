@@ -22,6 +22,8 @@ namespace Utilities
         , exitmonitor =  14
         , loadprobe = 21
         , prehitmeasure =  22
+        // The 3-D curve screen's name for the probing move (approach and measure) of each path point.
+        , XDIST_APPROACH = prehitmeasure
         , suspendmonitor = 23
         , enableprobe	 = 24
         , rotprobe = 25
@@ -58,7 +60,6 @@ namespace Utilities
         , writeMonitorControlVariable = 65
         , disconnectMonitor = 66
         , getToolOffsetNumber = 69
-        , invalidcmd = 100,
-        XDIST_APPROACH
+        , invalidcmd = 100
     };
 }

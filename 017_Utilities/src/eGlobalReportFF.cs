@@ -12,7 +12,10 @@ namespace Utilities
         eDefault,
         ePart,
         eFeatureFrame,
-        eNoValue,
-        eWithin
+
+        // Other spellings the program uses: no override is the default; reporting within a
+        // named feature frame is the feature frame.
+        eNoValue = eDefault,
+        eWithin = eFeatureFrame
     }
 }

@@ -6,40 +6,46 @@ namespace Utilities
     [Serializable]
     public enum eView
     {
+        // Other spellings stand beside the member they name, in the order that lets Enum.ToString
+        // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
+        // A screen names its counter layout (the counter manager's draw cases), the counter setup
+        // and the setup file name the feature and program views' coordinates: the feature screens'
+        // configurable view, the program run and edit views, the calibration screens' fixed work
+        // offset and machine pair, the machine-only counter and the dashboard's view.
+        [XmlIgnore] FORMULA = FeatureView,
+        [XmlIgnore] Coordinates = FeatureView,
+        [XmlIgnore] V_FEATURE = FeatureView,
+        [XmlIgnore] eMachineView = FeatureView,
+        [XmlIgnore] StandardTool = FeatureView,
+        [XmlIgnore] eProbe = FeatureView,
+        [XmlIgnore] DigitView32 = FeatureView,
         /// <summary>
         /// FeatureView is 0 and is the default view.
         /// </summary>
-        FeatureView,
-        ProgramView,
-        CalibrationView,
-        ProgramMainView,
-        SingleCoordView,
-        DashBoardView,
-        eMachineView,
-        eMeasurementView,
-        HalfByHalf,
-        StandardTool,
-        MachineOnly,
-        StandardFix,
-        StdToolAndFix,
-        eStatisticsView,
-        ToolAxis,
-        Machine,
-        Light,
-        V_FEATURE,
-        V_PROGRAM,
-        Coordinates,
-        FORMULA,
-        eView_Small,
-        CounterReView,
-        CALIBRATION_FIND_ANGLE,
-        eView_Normal,
-        DigitView32,
-        eProbe,
-        CouterMCPL,
-        Form_PartCoordinateDefinition,
-        VIEW_FULL,
-        STANDARD,
-        CouterUV  
+        FeatureView = 0,
+        STANDARD = FeatureView,
+        Light = FeatureView,
+        [XmlIgnore] V_PROGRAM = ProgramView,
+        ProgramView = 1,
+        eMeasurementView = ProgramView,
+        StandardFix = ProgramView,
+        CounterReView = ProgramView,
+        CalibrationView = 2,
+        HalfByHalf = CalibrationView,
+        CALIBRATION_FIND_ANGLE = CalibrationView,
+        eView_Normal = CalibrationView,
+        CouterMCPL = CalibrationView,
+        CouterUV = CalibrationView,
+        Form_PartCoordinateDefinition = CalibrationView,
+        [XmlIgnore] StdToolAndFix = ProgramMainView,
+        ProgramMainView = 3,
+        eView_Small = ProgramMainView,
+        [XmlIgnore] MachineOnly = SingleCoordView,
+        [XmlIgnore] Machine = SingleCoordView,
+        SingleCoordView = 4,
+        [XmlIgnore] eStatisticsView = DashBoardView,
+        DashBoardView = 5,
+        ToolAxis = DashBoardView,
+        VIEW_FULL = DashBoardView
     };
 }
