@@ -43,5 +43,14 @@ namespace Tests
             AssertLimits(ISO_TOL_CLASS.ISO_TOL_CLASS_F, ISO_TOL_GRADE.ISO_TOL_GRADE_IT7, 10, false, -0.013, -0.028);
             AssertLimits(ISO_TOL_CLASS.ISO_TOL_CLASS_F, ISO_TOL_GRADE.ISO_TOL_GRADE_IT7, 10.5, false, -0.016, -0.034);
         }
+
+        [Fact]
+        public void ToleranceScreenListsTheIsoNames()
+        {
+            // Form_Tolerance fills its class and grade combos from these texts and maps the pick back by them.
+            Assert.Equal("H", ImageResource.IMGKeyResource.S_ES_H);
+            Assert.Equal("JS", ImageResource.IMGKeyResource.S_ES_JS);
+            Assert.Equal("IT7", string.Format(ImageResource.IMGKeyResource.S_ES_IT + "{0}", 7));
+        }
     }
 }
