@@ -44,8 +44,6 @@ namespace CtrlrInterface
         public List<VariableValue> Variables = new List<VariableValue>();
         public List<ToolOffsetValue> ToolOffsets = new List<ToolOffsetValue>();
         public int CurrentTool = 0;
-        /// <summary>The monitor program's pocket variable, apart from the tool in the spindle.</summary>
-        public int MonitorPocket = 0;
         /// <summary>Degree index of each axis, in AxisLetters order (1: whole degrees); axes past its end read 0.</summary>
         public int[] AxisDegreeIndex = new int[0];
         public int ToolCount = 200;

@@ -463,7 +463,14 @@ namespace CtrlrInterface
 
         public void SetActiveSpindleType(eSpindleType spindle) { m_spindle = spindle; }
         public eSpindleType GetMachineSpindle() { return m_spindle; }
-        public void WriteActiveSpindleToMonitor(eSpindleType spindle) { m_spindle = spindle; }
+        /// <summary>Settings base + 25: the active spindle the monitor's spindle macros read (the config tool's SV_ACTIVESPINDLE; 0 main).</summary>
+        public void WriteActiveSpindleToMonitor(eSpindleType spindle)
+        {
+            m_spindle = spindle;
+            lock (m_lock)
+                m_state.SetVariable(SettingsBase + 25, (int)spindle);
+            SaveState();
+        }
         public void GetCurrentStrokeEndPosition(ref double value) { value = m_state.StrokeEndPosition; }
         public void GetExpectedStrokeEndPosition(ref double value) { value = m_state.StrokeEndPosition; }
         #endregion
@@ -477,11 +484,14 @@ namespace CtrlrInterface
         public ErrorCode ExitMonitor(int tag) { m_monitorRunning = false; return ErrorCode.ok; }
         public ErrorCode DisconnectMonitor() { m_monitorRunning = false; return ErrorCode.ok; }
         public void WriteSentryToMonitor() { }
-        /// <summary>The monitor's pocket variable (9999, 9998 or a pocket); the spindle's tool stays as it is.</summary>
+        /// <summary>
+        /// The monitor's pocket variable, variables base + 1 as the config tool's monitor program reads
+        /// it (9999, 9998 or a pocket); the spindle's tool stays as it is.
+        /// </summary>
         public bool WriteCurrentPocketToMonitor(ushort pocketNumber)
         {
             lock (m_lock)
-                m_state.MonitorPocket = pocketNumber;
+                m_state.SetVariable(VariablesBase + 1, pocketNumber);
             SaveState();
             return true;
         }
