@@ -629,8 +629,8 @@ namespace NCLiteCore
                         //if current cmd is CLP, stored the CLP so that any cmd insert before this clp will use it as the default clp
                         if (pCurCommand.Type == CommandType.ClearancePlane || pCurCommand.Type == CommandType.ClearanceCylinder)
                         {
-                            m_clearancePlane.Face = (pCurCommand as CommandClearancePlane).ClearancePlaneFace;
-                            m_clearancePlane.Height = (pCurCommand as CommandClearancePlane).ClearancePlaneHeight;
+                            m_clearancePlane.Face = pCurCommand.ClearancePlaneFace;
+                            m_clearancePlane.Height = pCurCommand.ClearancePlaneHeight;
                             m_clearancePlane.ClearancePlaneUse = true;
                         }
                         else if (pCurCommand is CommandFeature)//update the clp for every feature
@@ -1381,8 +1381,8 @@ namespace NCLiteCore
             if (targetCmd != null)
             {
                 featPlane = new FeaturePlane();
-                featPlane.Face = (targetCmd as CommandClearancePlane).ClearancePlaneFace;
-                featPlane.Height = (targetCmd as CommandClearancePlane).ClearancePlaneHeight;
+                featPlane.Face = targetCmd.ClearancePlaneFace;
+                featPlane.Height = targetCmd.ClearancePlaneHeight;
                 featPlane.ClearancePlaneUse = true;
             }
             return featPlane;
