@@ -62,7 +62,8 @@ namespace CtrlrInterface
         public string UnclampSpindle { get; set; }
         public string ClampSpindle { get; set; }
         public string OutputFileName { get; set; }
-        public string MonitorMacro { get; set; } = string.Empty;
+        /// <summary>The monitor program the macro rules write: O and the macro base.</summary>
+        public string MonitorMacro { get { return "O" + MacroBase; } }
         public string US0LocationInfo { get; set; }
         public string US1LocationInfo { get; set; }
         #endregion
