@@ -96,10 +96,8 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView
                 case CommandType.CONSTRUCT_CIRCLE:
                     (cmd as CommandConstructCircle).InsertSubNodes(programViewObj, root);
                     break;
-                // CONSTRUCT_CYLINDER reuses the measured cylinder layout, so it must be a
-                // CommandCylinder instance.
                 case CommandType.CONSTRUCT_CYLINDER:
-                    (cmd as CommandCylinder).InsertSubNodes(programViewObj, root);
+                    (cmd as CommandConstructCylinder).InsertSubNodes(programViewObj, root);
                     break;
                 case CommandType.ANGLE_BETWEEN:
                     (cmd as CommandAngleBetween).InsertSubNodes(programViewObj, root);
