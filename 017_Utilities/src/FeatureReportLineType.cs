@@ -22,15 +22,17 @@ namespace Utilities
         LENGTH = FeatureName,
         [XmlIgnore] COMMENT = Comment,
         Comment = 2,
-        eFref = Comment,
-        eResult = Comment,
+        // The report views draw eData rows plain and eResult/eFref rows in their own colour when it
+        // is red; the axis data rows are the ones GlobalUtility.CreateLine marks red when out of tolerance.
+        eData = Comment,
         [XmlIgnore] ColumnHeader = DataHeader,
         [XmlIgnore] eColHeader = DataHeader,
+        [XmlIgnore] eDesp = DataHeader,
         DataHeader = 3,
-        eDesp = DataHeader,
+        [XmlIgnore] Data = AxesData,
         AxesData = 4,
-        Data = AxesData,
-        eData = AxesData
+        eFref = AxesData,
+        eResult = AxesData
     };
     #endregion
 }
