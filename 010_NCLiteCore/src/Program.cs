@@ -1982,7 +1982,7 @@ namespace NCLiteCore
                 case CommandType.Curve:
                     strTmp = GlobalResource.StringRes.PCD_CURVE + tmp.ToString();
                     break;
-                case CommandType.SphereCalibration:
+                case CommandType.CalibrateSphereDown:
                     strTmp = GlobalResource.StringRes.PCD_TITLE_SPHERE_CALIBRATION;
                     break;
                 case CommandType.Ring:
