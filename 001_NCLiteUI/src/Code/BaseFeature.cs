@@ -271,7 +271,7 @@ namespace NCLiteUI.Code
             ProgramsManager pm = ProgramsManager;
             TipManager tpm = Core.TipManager;
             TipObject currentTip = tpm.GetCurrentOrientationTip();
-            CommandMeasureSurfacePoint m_measurePoint = pm.CreateCommand(CommandType.eMeasurePoint, false, false, currentTip) as CommandMeasureSurfacePoint;
+            CommandMeasureSurfacePoint m_measurePoint = pm.CreateCommand(CommandType.SurfacePoint, false, false, currentTip) as CommandMeasureSurfacePoint;
 
             return m_measurePoint;
         }
