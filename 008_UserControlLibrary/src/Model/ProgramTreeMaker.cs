@@ -180,9 +180,8 @@ namespace UserControlLibrary.Model
                 case CommandType.CommandIdConstructCircle:
                     node = ((CommandConstructCircle)cmd).ToTreeNode();
                     break;
-                // A constructed cylinder goes through the same conversion as a measured cylinder.
                 case CommandType.CommandIdConstructCylinder:
-                    node = ((CommandCylinder)cmd).ToTreeNode();
+                    node = ((CommandConstructCylinder)cmd).ToTreeNode();
                     break;
                 case CommandType.CommandIdLocationAngle:
                     node = ((CommandAngleBetween)cmd).ToTreeNode();
