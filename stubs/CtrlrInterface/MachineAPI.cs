@@ -692,6 +692,9 @@ namespace CtrlrInterface
             KinematicsLocationArgs args = new KinematicsLocationArgs();
             args.ActiveWorkOffset = m_state.ActiveWorkOffset;
             args.Axes = new KinematicsMachineAxes();
+            foreach (AxisDef axis in s_machineDef.Axes)
+                if (axis != null && axis.AxisEnabled)
+                    args.Axes.AxesItems.Add(new AxesItem(axis));
             lock (m_lock)
                 args.Axes.SetValue(ToAxes(WorkPosition()));
             h(this, args);
