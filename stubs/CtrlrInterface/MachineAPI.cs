@@ -2,7 +2,8 @@
 // engine makes on MachineAPI, answered from the controller state in ControllerState and from the
 // call's own values. Motion and probing calls with a tag >= 0 are queued (adding_to_queue) and
 // answered later on a worker thread through MachineAPICallback with the tag, the result and the
-// position reached in the active work coordinates; a probing move ends at the point it was sent
+// position reached in machine coordinates (the engine applies the work offsets itself; a location
+// also carries the active work coordinates); a probing move ends at the point it was sent
 // to (moves and probing moves drive X, Y, Z; the rotary calls drive their own axis). Calls with
 // tag -1 are answered at once (ok = 0).
 using System;
@@ -192,7 +193,7 @@ namespace CtrlrInterface
                 m_state.CurrentTool = pocket;
                 ToolChangeEventHandler h = OnToolChanged;
                 if (h != null)
-                    h(new ToolChangeArgs());
+                    h(new ToolChangeArgs { ToolInfo = { PocketNo = pocket.ToString() } });
             });
         }
         public ErrorCode ActiveWorkOffset(int tag, string gcode)
@@ -217,7 +218,7 @@ namespace CtrlrInterface
         public ErrorCode GetCounters(ref MachineAxes axes)
         {
             lock (m_lock)
-                axes = ToAxes(WorkPosition());
+                axes = ToAxes(m_state.MachinePosition);
             return ErrorCode.ok;
         }
 
@@ -276,7 +277,7 @@ namespace CtrlrInterface
             SaveState();
             WorkoffsetChangeEventHandler h = OnWorkoffsetChanged;
             if (h != null)
-                h(new WorkoffsetChangeArgs());
+                h(new WorkoffsetChangeArgs { MachineWorkoffset = { CurrentWorkoffset = m_state.ActiveWorkOffset } });
             return ErrorCode.ok;
         }
 
@@ -632,28 +633,26 @@ namespace CtrlrInterface
                 Action change = msg.Parameters[2] as Action;
                 if (change != null)
                     change();
-                double[] origin = m_state.ActiveOrigin();
                 double[] prehit = msg.Parameters[1] as double[];
                 if (prehit != null)
                 {
                     for (int i = 0; i < 3; i++)
-                        m_state.MachinePosition[i] = prehit[i] + origin[i];
+                        m_state.MachinePosition[i] = prehit[i];
                 }
-                double[] work = WorkPosition();
                 double[] move = new double[3];
                 for (int i = 0; i < 9; i++)
                 {
                     if (target[i] > -1.0E+19)
                     {
                         if (i < 3)
-                            move[i] = target[i] - work[i];
-                        m_state.MachinePosition[i] = target[i] + origin[i];
+                            move[i] = target[i] - m_state.MachinePosition[i];
+                        m_state.MachinePosition[i] = target[i];
                     }
                 }
                 double len = Math.Sqrt(move[0] * move[0] + move[1] * move[1] + move[2] * move[2]);
                 if (len > 1.0E-9)
                     m_lastDirection = new double[] { move[0] / len, move[1] / len, move[2] / len };
-                double[] end = WorkPosition();
+                double[] end = m_state.MachinePosition;
                 msg.RetAxes = ToAxes(end);
                 msg.RetVector = new MachineVector(m_lastDirection[0], m_lastDirection[1], m_lastDirection[2]);
                 AddSample(end);
@@ -684,6 +683,7 @@ namespace CtrlrInterface
             return pos;
         }
 
+        /// <summary>Machine and work position; nothing remains or waits in the buffer once a call has run.</summary>
         private void RaiseLocation()
         {
             EventHandler h = ProbeLocationCallback;
@@ -691,13 +691,25 @@ namespace CtrlrInterface
                 return;
             KinematicsLocationArgs args = new KinematicsLocationArgs();
             args.ActiveWorkOffset = m_state.ActiveWorkOffset;
-            args.Axes = new KinematicsMachineAxes();
+            lock (m_lock)
+            {
+                args.Axes = Location(m_state.MachinePosition);
+                args.WKAxes = Location(WorkPosition());
+            }
+            args.RemainAxes = Location(new double[9]);
+            args.BufferAxes = Location(new double[9]);
+            h(this, args);
+        }
+
+        /// <summary>One item for each enabled axis of the settings.</summary>
+        private static KinematicsMachineAxes Location(double[] values)
+        {
+            KinematicsMachineAxes axes = new KinematicsMachineAxes();
             foreach (AxisDef axis in s_machineDef.Axes)
                 if (axis != null && axis.AxisEnabled)
-                    args.Axes.AxesItems.Add(new AxesItem(axis));
-            lock (m_lock)
-                args.Axes.SetValue(ToAxes(WorkPosition()));
-            h(this, args);
+                    axes.AxesItems.Add(new AxesItem(axis));
+            axes.SetValue(ToAxes(values));
+            return axes;
         }
 
         private void RaiseSysInfo()
