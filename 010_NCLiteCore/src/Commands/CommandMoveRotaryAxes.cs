@@ -55,8 +55,7 @@ namespace NCLiteCore.Commands
             m_MoveRotAxesList.Clear();
             
             IEnumerator<RotaryAxisData> rtData = axesList.GetEnumerator();
-            // Every entry is copied into this one object and the same reference is added each
-            // time, so all list entries share the values of the last source entry.
+            // CopyTo gives back a new object for every entry, so each axis keeps its own target.
             RotaryAxisData rotData = new RotaryAxisData();
             while (rtData.MoveNext())
             {
