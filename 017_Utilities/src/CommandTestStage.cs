@@ -42,10 +42,10 @@ namespace Utilities
         TEST_LEARNING = LearnCommand,
         LEARNING_MANUAL_POINTS = LearnCommand,
         StageLearn = LearnCommand,
-        [XmlIgnore] OnStartMeasure = ExecuteCommand,
+        MEASUREMENT = LearnCommand,
         ExecuteCommand = 2,
+        OnStartMeasure = ExecuteCommand,
         RunCommand = ExecuteCommand,
-        MEASUREMENT = ExecuteCommand,
         preExecute = ExecuteCommand,
         TestForRunning = ExecuteCommand,
         FINDING_PARAMS = ExecuteCommand,
@@ -64,17 +64,17 @@ namespace Utilities
         DURING_EXECUTION = ExecuteCommand,
         TEST_MEASUREMENT = ExecuteCommand,
         TEST_EXECUTION = ExecuteCommand,
-        Remeasure = ExecuteCommand,
         StageMeasure = ExecuteCommand,
         [XmlIgnore] OnSaveResults = SaveCommand,
+        [XmlIgnore] STAGE_EDIT = SaveCommand,
         SaveCommand = 3,
-        STAGE_EDIT = SaveCommand,
         eTotalPass = SaveCommand,
         CHECK_PARAMETERS = SaveCommand,
         COMPLETE_CHECK = SaveCommand,
         ecReview = SaveCommand,
         eFeatApply = SaveCommand,
         Statistic = SaveCommand,
-        POST = SaveCommand
+        POST = SaveCommand,
+        Remeasure = SaveCommand
     }
 }
