@@ -8,25 +8,25 @@ namespace Utilities
     {
         // Other spellings stand beside the member they name, in the order that lets Enum.ToString
         // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
-        [XmlIgnore] preLearn = SetWorkOffsetStart,
         [XmlIgnore] eBefore_Trigger = SetWorkOffsetStart,
         [XmlIgnore] ePromptInput = SetWorkOffsetStart,
-        [XmlIgnore] BeforeLearningMeasure = SetWorkOffsetStart,
         [XmlIgnore] TestForTrigger = SetWorkOffsetStart,
         [XmlIgnore] BeforeTrain = SetWorkOffsetStart,
         [XmlIgnore] PrepareCommand = SetWorkOffsetStart,
+        [XmlIgnore] change_guide_point_1 = SetWorkOffsetStart,
+        [XmlIgnore] BeforeLearning = SetWorkOffsetStart,
         /// <summary>
         /// Stages are numbered 0 to 3 in declaration order. Reordering them changes any stored
         /// number.
         /// </summary>
         SetWorkOffsetStart = 0,
-        change_guide_point_1 = SetWorkOffsetStart,
-        BeforeLearning = SetWorkOffsetStart,
         LearnPointTest = SetWorkOffsetStart,
         DURING_PRELEARN = SetWorkOffsetStart,
         BeforeLearnMove = SetWorkOffsetStart,
         [XmlIgnore] CHECK_LEARNED_PROPERTIES = LearnCommand,
         [XmlIgnore] Learning = LearnCommand,
+        [XmlIgnore] preLearn = LearnCommand,
+        [XmlIgnore] BeforeLearningMeasure = LearnCommand,
         LearnCommand = 1,
         ecLearning = LearnCommand,
         InTeach = LearnCommand,
