@@ -18,8 +18,8 @@ namespace Utilities
         /// Ethernet is 0 and is the default.
         /// </summary>
         Ethernet = 0,
-        commOtherEthernet = Ethernet,
-        PCI,
+        [XmlIgnore] commOtherEthernet = PCI,
+        PCI = 1,
         HSSB
     }
 }
