@@ -46,7 +46,6 @@ namespace Utilities
         [XmlIgnore] COSINE = SizePos,
         [XmlIgnore] Y2InchX1000 = SizePos,
         [XmlIgnore] Editing = SizePos,
-        [XmlIgnore] StringOutput = SizePos,
         [XmlIgnore] Distance = SizePos,
         [XmlIgnore] eMachine = SizePos,
         [XmlIgnore] eAbsolute = SizePos,
@@ -57,8 +56,8 @@ namespace Utilities
         /// <summary>
         /// Members have no explicit values. Each number is its position, with SizePos as 0.
         /// </summary>
+        [XmlIgnore] Number = SizePos,
         SizePos = 0,
-        Number = SizePos,
         USER2INTERNAL_VALUE = SizePos,
         FromThousand = SizePos,
         LINEAR_DIS = SizePos,
@@ -76,12 +75,12 @@ namespace Utilities
         SNAP = SizePos,
         TypeLinear = SizePos,
         toUserUnits = SizePos,
+        DIMENSION_MM_HIGH_PRECISION = SizePos,
         [XmlIgnore] HighResLinear = HighRes,
         HighRes = 1,
         eMicron = HighRes,
-        DIMENSION_MM_HIGH_PRECISION = HighRes,
-        Angle,
-        eDeg = Angle,
+        [XmlIgnore] eDeg = Angle,
+        Angle = 2,
         ANGLE = Angle,
         PlaneAngle = Angle,
         UNIT_ANGLE = Angle,
@@ -95,14 +94,15 @@ namespace Utilities
         ANGLE1 = Angle,
         eUnits = Angle,
         ePoint = Angle,
-        Angle4,
-        FourDecimalAngle = Angle4,
+        [XmlIgnore] FourDecimalAngle = Angle4,
+        Angle4 = 3,
         [XmlIgnore] eIJK = Vector,
+        [XmlIgnore] Other = Vector,
         Vector = 4,
-        Other = Vector,
         ORIENTATION = Vector,
         ToMachine = Vector,
-        NoUnits,
-        NoConvertLinear
+        NoUnits = 5,
+        NoConvertLinear = NoUnits,
+        StringOutput = NoUnits
     };
 }

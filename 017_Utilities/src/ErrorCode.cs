@@ -13,6 +13,7 @@ namespace Utilities
         /// Zero is success and negatives are failures, while 1 means queued rather than done. Check
         /// the sign, not equality with ok. Values from -17 to -74 are unused.
         /// </summary>
+        [XmlIgnore] USER_DEF_1 = adding_to_queue,
         adding_to_queue = 1
         ,ok = 0
         ,no_machine = -1	
@@ -34,7 +35,6 @@ namespace Utilities
         ,path_obstructed = -75
         ,point_not_found = -76
         ,out_multitouch_deviationRange = -77,
-        USER_DEF_1 = -78,
         MEASURE = -79,
 
         // Other spellings the callers use for the members above, in the order that lets

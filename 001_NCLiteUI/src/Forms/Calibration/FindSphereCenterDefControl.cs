@@ -141,16 +141,14 @@ namespace NCLiteUI.Forms.Calibration
         {
             get
             {
-                // The slice angle goes through the same millimetre formatting as the centre and
-                // diameter values above.
-                return globalmanager.FormatValue(Global.ConvertToDouble(tb_sliceAngle.PCDText), Utilities.ConvertType.eMM);
+                return globalmanager.FormatValue(Global.ConvertToDouble(tb_sliceAngle.PCDText), Utilities.ConvertType.Angle);
             }
             set
             {
                 if (DesignMode)
                     tb_sliceAngle.PCDText = "0";
                 else
-                    Global.textControl(tb_sliceAngle, globalmanager.FormatValue(value, false, Utilities.ConvertType.eMM));
+                    Global.textControl(tb_sliceAngle, globalmanager.FormatValue(value, false, Utilities.ConvertType.Angle));
             }
         }
         #endregion

@@ -209,10 +209,8 @@ namespace NCLiteUI.Forms.Construction
                 // Reading back parses the PCDText of each box; val[0] is the Z angle and val[1] is
                 // the X angle, matching the setter.
                 double[] val = new double[2];
-                // The angle is rounded with the Length conversion type, the same type used for
-                // positions.
-                val[0] = this.globalManager.FormatValue(Global.ConvertToDouble(this.tb_nomAngle2z.PCDText), Utilities.ConvertType.Length);
-                val[1] = this.globalManager.FormatValue(Global.ConvertToDouble(this.tb_nomAngle2x.PCDText), Utilities.ConvertType.Length);
+                val[0] = this.globalManager.FormatValue(Global.ConvertToDouble(this.tb_nomAngle2z.PCDText), Utilities.ConvertType.Angle);
+                val[1] = this.globalManager.FormatValue(Global.ConvertToDouble(this.tb_nomAngle2x.PCDText), Utilities.ConvertType.Angle);
                 return val;
 
             }

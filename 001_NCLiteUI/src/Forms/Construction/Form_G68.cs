@@ -355,7 +355,7 @@ namespace NCLiteUI.Forms.Construction
 
                 if (!String.IsNullOrEmpty(XSelected)) values[0] = new defdouble(globalManager.FormatValue(Global.ConvertToDouble(tb_machMajor.Text), ConvertType.ePCS));
                 if (!String.IsNullOrEmpty(YSelected)) values[1] = new defdouble(globalManager.FormatValue(Global.ConvertToDouble(tb_machMinor.Text), ConvertType.ePCS));
-                if (!String.IsNullOrEmpty(ZSelected)) values[2] = new defdouble(globalManager.FormatValue(Global.ConvertToDouble(tb_machRotate.Text), ConvertType.ePCS));
+                if (!String.IsNullOrEmpty(ZSelected)) values[2] = new defdouble(globalManager.FormatValue(Global.ConvertToDouble(tb_machRotate.Text), ConvertType.eAngle));
 
                 return values;
             }

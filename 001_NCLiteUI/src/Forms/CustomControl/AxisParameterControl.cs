@@ -200,18 +200,18 @@ namespace NCLiteUI.Forms.CustomControl
                 tb_x.Text = gm.FormatValue(axis.AxisDef.PivotXYZ[0], false, ConvertType.NORMALTODISPLAY);
                 tb_y.Text = gm.FormatValue(axis.AxisDef.PivotXYZ[1], false, ConvertType.NORMALTODISPLAY);
                 tb_z.Text = gm.FormatValue(axis.AxisDef.PivotXYZ[2], false, ConvertType.NORMALTODISPLAY);
-                tb_i.Text = gm.FormatValue(axis.AxisDef.RotationIJK[0], false, ConvertType.NORMALTODISPLAY);
-                tb_j.Text = gm.FormatValue(axis.AxisDef.RotationIJK[1], false, ConvertType.NORMALTODISPLAY);
-                tb_k.Text = gm.FormatValue(axis.AxisDef.RotationIJK[2], false, ConvertType.NORMALTODISPLAY);
+                tb_i.Text = gm.FormatValue(axis.AxisDef.RotationIJK[0], false, ConvertType.Vector);
+                tb_j.Text = gm.FormatValue(axis.AxisDef.RotationIJK[1], false, ConvertType.Vector);
+                tb_k.Text = gm.FormatValue(axis.AxisDef.RotationIJK[2], false, ConvertType.Vector);
             }
             else
             {	                                                                                  // wrist
                 tb_x.Text = gm.FormatValue(tman.WristHeadPosition[0], false, ConvertType.NORMALTODISPLAY);
                 tb_y.Text = gm.FormatValue(tman.WristHeadPosition[1], false, ConvertType.NORMALTODISPLAY);
                 tb_z.Text = gm.FormatValue(tman.WristHeadPosition[2], false, ConvertType.NORMALTODISPLAY);
-                tb_i.Text = gm.FormatValue(tman.WristAxisVector[0], false, ConvertType.NORMALTODISPLAY);
-                tb_j.Text = gm.FormatValue(tman.WristAxisVector[1], false, ConvertType.NORMALTODISPLAY);
-                tb_k.Text = gm.FormatValue(tman.WristAxisVector[2], false, ConvertType.NORMALTODISPLAY);
+                tb_i.Text = gm.FormatValue(tman.WristAxisVector[0], false, ConvertType.Vector);
+                tb_j.Text = gm.FormatValue(tman.WristAxisVector[1], false, ConvertType.Vector);
+                tb_k.Text = gm.FormatValue(tman.WristAxisVector[2], false, ConvertType.Vector);
             }
 
             double[] angles = new double[2] { 0, 0 };
@@ -219,8 +219,8 @@ namespace NCLiteUI.Forms.CustomControl
             // their earlier text, because ClearVariables clears only the variable boxes.
             if (mach.AngleBetween(axis.AxisName, ref angles[0], ref angles[1]))
             {
-                tb_Angle1.Text = gm.FormatValue(angles[0], false, ConvertType.NORMALTODISPLAY);
-                tb_Angle2.Text = gm.FormatValue(angles[1], false, ConvertType.NORMALTODISPLAY);
+                tb_Angle1.Text = gm.FormatValue(angles[0], false, ConvertType.Angle);
+                tb_Angle2.Text = gm.FormatValue(angles[1], false, ConvertType.Angle);
             }
 
             //find any offsets

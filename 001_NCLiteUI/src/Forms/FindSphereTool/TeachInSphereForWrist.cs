@@ -148,18 +148,18 @@ namespace NCLiteUI.Forms.FindSphereTool
             get
             {
                 double[] numArray = new double[3];
-                numArray[0] = globalManager.FormatValue(Global.ConvertToDouble(this.tb_sphereToolI.Text), ConvertType.Revert);
-                numArray[1] = globalManager.FormatValue(Global.ConvertToDouble(this.tb_sphereToolJ.Text), ConvertType.Revert);
-                numArray[2] = globalManager.FormatValue(Global.ConvertToDouble(this.tb_sphereToolK.Text), ConvertType.Revert);
+                numArray[0] = globalManager.FormatValue(Global.ConvertToDouble(this.tb_sphereToolI.Text), ConvertType.Vector);
+                numArray[1] = globalManager.FormatValue(Global.ConvertToDouble(this.tb_sphereToolJ.Text), ConvertType.Vector);
+                numArray[2] = globalManager.FormatValue(Global.ConvertToDouble(this.tb_sphereToolK.Text), ConvertType.Vector);
                 return numArray;
             }
             // Unlike SphereTool_Center, there is no negative-infinity check, so every component is
             // formatted.
             set
             {
-                ControlManager.textControl(this.tb_sphereToolI, globalManager.FormatValue(value[0], false, ConvertType.Revert));
-                ControlManager.textControl(this.tb_sphereToolJ, globalManager.FormatValue(value[1], false, ConvertType.Revert));
-                ControlManager.textControl(this.tb_sphereToolK, globalManager.FormatValue(value[2], false, ConvertType.Revert));
+                ControlManager.textControl(this.tb_sphereToolI, globalManager.FormatValue(value[0], false, ConvertType.Vector));
+                ControlManager.textControl(this.tb_sphereToolJ, globalManager.FormatValue(value[1], false, ConvertType.Vector));
+                ControlManager.textControl(this.tb_sphereToolK, globalManager.FormatValue(value[2], false, ConvertType.Vector));
             }
         }
 

@@ -36,7 +36,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
             // The W stroke-end entry is shown only for this OEM when the spindle runs along Y.
             if(NCGUtility.OEM == eOEMType.Calnenix && machineManager.GetMachineSpindle() == Kinematics.eSpindleType.ALONG_Y)
             {
-                cmdNode.AddProperty("W", cmd.StrokeEndPosition.ToString(ConvertType.ORIENTATION), IMGKeyResource.IMG_KEY_POSITION);
+                cmdNode.AddProperty("W", cmd.StrokeEndPosition.ToString(ConvertType.LINEAR), IMGKeyResource.IMG_KEY_POSITION);
             }      
             
             if(NCGUtility.OEM != eOEMType.ZENLELIO)

@@ -495,9 +495,9 @@ namespace NCLiteCore.Commands.SetMachine
             Bugout.WriteFile(DebugLevels.Norm, "<Update work offset> - ABC: {0} ", wksOffset.gAxes.ABC);
             ErrorCode ecd = ExecuteUpdateWorkOffset(gName, wksOffset);
 
-            // USER_DEF_1 is the code that ExecuteUpdateWorkOffset stamps on the request before it
-            // runs. Getting it back still counts as success, so the program copy and the active
-            // copy are updated even while the request may still be pending.
+            // USER_DEF_1 is the queued code (adding_to_queue), which ExecuteUpdateWorkOffset also
+            // stamps on the request before it runs. Getting it back still counts as success, so the
+            // program copy and the active copy are updated even while the request is still pending.
             if ((ecd == ErrorCode.OK) || (ecd == ErrorCode.USER_DEF_1))
             {
                 Bugout.WriteFile(DebugLevels.Norm, "<Update work offset> - Result : OK ", false);

@@ -23,12 +23,11 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView.CommandExtensions
         {
             #region Fnormal
                 TreeNode newNode = programViewObj.CreateSubNode(root, StringRes.PCD_NORMAL_VECTOR, IMGKeyResource.IMG_KEY_CIRCLE_CENTER);
-            // Normals use the Normal conversion rather than an angle or linear one.
             programViewObj.AddProperty(newNode, StringRes.PCD_THEO, cmd.NominalNormal,
-                                                IMGKeyResource.IMG_KEY_NOMINAL_VALUE, ConvertType.Normal);
+                                                IMGKeyResource.IMG_KEY_NOMINAL_VALUE, ConvertType.Vector);
             if (cmd.IsMeasured)
                 programViewObj.AddProperty(newNode, StringRes.PCD_ACTUAL, cmd.ActualNormal,
-                                                IMGKeyResource.IMG_KEY_MEASURED_VALUE, ConvertType.Normal);
+                                                IMGKeyResource.IMG_KEY_MEASURED_VALUE, ConvertType.Vector);
             #endregion
 
             #region height
