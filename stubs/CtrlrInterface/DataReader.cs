@@ -37,7 +37,7 @@ namespace BaseCtrlrInterface
             for (int i = 0; i < state.AxisLetters.Length; i++)
                 ctrlparams.Add(new KeyValuePair<string, string>("axisLetter" + (i + 1), state.AxisLetters[i]));
             ctrlparams.Add(new KeyValuePair<string, string>("ctrldirectory", ControllerState.ProgramFolder));
-            ctrlparams.Add(new KeyValuePair<string, string>("IsReadOK", "1"));
+            ctrlparams.Add(new KeyValuePair<string, string>("IsReadCenterOK", "1"));
             status = string.Format("{0} ({1})", ctrlname, cnntext);
             if (!string.IsNullOrEmpty(machineReadData))
             {
