@@ -103,17 +103,16 @@ namespace Kinematics
         C2 = 12,
         Spindle = 13,
         [XmlIgnore] S_Orient = Spindle,
-        [XmlIgnore] untilNumOfAxes = ENUM_LIMIT,
-        [XmlIgnore] Maximum = ENUM_LIMIT,
         ENUM_LIMIT = 14,
+        [XmlIgnore] Maximum = ENUM_LIMIT,
         A8 = 17,
         [XmlIgnore] None = NONE,
         [XmlIgnore] UNDEF = NONE,
         [XmlIgnore] Undefined = NONE,
         [XmlIgnore] UnknownAxis = NONE,
         [XmlIgnore] AxisUnknown = NONE,
-        NONE = -1,
         [XmlIgnore] MAXES_NULL = NONE,
+        NONE = -1,
         [XmlIgnore] MachineAxesEnum_Default = NONE,
         [XmlIgnore] NULL = NONE,
         [XmlIgnore] Null = NONE,
@@ -125,7 +124,9 @@ namespace Kinematics
         [XmlIgnore] eNoAxis = NONE,
         [XmlIgnore] MACH_AXIS_UNDEFINED = NONE,
         [XmlIgnore] ePositioner_Unknown = NONE,
-        [XmlIgnore] eMachineIdle = NONE
+        [XmlIgnore] eMachineIdle = NONE,
+        // The config tool's "no dominant rotary table", read by the engine as None.
+        [XmlIgnore] untilNumOfAxes = NONE
     }
 
     /// <summary>
