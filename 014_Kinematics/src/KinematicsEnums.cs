@@ -402,12 +402,15 @@ namespace Kinematics
         [XmlIgnore] FirstTable = Lower,
         [XmlIgnore] LOWER = Lower,
         Lower = 0,
-        [XmlIgnore] SecondTable = Upper,
-        [XmlIgnore] ABOVE_ZERO = Upper,
+        // The config tool takes the dominant rotary table from this position; the engine reads the
+        // dominant table as the lower one (CommandSetAngleFromPlane's m_lowerAxis).
+        [XmlIgnore] Dominant = Lower,
+        // GetTableAxis skips this one of a stacked pair and reports the table the part turns on.
+        [XmlIgnore] ABOVE_ZERO = Lower,
         Upper = 1,
+        [XmlIgnore] SecondTable = Upper,
         None = 2,
         Front = 3,
-        Dominant = 5,
         Off = 7,
         eA_Table = 9
     }
