@@ -38,7 +38,7 @@ namespace Utilities
         [XmlIgnore] FACE_3D = Skew,
         Skew = 6,
         List = Skew,
-        Up,
+        Up = Skew,
         FACEYZ,
         FACEXZ,
         FACEXY,

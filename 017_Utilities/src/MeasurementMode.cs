@@ -14,7 +14,6 @@ namespace Utilities
         // LearnOnly: the screens' and the setup's mode while teaching (the learn ends in a suspend).
         [XmlIgnore] LEARN = LearnOnly,
         [XmlIgnore] Learn = LearnOnly,
-        [XmlIgnore] LEARN_ONLY = LearnOnly,
         [XmlIgnore] eLearn = LearnOnly,
         [XmlIgnore] NONE = LearnOnly,
         [XmlIgnore] SINGLE = LearnOnly,
@@ -25,11 +24,11 @@ namespace Utilities
         [XmlIgnore] eToleranceBased = LearnOnly,
         [XmlIgnore] UseMachinePoints = LearnOnly,
         [XmlIgnore] Normal = LearnOnly,
+        [XmlIgnore] Manual = LearnOnly,
         /// <summary>
         /// Learning mode - program is executed once
         /// </summary>
         LearnOnly = 0,
-        Manual = LearnOnly,
         eManual = LearnOnly,
         MeasureOutside = LearnOnly,
         Far = LearnOnly,
@@ -43,6 +42,7 @@ namespace Utilities
         [XmlIgnore] Continuous = LearnThenMeasure,
         [XmlIgnore] CONTINUOUS = LearnThenMeasure,
         [XmlIgnore] AlignmentjointFind = LearnThenMeasure,
+        [XmlIgnore] LEARN_ONLY = LearnThenMeasure,
         /// <summary>
         /// Learn mode - program is executed twice, once for learning, and once for measurement
         /// </summary>
