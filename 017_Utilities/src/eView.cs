@@ -11,7 +11,8 @@ namespace Utilities
         // A screen names its counter layout (the counter manager's draw cases), the counter setup
         // and the setup file name the feature and program views' coordinates: the feature screens'
         // configurable view, the program run and edit views, the calibration screens' fixed work
-        // offset and machine pair, the machine-only counter and the dashboard's view.
+        // offset and machine pair, the main screen's machine information gadget (the machine-only
+        // counter in the machine colours) and the dashboard's view.
         [XmlIgnore] FORMULA = FeatureView,
         [XmlIgnore] Coordinates = FeatureView,
         [XmlIgnore] V_FEATURE = FeatureView,
@@ -43,9 +44,9 @@ namespace Utilities
         [XmlIgnore] MachineOnly = SingleCoordView,
         [XmlIgnore] Machine = SingleCoordView,
         SingleCoordView = 4,
-        [XmlIgnore] eStatisticsView = DashBoardView,
+        VIEW_FULL = SingleCoordView,
         DashBoardView = 5,
-        ToolAxis = DashBoardView,
-        VIEW_FULL = DashBoardView
+        eStatisticsView = DashBoardView,
+        ToolAxis = DashBoardView
     };
 }
