@@ -10,7 +10,8 @@ namespace Utilities
         // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
         // A screen names its counter layout (the counter manager's draw cases), the counter setup
         // and the setup file name the feature and program views' coordinates: the feature screens'
-        // configurable view, the program run and edit views, the calibration screens' fixed work
+        // configurable view, the program run and edit views (both read the program view's stored
+        // coordinates that a click cycles), the calibration screens' fixed work
         // offset and machine pair, the main screen's machine information gadget (the machine-only
         // counter in the machine colours) and the dashboard's view.
         [XmlIgnore] FORMULA = FeatureView,
@@ -27,20 +28,20 @@ namespace Utilities
         STANDARD = FeatureView,
         Light = FeatureView,
         [XmlIgnore] V_PROGRAM = ProgramView,
+        [XmlIgnore] eMeasurementView = ProgramView,
+        [XmlIgnore] StandardFix = ProgramView,
+        [XmlIgnore] CounterReView = ProgramView,
+        [XmlIgnore] eView_Small = ProgramView,
         ProgramView = 1,
-        eMeasurementView = ProgramView,
-        StandardFix = ProgramView,
-        CounterReView = ProgramView,
+        [XmlIgnore] HalfByHalf = CalibrationView,
+        [XmlIgnore] CALIBRATION_FIND_ANGLE = CalibrationView,
+        [XmlIgnore] eView_Normal = CalibrationView,
         CalibrationView = 2,
-        HalfByHalf = CalibrationView,
-        CALIBRATION_FIND_ANGLE = CalibrationView,
-        eView_Normal = CalibrationView,
         CouterMCPL = CalibrationView,
         CouterUV = CalibrationView,
         Form_PartCoordinateDefinition = CalibrationView,
-        [XmlIgnore] StdToolAndFix = ProgramMainView,
         ProgramMainView = 3,
-        eView_Small = ProgramMainView,
+        StdToolAndFix = ProgramMainView,
         [XmlIgnore] MachineOnly = SingleCoordView,
         [XmlIgnore] Machine = SingleCoordView,
         SingleCoordView = 4,
