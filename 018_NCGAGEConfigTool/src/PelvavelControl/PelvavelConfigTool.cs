@@ -55,12 +55,23 @@ namespace NCGAGE_ConfigTool.PelvavelControl
         }
 
         /// <summary>
-        /// The NC collect switch of the advanced page is kept in the settings' PCD monitor block.
+        /// The NC collect switch of the advanced page and the NC collect page it shows are kept in
+        /// the settings' PCD monitor block, as on the Fanuc form: the engine's monitor and the
+        /// controller's status call read the variables and folders from there.
         /// </summary>
         protected override bool LoadSettingsEx(MachineDef mdef)
         {
-            if (mdef.PCDMonitorSettings != null)
-                IsPCDCollectEnalbed = mdef.PCDMonitorSettings.EnablePCDMonitor;
+            PCDMonitorSettings pcd = mdef.PCDMonitorSettings;
+            if (pcd != null)
+            {
+                IsPCDCollectEnalbed = pcd.EnablePCDMonitor;
+                CollectSourceFileName = pcd.SourceFileName;
+                CollectSourceFileDirectory = pcd.SourceDataDirectory;
+                PCDJournalFileDirectory = pcd.JournalSubDirectory;
+                PCDRequestFileDirectory = pcd.RequestSubDirectory;
+                MeasureVariable = pcd.MeasurementStatusVariable;
+                CollectVariable = pcd.CollectStatusVariable;
+            }
             return true;
         }
 
@@ -68,7 +79,14 @@ namespace NCGAGE_ConfigTool.PelvavelControl
         {
             if (mdef.PCDMonitorSettings == null)
                 mdef.PCDMonitorSettings = new PCDMonitorSettings();
-            mdef.PCDMonitorSettings.EnablePCDMonitor = IsPCDCollectEnalbed;
+            PCDMonitorSettings pcd = mdef.PCDMonitorSettings;
+            pcd.EnablePCDMonitor = IsPCDCollectEnalbed;
+            pcd.SourceFileName = CollectSourceFileName;
+            pcd.SourceDataDirectory = CollectSourceFileDirectory;
+            pcd.JournalSubDirectory = PCDJournalFileDirectory;
+            pcd.RequestSubDirectory = PCDRequestFileDirectory;
+            pcd.MeasurementStatusVariable = MeasureVariable;
+            pcd.CollectStatusVariable = CollectVariable;
         }
 
         protected override void GenerateMacrosEx(TclInterpreter interp)
