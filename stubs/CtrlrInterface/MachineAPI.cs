@@ -83,7 +83,7 @@ namespace CtrlrInterface
             m_worker = new Thread(ProcessQueue) { IsBackground = true, Name = "Controller stand-in" };
             m_worker.Start();
             m_connected = true;
-            ThreadPool.QueueUserWorkItem(delegate { RaiseSysInfo(); });
+            ThreadPool.QueueUserWorkItem(delegate { RaiseSysInfo(); RaiseMachineState(eMachineState.idle); });
             return 0;
         }
 
@@ -610,6 +610,7 @@ namespace CtrlrInterface
                         break;
                     msg = m_queue.Dequeue();
                 }
+                RaiseMachineState(eMachineState.Running);
                 Run(msg);
                 EventHandler cb = MachineAPICallback;
                 if (cb != null)
@@ -618,7 +619,22 @@ namespace CtrlrInterface
                 if (st != null)
                     st(msg);
                 RaiseLocation();
+                lock (m_queue)
+                    if (m_queue.Count > 0)
+                        continue;
+                RaiseMachineState(eMachineState.idle);
             }
+        }
+
+        /// <summary>The controller's state: running while a queued call runs, idle once the queue is empty.</summary>
+        private void RaiseMachineState(eMachineState state)
+        {
+            MachineStateEventHandler h = OnMachineStateChanged;
+            if (h == null)
+                return;
+            MachineStateArgs args = new MachineStateArgs();
+            args.state.machineState = state;
+            h(args);
         }
 
         /// <summary>Moves the axes to the command's target and fills the reply with the end point.</summary>
