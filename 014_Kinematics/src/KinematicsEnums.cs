@@ -277,8 +277,11 @@ namespace Kinematics
         [XmlIgnore] SubspindleType = Sub,
         [XmlIgnore] eTALDEMEX_SPINDLE = Sub,
         Sub = 1,
-        [XmlIgnore] eSpindleNone = NA,
+        // The probe-file prefix "ST" that CNewProbe gives for this spindle is the sub-spindle
+        // prefix that SpindleUntity reads back (IsSubSpindleProbeFile, GetProbeFileNameFromDisplayName).
+        SSTYLUS = Sub,
         NA = 2,
+        eSpindleNone = NA,
         eManual = 3,
         HH130R = 4,
         LOWERSPINDLE = 5,
@@ -291,7 +294,6 @@ namespace Kinematics
         ALONG_Y = 13,
         Invalid = 15,
         NORMAL_SPINDLE = 16,
-        SSTYLUS = 17,
         Spindle_Expill3x = 18,
         Vertical = 19,
         eSpindleTypeRight = 20
