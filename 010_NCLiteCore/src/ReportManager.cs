@@ -381,8 +381,7 @@ namespace NCLiteCore
         {
             for (int i = 0; i < txt.Length; i++)
             {
-                // The foreground colour is switched to red but never set back, so every line after
-                // the first red one is also red.
+                // Red holds for this line only: the builder's format lasts for one Append.
                 if (txt[i].clrLevel == (int)LINE_COLOR.LC_RED)
                 {
                     rb.ForeColor(Color.Red);

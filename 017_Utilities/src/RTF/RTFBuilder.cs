@@ -10,7 +10,7 @@ namespace RTF
 {
     /// <summary>
     /// Writes rich text piece by piece. The format set by Font, FontSize, FontStyle and ForeColor
-    /// holds for every following Append until it is set again or Reset is called. A builder for
+    /// holds for the next Append only (the callers set it before each piece). A builder for
     /// one table cell (from EnumerateCells) shares the font and colour tables of its document.
     /// </summary>
     public abstract class RTFBuilderbase
@@ -58,6 +58,7 @@ namespace RTF
         public RTFBuilderbase Append(string text)
         {
             m_body.Append('{').Append(FormatCodes()).Append(' ').Append(Escape(text)).Append('}');
+            m_font = RTFFont.ARIAL; m_fontSize = DefaultFontSize; m_fontStyle = System.Drawing.FontStyle.Regular; m_foreColor = Color.Empty;
             return this;
         }
 
