@@ -10,6 +10,7 @@ namespace Utilities
         // give the member's own name; those before it are [XmlIgnore], so XmlSerializer writes it too.
         // The EIA table is Cutter in NC collect requests, DiePack on the Pelvavel tool page and
         // BASIC_TOOL in the tool update; the table with entries (eFanuc_30I) is the Mazatrol one.
+        // The MTM tool-offset service asks for Work (the EIA table) or else ToolSetup (the Mazatrol one).
         [XmlIgnore] Cutter = EIAToolOffset,
         [XmlIgnore] DiePack = EIAToolOffset,
         /// <summary>
@@ -17,13 +18,13 @@ namespace Utilities
         /// </summary>
         EIAToolOffset = 0,
         BASIC_TOOL = EIAToolOffset,
-        [XmlIgnore] Mazatrol = MazatrolToolData,
+        Work = EIAToolOffset,
         MazatrolToolData = 1,
+        Mazatrol = MazatrolToolData,
         MAZATROL_TOOL = MazatrolToolData,
         eFanuc_30I = MazatrolToolData,
+        ToolSetup = MazatrolToolData,
         LENGTH,
-        Work,
-        ToolSetup,
         None
     };
 }

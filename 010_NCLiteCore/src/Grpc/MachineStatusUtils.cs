@@ -14,13 +14,15 @@ namespace NCLiteCore.Grpc
     /// <returns></returns>
     public static MachineStatus ToMachineStatus(Utilities.eMachineState state)
     {
-      // Any machine state other than Busy, Idle or DrivesAreOn maps to MachineOffline.
+      // Any machine state other than Busy, Idle, DrivesAreOn or Alarm maps to MachineOffline.
       if (state == Utilities.eMachineState.Busy)
         return MachineStatus.MachineRunning;
       if (state == Utilities.eMachineState.Idle)
         return MachineStatus.MachineIdle;
       if (state == Utilities.eMachineState.DrivesAreOn)
         return MachineStatus.MachineIdle;
+      if (state == Utilities.eMachineState.Alarm)
+        return MachineStatus.MachineAlarm;
       else
         return MachineStatus.MachineOffline;
     }
