@@ -382,7 +382,7 @@ namespace UserControlLibrary.ViewModel
             {
                 _Table2CalibrationStatus = value;
                 if (Table2CalibrationStatus == eTableCalibrationStatus.NA)
-                    _Table2Visible = Visibility.Collapsed;
+                    Table2Visible = Visibility.Collapsed;
                 // Table 2 takes its image from the same mapping as table 1, shown through
                 // TableImageContent.
                 TableImageContent = ConvertType(_Table2CalibrationStatus);
