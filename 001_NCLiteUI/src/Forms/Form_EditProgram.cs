@@ -125,6 +125,7 @@ namespace NCLiteUI.Forms
             pcdCopiedBuffer.ImageList = Global.CommandImageList;
             if (program != null)
                 rtb_comment.CommentText = program.Comment;
+            rtb_comment.TextObject.TextChanged += rtb_comment_TextChanged;
         }
 
         public string CommandComment
