@@ -81,7 +81,7 @@ namespace NCLiteUI
                     Thread.Sleep(50);
                 }
             }
-            else if (e.type == EventType.Minimize)
+            else if (e.type == EventType.Minimize && Core.GlobalManager.ScreenMinimizeAllowed)
             {
                 // From another thread the minimize is forwarded to gNotifyMainFrame, which must
                 // marshal it to the UI thread; with no handler set the request is dropped.

@@ -756,6 +756,8 @@ namespace NCLiteUI
         /// </summary>
         public virtual void GoExit()
         {
+            // The system setup's exit option: no warning quits at once.
+            if (globalManager.ExitOption == eExitBehavior.NotShowWarning) { QuitNcGage(); return; }
             ErrorReportArgs eventObject = new ErrorReportArgs();
             if (globalManager.IsDirtyFile)
             {

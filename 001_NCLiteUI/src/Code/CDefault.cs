@@ -721,6 +721,7 @@ namespace NCLiteUI.Code
 
         protected eEventType Exit_Click() 
         {
+            if ( globalManager.ExitOption == eExitBehavior.NotShowWarning ) { QuitNcGage(); return eEventType.eNone; }
             // With unsaved changes a third choice is offered that opens the file manager to save
             // before exiting.
             if ( globalManager.IsDirtyFile ) {
