@@ -973,6 +973,13 @@ namespace NCLiteUI
                             UpdateLine(GlobalResource.StringRes.PCD_START_ANGLE, st, ref index, Utilities.ConvertType.eDeg);
                         }
 
+                        st = m_reportInfo.getDistanceBetween();
+                        if (st.m_usedforcmd)
+                        {
+                            UnitConvertIfInch(ref st, ConvertType.eInch);
+                            UpdateLine(GlobalResource.StringRes.PCD_NAME_DISTANCE, st, ref index, Utilities.ConvertType.eInch);
+                        }
+
                         // The form error row is refreshed only under the same license check used
                         // when the grid was loaded.
                         st = m_reportInfo.getForm();
