@@ -530,6 +530,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                         axdf.TablePosition = axisData.TablePosition;
                     }
                     axdf.Dummy1 = axisData.dummy;
+                    axdf.PivotType = axisData.PivotType;
                 }
 
             }

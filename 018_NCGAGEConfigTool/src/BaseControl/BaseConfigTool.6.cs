@@ -911,6 +911,15 @@ namespace NCGAGE_ConfigTool.BaseControl
             this.AxisCheckChanged();
         }
 
+        private void cb_pivotType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.cb_axisName.SelectedItem != null && this.cb_pivotType.SelectedItem != null)
+            {
+                cboDataList tAxis = this.cb_axisName.SelectedItem as cboDataList;
+                tAxis.PivotType = this.PivotType;
+            }
+        }
+
         private void tb_Unlock_TextChanged(object sender, EventArgs e)
         {
             if (this.cb_axisName.SelectedItem != null)

@@ -2496,6 +2496,7 @@ namespace NCGAGE_ConfigTool.BaseControl
             this.cb_pivotType.Size = new System.Drawing.Size(160, 24);
             this.cb_pivotType.Name = "cb_pivotType";
             this.cb_pivotType.TabIndex = 177;
+            this.cb_pivotType.SelectedIndexChanged += new System.EventHandler(this.cb_pivotType_SelectedIndexChanged);
             // 
             // label45
             // 
