@@ -23,7 +23,9 @@ namespace JalreRio
 
         private static void myWorkingThread()
         {
-            string ProcessName = @"SmoothOMM";
+            // The product whose assistant this is: the name this program's file carries before "Assistant".
+            string ProcessName = Path.GetFileNameWithoutExtension(System.Reflection.Assembly.GetEntryAssembly().Location);
+            ProcessName = ProcessName.Remove(ProcessName.Length - "Assistant".Length);
             bool running = true;
             while (running)
             {
@@ -47,7 +49,7 @@ namespace JalreRio
                     running = false;
                 }
             }
-            if (File.Exists(@"SmoothOMM.exe")) Process.Start(@"SmoothOMM.exe");
+            if (File.Exists(ProcessName + ".exe")) Process.Start(ProcessName + ".exe");
         }
 
     }

@@ -15,9 +15,9 @@ namespace Garrolor.Software.NCGage.HelperLib
         private int _lastN = 25;
         private MeasurementEvaluationTarget _evaluationTarget = MeasurementEvaluationTarget.Last;
         private bool _keepDataFile;
-        private bool _enableQCOM;
+        private bool _enableQCOM = true;
         private bool _enableTrendGraph;
-        private bool _enableOutputDFX;
+        private bool _enableOutputDFX = true;
         private bool _launchQComOnStartup;
         private int _qcomRefreshSoftInterval;
         private int _qcomRefreshHardInterval;

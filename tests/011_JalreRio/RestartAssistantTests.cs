@@ -18,11 +18,11 @@ namespace Tests
             string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin"));
             string dir = Path.Combine(Path.GetTempPath(), "assistant-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            File.Copy("/bin/sleep", Path.Combine(dir, "SmoothOMM"));
-            File.WriteAllText(Path.Combine(dir, "SmoothOMM.exe"), "#!/bin/sh\necho started > restarted.txt\n");
+            File.Copy("/bin/sleep", Path.Combine(dir, "NCGage"));
+            File.WriteAllText(Path.Combine(dir, "NCGage.exe"), "#!/bin/sh\necho started > restarted.txt\n");
             File.WriteAllText(Path.Combine(dir, "run.sh"),
-                "chmod +x SmoothOMM SmoothOMM.exe\n" +
-                "sh -c './SmoothOMM 300; echo ended > ended.txt' &\n" +
+                "chmod +x NCGage NCGage.exe\n" +
+                "sh -c './NCGage 300; echo ended > ended.txt' &\n" +
                 "sleep 0.5\n" +
                 "mono '" + Path.Combine(bin, "NCGageAssistant.exe") + "'\n");
 

@@ -734,6 +734,12 @@ namespace NCLiteUI.Code
 
         #endregion
         #region Event handler of Information box and Information Buttons
+        protected override eEventType SetupYesAction()
+        {
+            UnsubscribeEvents();
+            return base.SetupYesAction();
+        }
+
         protected override eEventType ButtonYes_Click()
         {
             QuitNcGage();
