@@ -58,7 +58,7 @@ namespace RTF
         public RTFBuilderbase Append(string text)
         {
             m_body.Append('{').Append(FormatCodes()).Append(' ').Append(Escape(text)).Append('}');
-            m_font = RTFFont.ARIAL; m_fontSize = DefaultFontSize; m_fontStyle = System.Drawing.FontStyle.Regular; m_foreColor = Color.Empty;
+            ResetFormat();
             return this;
         }
 
@@ -83,12 +83,17 @@ namespace RTF
         /// <summary>Back to the plain format, and out of any table.</summary>
         public RTFBuilderbase Reset()
         {
+            ResetFormat();
+            m_body.Append("\\pard\\plain\r\n");
+            return this;
+        }
+
+        private void ResetFormat()
+        {
             m_font = RTFFont.ARIAL;
             m_fontSize = DefaultFontSize;
             m_fontStyle = System.Drawing.FontStyle.Regular;
             m_foreColor = Color.Empty;
-            m_body.Append("\\pard\\plain\r\n");
-            return this;
         }
 
         /// <summary>Puts the picture in as PNG at its own size; nothing for no picture.</summary>

@@ -437,6 +437,40 @@ namespace NCGAGE_ConfigTool.BaseControl
             }
         }
         //End of SaveSettings()
+
+        /// <summary>
+        /// The NC collect page, for the forms that keep it: the settings' PCD monitor block, where the
+        /// engine's monitor and the controller's status call read its variables and folders.
+        /// </summary>
+        protected void LoadPCDCollectSettings(MachineDef mdef)
+        {
+            PCDMonitorSettings pcd = mdef.PCDMonitorSettings;
+            if (pcd != null)
+            {
+                IsPCDCollectEnalbed = pcd.EnablePCDMonitor;
+                CollectSourceFileName = pcd.SourceFileName;
+                CollectSourceFileDirectory = pcd.SourceDataDirectory;
+                PCDJournalFileDirectory = pcd.JournalSubDirectory;
+                PCDRequestFileDirectory = pcd.RequestSubDirectory;
+                MeasureVariable = pcd.MeasurementStatusVariable;
+                CollectVariable = pcd.CollectStatusVariable;
+            }
+        }
+
+        protected void SavePCDCollectSettings(MachineDef mdef)
+        {
+            if (mdef.PCDMonitorSettings == null)
+                mdef.PCDMonitorSettings = new PCDMonitorSettings();
+            PCDMonitorSettings pcd = mdef.PCDMonitorSettings;
+            pcd.EnablePCDMonitor = IsPCDCollectEnalbed;
+            pcd.SourceFileName = CollectSourceFileName;
+            pcd.SourceDataDirectory = CollectSourceFileDirectory;
+            pcd.JournalSubDirectory = PCDJournalFileDirectory;
+            pcd.RequestSubDirectory = PCDRequestFileDirectory;
+            pcd.MeasurementStatusVariable = MeasureVariable;
+            pcd.CollectStatusVariable = CollectVariable;
+        }
+
         protected virtual void DisplaySpindleOptions(bool bDisplay)
         {
             // Calling with bEnable false always hides the options. Derived classes override this

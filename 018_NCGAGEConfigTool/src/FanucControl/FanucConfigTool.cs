@@ -46,32 +46,13 @@ namespace NCGAGE_ConfigTool.FanucControl
         /// </summary>
         protected override bool LoadSettingsEx(MachineDef mdef)
         {
-            PCDMonitorSettings pcd = mdef.PCDMonitorSettings;
-            if (pcd != null)
-            {
-                IsPCDCollectEnalbed = pcd.EnablePCDMonitor;
-                CollectSourceFileName = pcd.SourceFileName;
-                CollectSourceFileDirectory = pcd.SourceDataDirectory;
-                PCDJournalFileDirectory = pcd.JournalSubDirectory;
-                PCDRequestFileDirectory = pcd.RequestSubDirectory;
-                MeasureVariable = pcd.MeasurementStatusVariable;
-                CollectVariable = pcd.CollectStatusVariable;
-            }
+            LoadPCDCollectSettings(mdef);
             return true;
         }
 
         protected override void SaveSettingsEx(MachineDef mdef)
         {
-            if (mdef.PCDMonitorSettings == null)
-                mdef.PCDMonitorSettings = new PCDMonitorSettings();
-            PCDMonitorSettings pcd = mdef.PCDMonitorSettings;
-            pcd.EnablePCDMonitor = IsPCDCollectEnalbed;
-            pcd.SourceFileName = CollectSourceFileName;
-            pcd.SourceDataDirectory = CollectSourceFileDirectory;
-            pcd.JournalSubDirectory = PCDJournalFileDirectory;
-            pcd.RequestSubDirectory = PCDRequestFileDirectory;
-            pcd.MeasurementStatusVariable = MeasureVariable;
-            pcd.CollectStatusVariable = CollectVariable;
+            SavePCDCollectSettings(mdef);
         }
 
         protected override void GenerateMacrosEx(TclInterpreter interp)
