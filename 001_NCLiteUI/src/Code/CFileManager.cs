@@ -454,7 +454,7 @@ namespace NCLiteUI.Code
 
             //取得Form上的檔名文字方塊的內容
             m_SavedName = m_frm.InputFileName;
-            bool optimizeLine = true;
+            bool optimizeLine = false;
             //根據m_bOperate是何操作執行
             switch (m_bOperate)
             {
@@ -519,8 +519,6 @@ namespace NCLiteUI.Code
                 //新設檔名
                 progmgr.CreateProgram(GlobalUtility.ReservedProgramName, !m_MachineManager.HasSubSpindle);
 
-                //轉換到料件量測視窗
-                GotoGaging();
                 eRetVal = eEventType.eTitleChanged;
             }
             else if (m_bOperate == FileOperationType.Load)
@@ -572,8 +570,9 @@ namespace NCLiteUI.Code
                 //重新初始化頁面
                 InitializeIcons();
             }
-            //轉換到量測程式
-            GotoGaging();
+            //轉換到料件量測視窗
+            if (m_bOperate == FileOperationType.SaveOldAndCreateNew)
+                GotoGaging();
 
             return eRetVal;
         }
