@@ -173,9 +173,8 @@ namespace NCLiteUI.Code
                     NCGApplication.ExecutablePath + "\\Qdas\\"));
             var arg = e as CommandExecutingArgs;
 
-            // Clone is called before the null check on arg, so arg must be a CommandExecutingArgs
-            // here.
-            var clonedArg = arg.Clone();
+            // The clone is null when the event argument is not a CommandExecutingArgs.
+            var clonedArg = arg?.Clone();
             if (arg != null && arg.IsLastCommand)
             {
                 // For the last command the UI refresh runs synchronously, so the tab view shows
