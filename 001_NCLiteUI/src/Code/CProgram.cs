@@ -1269,12 +1269,18 @@ namespace NCLiteUI.Code
             {
               msg = StringRes.MSG_WRITE_POCKET_VARIABLE_ERROR;
               m_frm.SetStatusText(msg);
+              t_ExecStatusTimer.Enabled = false;
+              isRun = false;
+              TriggerUI();
             }
           }
           catch (Exception e)
           {
             Console.WriteLine(e.Message);
             Bugout.CreateException(e);
+            t_ExecStatusTimer.Enabled = false;
+            isRun = false;
+            TriggerUI();
           }
         }
         else
@@ -1408,6 +1414,7 @@ namespace NCLiteUI.Code
       InitializeIcons();
       if (m_operation == OperationType.LoadProbe)
       {
+        m_operation = OperationType.None;
         MotionStart();
       }
       else if (m_operation == OperationType.Save)
