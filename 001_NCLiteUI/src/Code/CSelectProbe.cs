@@ -600,7 +600,7 @@ namespace NCLiteUI.Code
                     // uncalibrated probe in order to calibrate it.
                     if (LoadProbeOnly)
                     {                        
-                        if (m_SelectedProbe != null && !String.IsNullOrEmpty(m_SelectedProbe.FileName) && m_SelectedProbe.PocketNumber > 0)
+                        if (m_SelectedProbe != null && !String.IsNullOrEmpty(m_SelectedProbe.FileName) && m_SelectedProbe.PocketNumber > 0 && !_IsProbeCorrupted)
                         {
                             baseCode parent = GetParentForm();
                             bool isVerifyCalibration = parent is Calibration.CBaseCalibration;
