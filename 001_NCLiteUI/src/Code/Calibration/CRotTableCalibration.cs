@@ -816,6 +816,7 @@ namespace NCLiteUI.Code.Calibration
             m_frm.TableCenter_Actual = uiData.tableCenter_Actual;
             m_frm.TableIJK_Actual = uiData.tableVector_Actual;
             m_frm.NumPositions = uiData.positionNum;
+            m_frm.SafeRotationTipHeight = uiData.safeHeight;
 
             int degreeIndex = 0;
             if(NCGUtility.OEM == eOEMType.eMITARIO)
