@@ -25,10 +25,19 @@ namespace NCLiteUI
         }
         private Image GetImageFrom(Bitmap bmp)
         {
-            // The bitmap goes through an HICON so it takes the same resizing path as an icon.
-            Icon ico = System.Drawing.Icon.FromHandle(bmp.GetHicon());
-            return GetImageFrom(ico);
+            // The bitmap goes through an HICON so it takes the same resizing path as an icon; the
+            // handle is destroyed once the image is made.
+            System.IntPtr hIcon = bmp.GetHicon();
+            using (Icon ico = System.Drawing.Icon.FromHandle(hIcon))
+            {
+                Image img = GetImageFrom(ico);
+                DestroyIcon(hIcon);
+                return img;
+            }
         }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(System.IntPtr hIcon);
         #endregion
 
         #region public constructors
