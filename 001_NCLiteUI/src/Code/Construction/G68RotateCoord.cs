@@ -413,6 +413,10 @@ namespace NCLiteUI.Code.Construction
 
 			// The layout is switched to the plane before the lists are filled, so the lists go
 			// into controls that match that plane.
+			if (EditingStatus == FormStatus.eEdit && m_command is CommandG68 storedCmd)
+			{
+				m_Face = storedCmd.G68WorkPlane;
+			}
 			frm.ChangeUIForRotatePlane(m_Face);
 			
 			// To Populate to user interfaces if required...
