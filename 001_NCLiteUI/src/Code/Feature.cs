@@ -218,6 +218,10 @@ namespace NCLiteUI.Code
             {
                 m_CurrentFeat = CreateFeature(type, status);
             }
+            else
+            {
+                m_CurrentFeat.EditingStatus = status;
+            }
 
             Utilities.TestToolkit.SetTestTimer("Loading form " + m_CurrentFeat.ToString());
 
