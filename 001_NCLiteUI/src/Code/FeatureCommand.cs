@@ -1273,7 +1273,7 @@ namespace NCLiteUI.Code
                     // reference point; any other reference type leaves ip at the origin.
                     NCMath.PointProjectLine3D(mp, probevector, refmp, ref ip);
                 }
-                else if (reference.Type == CommandType.ePlaneMeasurement || reference.Type == CommandType.eCylinderMeasurement)
+                else if (reference.Type == CommandType.ePlaneMeasurement || reference.Type == CommandType.eCylinderMeasurement || reference.Type == CommandType.eCircleMeasurement)
                 {
                     double[] refnorm = reference.NominalNormal;
                     double[] refmp = reference.NominalMeasurePoint;
