@@ -215,7 +215,8 @@ namespace NCLiteUI.Code.Move
         protected override eEventType Return_Click()
         {
             baseCode reachObj = FormClosed();
-            m_FeatFrame.Feature_OpenNewFormNotify(reachObj);
+            if (m_FeatFrame != null)
+                m_FeatFrame.Feature_OpenNewFormNotify(reachObj);
 
             Destroy();
             return eEventType.eNone;

@@ -232,7 +232,8 @@ namespace NCLiteUI.Code.Move
             TestToolkit.StopTestTimer(true, "FormClosed " + m_frm.ToString());
             
             TestToolkit.SetTestTimer("Feature_OpenNewFormNotify " + m_frm.ToString());
-            m_FeatFrame.Feature_OpenNewFormNotify(pForm);
+            if (m_FeatFrame != null)
+                m_FeatFrame.Feature_OpenNewFormNotify(pForm);
             TestToolkit.StopTestTimer(true, "Feature_OpenNewFormNotify " + m_frm.ToString());
 
 			Destroy();

@@ -168,7 +168,8 @@ namespace NCLiteUI.Code.Move
         protected override eEventType Return_Click()
         {
             baseCode pForm = FormClosed();
-            m_FeatFrame.Feature_OpenNewFormNotify(pForm);
+            if (m_FeatFrame != null)
+                m_FeatFrame.Feature_OpenNewFormNotify(pForm);
             Destroy();
             return eEventType.eNone;
         }

@@ -194,7 +194,8 @@ namespace NCLiteUI.Code.Move
         protected override eEventType Return_Click()
         {
             baseCode nextUI = FormClosed();
-            m_FeatFrame.Feature_OpenNewFormNotify(nextUI);
+            if (m_FeatFrame != null)
+                m_FeatFrame.Feature_OpenNewFormNotify(nextUI);
             Destroy();
             return eEventType.eNone;
         }
