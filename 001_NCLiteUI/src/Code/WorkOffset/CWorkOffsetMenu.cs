@@ -143,10 +143,10 @@ namespace NCLiteUI.Code.WorkOffset
             }
             else
             {
-                // Reached also when there is no current program, in which case getCommandsByType
-                // is called on null.
+                // Reached also when there is no current program, in which case no existing
+                // command is opened.
                 Program currentProgram = ProgramsManager.GetCurrentProgram();
-                List<Command> selectSpindleCommand = currentProgram.getCommandsByType(CommandType.SELECT_SPINDLE);
+                List<Command> selectSpindleCommand = currentProgram != null ? currentProgram.getCommandsByType(CommandType.SELECT_SPINDLE) : new List<Command>();
                 if (selectSpindleCommand.Count > 0)
                 {
                     feature.ShowFeature(this, CommandType.SELECT_SPINDLE, FormStatus.eEdit, selectSpindleCommand[0]);
