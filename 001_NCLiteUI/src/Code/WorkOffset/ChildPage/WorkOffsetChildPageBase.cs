@@ -738,7 +738,7 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
         /// <param name="isEnabled"></param>
         private void EnableSpindleSelection(bool isEnabled)
         {
-            if (Core.MachineManager.HasSubSpindle)
+            if (Core.MachineManager.HasSubSpindle && _setWOScreenViewModel != null)
                 _setWOScreenViewModel.SelectSpindleViewModel.IsSpindleEnabled = isEnabled;
         }
 
