@@ -73,14 +73,18 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             //Get the MotionLocalClearancePanel's ClearancePlaneValue value
             bool getClearancePlane = 
                 (_WOBaseViewModel as SetWOInsideCornerViewModel).MotionViewModel.UseClearancePlane(out latestGlobalClearance);
-            // If no clearance plane is given, the command's earlier clearance settings are left as
-            // they were.
+            // If no clearance plane is given, the command's local clearance plane is turned
+            // off.
             if (getClearancePlane)
             {
                 //Send the using height
                 m_command.LocalClearancePlaneInUse = true;
 
                 m_command.LocalClearancePlaneHeight = latestGlobalClearance.FormatValue();
+            }
+            else
+            {
+                m_command.LocalClearancePlaneInUse = false;
             }
         }
 

@@ -70,8 +70,8 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
         }
 
         /// <summary>
-        /// The command only switches to a local clearance plane when the motion settings report
-        /// one; otherwise its existing clearance settings stay.
+        /// The command uses a local clearance plane when the motion settings report one;
+        /// otherwise its local clearance plane is turned off.
         /// </summary>
         protected override void UseClearancePlane()
         {
@@ -81,6 +81,10 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             {
                 m_command.LocalClearancePlaneInUse = true;
                 m_command.LocalClearancePlaneHeight = clearanceheight.FormatValue();
+            }
+            else
+            {
+                m_command.LocalClearancePlaneInUse = false;
             }
         }
 
