@@ -104,5 +104,6 @@ namespace UserControlLibrary.ViewModel.SetWorkOffsetFunc
         public MachineAxesEnum MaptoNCGAxisID { get; set; }
         public string MacroAxis { get; set; }
         public int AddressOffset { get; set; }
+        public eConnectType GroupedPart { get; set; }
     }
 }

@@ -46,7 +46,8 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             {
                 DisplayedName = bc.DisplayedName,
                 MaptoNCGAxisID = bc.MaptoNCGAxisID,
-                KinematicsType = bc.KinematicsType
+                KinematicsType = bc.KinematicsType,
+                GroupedPart = bc.GroupedPart
             }).ToObservableCollection();
         }
 
@@ -86,13 +87,14 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             }
 
             // Only the fields that GetCurrentWorkFace and the command need are copied. GroupedPart
-            // is left at its default, and that decides which face is returned.
+            // is taken from the selected axis, and that decides which face is returned.
             AxisDef axis = new AxisDef()
             {
                 DisplayedName = viewDefine.DisplayedName,
                 AddressOffset = viewDefine.AddressOffset,
                 AxisEnabled = viewDefine.AxisEnabled,
-                MaptoNCGAxisID = viewDefine.MaptoNCGAxisID
+                MaptoNCGAxisID = viewDefine.MaptoNCGAxisID,
+                GroupedPart = viewDefine.GroupedPart
             };
 
             MachineAxesEnum maptoAxis = axis.MaptoNCGAxisID;

@@ -31,7 +31,8 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             rotvm.AxisInfo = axes.Select(bc => new AxisDefUI() {
                 DisplayedName = bc.DisplayedName,
                 MaptoNCGAxisID = bc.MaptoNCGAxisID,
-                KinematicsType = bc.KinematicsType
+                KinematicsType = bc.KinematicsType,
+                GroupedPart = bc.GroupedPart
             }).ToObservableCollection();
         }
 
@@ -80,7 +81,8 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
                     DisplayedName = axis.DisplayedName,
                     AddressOffset = axis.AddressOffset,
                     AxisEnabled = axis.AxisEnabled,
-                    MaptoNCGAxisID = axis.MaptoNCGAxisID
+                    MaptoNCGAxisID = axis.MaptoNCGAxisID,
+                    GroupedPart = axis.GroupedPart
                 };
                 var target = axisinfo.MaptoNCGAxisID;
                 curcmd.TargetRotaryAxis = target;
