@@ -441,9 +441,8 @@ namespace NCLiteUI
 
         public virtual void SetWarningStars()
         {
-            // This assumes an option control exists; when get_OptionObj returns null, this line
-            // throws.
-            var uncheckedFeature = !get_OptionObj().MeasureFeature;
+            // Without an option control the form reports measure mode, so the stars stay hidden.
+            var uncheckedFeature = !MeasureFeature;
             GetListOfPCDStarTextboxes();
             foreach (var item in boxesCheckedForMode)
             {
