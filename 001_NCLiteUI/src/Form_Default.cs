@@ -411,7 +411,7 @@ namespace NCLiteUI
                         // The text box and the pending queue are cleared together, so no queued
                         // line from an earlier run is printed after the reset.
                         this.rtb_Output.Clear();
-                        m_printInfoQueue.Clear();
+                        lock (m_printInfoQueue) { m_printInfoQueue.Clear(); }
                     }
                 }));
             }
@@ -420,7 +420,7 @@ namespace NCLiteUI
                 if (m_printInfoQueue != null)
                 {
                     this.rtb_Output.Clear();
-                    m_printInfoQueue.Clear();
+                    lock (m_printInfoQueue) { m_printInfoQueue.Clear(); }
                 }
             }
         }
@@ -448,7 +448,7 @@ namespace NCLiteUI
         {
             // Each call enqueues one line and starts one thread, and each PrintInfo thread
             // dequeues one line, so the counts stay equal.
-            this.m_printInfoQueue.Enqueue(text);
+            lock (this.m_printInfoQueue) { this.m_printInfoQueue.Enqueue(text); }
 
             Thread thread = null;
             // Both cultures are passed so the worker thread formats and looks up resources the
@@ -468,7 +468,8 @@ namespace NCLiteUI
                 NCGThreadPool.Instance.IncremetalThread();
                 Bugout.LogThread("[Form_Default]PrintInfo");
 
-                string printText = this.m_printInfoQueue.Dequeue();
+                string printText;
+                lock (this.m_printInfoQueue) { printText = this.m_printInfoQueue.Dequeue(); }
 
                 this.SetText(printText);
             }
