@@ -1398,6 +1398,7 @@ namespace NCLiteUI
             this.tb_row7_nom.TextEntryMode = KeyBoard.EntryMode.Advanced;
             this.tb_row7_nom.ValueType = NCLiteUI.Forms.CustomControl.eTextType.eDecimal;
             this.tb_row7_nom.WarningStarVisibility = true;
+            this.tb_row7_nom.TextChangedEvent += new System.EventHandler(this.PCDTextChanged);
             // 
             // tb_row7_ptol
             // 
@@ -1410,6 +1411,7 @@ namespace NCLiteUI
             this.tb_row7_ptol.TextEntryMode = KeyBoard.EntryMode.Advanced;
             this.tb_row7_ptol.ValueType = NCLiteUI.Forms.CustomControl.eTextType.eDecimal;
             this.tb_row7_ptol.WarningStarVisibility = true;
+            this.tb_row7_ptol.TextChangedEvent += new System.EventHandler(this.PCDTextChanged);
             // 
             // tb_row7_mtol
             // 
@@ -1422,6 +1424,7 @@ namespace NCLiteUI
             this.tb_row7_mtol.TextEntryMode = KeyBoard.EntryMode.Advanced;
             this.tb_row7_mtol.ValueType = NCLiteUI.Forms.CustomControl.eTextType.eDecimal;
             this.tb_row7_mtol.WarningStarVisibility = true;
+            this.tb_row7_mtol.TextChangedEvent += new System.EventHandler(this.PCDTextChanged);
             // 
             // p_row6
             // 
