@@ -70,7 +70,8 @@ namespace NCLiteUI.Forms.Calibration
         {
             e.DrawBackground();
             var ft = NCStyle.Instance().HeaderFont;
-            e.Graphics.DrawString(axisStrings[e.Index], ft, Brushes.White, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            if (e.Index >= 0 && e.Index < axisStrings.Count)
+                e.Graphics.DrawString(axisStrings[e.Index], ft, Brushes.White, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
             e.DrawFocusRectangle();
         }
 
@@ -551,6 +552,7 @@ namespace NCLiteUI.Forms.Calibration
                 }
                 else if (axis.MaptoNCGAxisID == MachineAxesEnum.C)
                 {
+                    enableControl(tb_sphereToolC, true);
                     lbl_STC.Text = axis.DisplayedName;
                     tableLayoutPanel9.Controls.Add(lbl_STC, 0, rowcnt);
                     tableLayoutPanel9.Controls.Add(tb_sphereToolC, 1, rowcnt);
