@@ -287,8 +287,9 @@ namespace NCLiteUI.Forms.Calibration
                 }
 
                 ComboBoxUtil.ChangeItemHeight(cb_axisID, axisList);
-                // Throws when the machine has no enabled rotary axis.
-                cb_axisID.SelectedIndex = 0;
+                // Nothing is selected when the machine has no enabled rotary axis.
+                if (cb_axisID.Items.Count > 0)
+                    cb_axisID.SelectedIndex = 0;
             }
         }
 
