@@ -29,28 +29,27 @@ namespace NCLiteUI.Forms.CommandInfo
         {
             // Stays null if the control has no children, and then the ctTop.Top read below throws.
             Control ctTop = null;
-            // A child is picked only if its client top is below 5, so at least one child must sit
-            // there or ctTop stays null.
-            int top = 5;
+            // The child with the smallest top in the panel's coordinates is picked.
+            int top = int.MaxValue;
             int width = 0;
             int height = 0;
 
             foreach (Control ctl in Controls)
             {
-                // ClientRectangle is in the child's own coordinates, so Top is normally 0; the
-                // first child enumerated with top 0 wins.
+                // Top and Bottom are in the panel's coordinates; the first child enumerated with
+                // the smallest top wins.
                 Rectangle rc = ctl.ClientRectangle;
-                if (top > rc.Top)
+                if (top > ctl.Top)
                 {
-                    top = rc.Top;
+                    top = ctl.Top;
                     ctTop = ctl;
                 }
 
                 if (width < rc.Width)
                     width = rc.Width;
 
-                if (height < rc.Bottom)
-                    height = rc.Bottom;
+                if (height < ctl.Bottom)
+                    height = ctl.Bottom;
             }
 
             // Example: children bottoming at 120 with the chosen one at Top 8 give a height of 112
