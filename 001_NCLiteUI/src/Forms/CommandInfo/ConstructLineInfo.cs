@@ -175,7 +175,7 @@ namespace NCLiteUI.Forms.CommandInfo
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add(this.label2, 0, 3);
-            this.tableLayoutPanel1.Controls.Add(this.lbl_vbnom, 0, 3);
+            this.tableLayoutPanel1.Controls.Add(this.lbl_vbnom, 1, 3);
             this.tableLayoutPanel1.Controls.Add(this.label116, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.lbl_vanom, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.label119, 0, 1);

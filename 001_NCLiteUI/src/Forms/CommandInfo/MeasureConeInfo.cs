@@ -223,7 +223,7 @@ namespace NCLiteUI.Forms.CommandInfo
 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add(this.label4, 0, 5);
-            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 0, 5);
+            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 1, 5);
             this.tableLayoutPanel1.Controls.Add(this.label64, 0, 4);
             this.tableLayoutPanel1.Controls.Add(this.label66, 0, 3);
             this.tableLayoutPanel1.Controls.Add(this.label65, 0, 2);

@@ -341,7 +341,7 @@ namespace NCLiteUI.Forms.CommandInfo
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add(this.label4, 0, 5);
-            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 0, 5);
+            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 1, 5);
             this.tableLayoutPanel1.Controls.Add(this.lbl_cylinder_va2nom, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.label48, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.lbl_cylinder_va1nom, 1, 3);

@@ -239,7 +239,7 @@ namespace NCLiteUI.Forms.CommandInfo
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add(this.label4, 0, 3);
-            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 0, 3);
+            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 1, 3);
             this.tableLayoutPanel1.Controls.Add(this.label42, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.lbl_line_vanom, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.label39, 0, 2);

@@ -212,7 +212,7 @@ namespace NCLiteUI.Forms.CommandInfo
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
             this.tableLayoutPanel1.Controls.Add(this.label4, 0, 4);
-            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 0, 4);
+            this.tableLayoutPanel1.Controls.Add(this.lbl_height, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.label75, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.label72, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.lbl_gv_widthnom, 1, 3);
