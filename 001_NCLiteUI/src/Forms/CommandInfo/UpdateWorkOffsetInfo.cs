@@ -209,8 +209,8 @@ namespace NCLiteUI.Forms.CommandInfo
                     }
                     else if (cmd.G68WorkPlane == Utilities.MeasurementFace.ZX_PLANE)
                     {
-                        gb_Major.Text = "X";
-                        gb_Minor.Text = "Z";
+                        gb_Major.Text = "Z";
+                        gb_Minor.Text = "X";
                     }
                     else if (cmd.G68WorkPlane == Utilities.MeasurementFace.XY_PLANE)
                     {
