@@ -152,7 +152,7 @@ namespace NCLiteUI.Forms.Construction
                 if (!(_currentToolInformation as PelvavelToolUpdate).ValidateTool())
                 {
                     msg = GlobalResource.StringRes.ERR_MSG_MAZATROL_TOOL_GET_FAILED;
-                    m_bIsInputFieldsReady = false;
+                    m_bIsInputFieldsReady = bResult = false;
                     if (bMsgRequired) this.FireMsgtoUI(bResult, msg);
                     return bResult;
                 }
