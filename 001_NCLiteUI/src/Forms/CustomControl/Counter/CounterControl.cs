@@ -340,8 +340,7 @@ namespace NCLiteUI.Forms.CustomControl.Counter
                 }
             }
 
-            // Only these two layouts get a unit label. In every other layout m_unit stays as it
-            // was.
+            // Only these two layouts get a unit label. In every other layout m_unit stays null.
             if (m_window == eCounterWindow.MachineOnly || m_window == eCounterWindow.TwoCoordinates)
             {
                 l = CreateLabel(eLabelType.Unit, m_unitText, ContentAlignment.BottomRight);
@@ -423,7 +422,11 @@ namespace NCLiteUI.Forms.CustomControl.Counter
         /// </summary>
         private void Clear()
         {
-            this.Controls.Clear();
+            while (this.Controls.Count > 0)
+            {
+                this.Controls[0].Dispose();
+            }
+            m_unit = null;
             m_axesName.Clear();
             m_axesValue.Clear();
             m_title.Clear();
