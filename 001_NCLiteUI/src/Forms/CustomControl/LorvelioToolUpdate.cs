@@ -61,8 +61,8 @@ namespace NCLiteUI.Forms.CustomControl
             listToolPosition.Add(GlobalResource.StringRes.PCD_VERTBZEROMAIN);
             listToolPosition.Add(GlobalResource.StringRes.PCD_BASEAZEROSUB);
             listToolPosition.Add(GlobalResource.StringRes.PCD_BASEBZEROSUB);
-            listToolPosition.Add(GlobalResource.StringRes.PCD_BASEAZEROSUB);
             listToolPosition.Add(GlobalResource.StringRes.PCD_BASEAFORTYFIVESUB);
+            listToolPosition.Add(GlobalResource.StringRes.PCD_BASEBFORTYFIVESUB);
             listToolPosition.Add(GlobalResource.StringRes.PCD_VERTAZEROSUB);
             listToolPosition.Add(GlobalResource.StringRes.PCD_VERTBZEROSUB);
 
@@ -327,9 +327,9 @@ namespace NCLiteUI.Forms.CustomControl
             else if (type == eToolPositionNumber.BASE_B_ZERO_SUB)
                 str = GlobalResource.StringRes.PCD_BASEBZEROSUB;
             else if (type == eToolPositionNumber.BASE_A_FORTY_FIVE_SUB)
-                str = GlobalResource.StringRes.PCD_BASEAZEROSUB;
-            else if (type == eToolPositionNumber.BASE_B_FORTY_FIVE_SUB)
                 str = GlobalResource.StringRes.PCD_BASEAFORTYFIVESUB;
+            else if (type == eToolPositionNumber.BASE_B_FORTY_FIVE_SUB)
+                str = GlobalResource.StringRes.PCD_BASEBFORTYFIVESUB;
             else if (type == eToolPositionNumber.VERT_A_ZERO_SUB)
                 str = GlobalResource.StringRes.PCD_VERTAZEROSUB;
             else
