@@ -76,6 +76,7 @@ namespace NCLiteUI.Forms.CustomControl
                 case eTextType.eNone:
                 default: break;
             }
+            base.OnKeyPress(e);
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -100,7 +101,11 @@ namespace NCLiteUI.Forms.CustomControl
                 // 숫자형식 체크
                 if (m_textType != eTextType.eNone)
                 {
-                    if (IsValidValue(str, false) == false)
+                    // Only editable positive-integer boxes refuse a sign here: positive decimal
+                    // boxes are also filled by code with values that can be negative (a vector
+                    // angle), and a read-only pocket box shows -1 when no probe is loaded.
+                    if (IsValidValue(str, false) == false ||
+                        (m_textType == eTextType.ePositiveInteger && !ReadOnly && str.StartsWith("-")))
                     {
                         // Invalid text goes back to the last accepted value. Assigning Text
                         // re-enters this method only when the value actually differs.
@@ -116,6 +121,8 @@ namespace NCLiteUI.Forms.CustomControl
                             int inputInt = 0;
                             if (int.TryParse(str, out inputInt))
                                 m_inputValue = inputInt.ToString();
+                            else if (str == "-")
+                                m_inputValue = str;
                         }
                         else if ((m_textType == eTextType.eDecimal) ||
                                  (m_textType == eTextType.ePositive))
@@ -142,6 +149,7 @@ namespace NCLiteUI.Forms.CustomControl
 
         protected override void OnLeave(EventArgs e)
         {
+            base.OnLeave(e);
         }
 
         void CheckInteger(ref KeyPressEventArgs e, bool isPositive)
@@ -260,7 +268,7 @@ namespace NCLiteUI.Forms.CustomControl
             Regex negative = new Regex("[0-9]*[-][0-9]*[-][0-9]*");
 
             string floatValidation = "^([-]|[.]|[-.]|[0-9])[0-9]*[.]*[0-9]+$";
-            string intValidation = "^([-]|[0-9])[0-9]*$";
+            string intValidation = "^[-]?[0-9]+$";
 
             Regex lRegex = new Regex("(" + floatValidation + ")|(" + intValidation + ")");
 
