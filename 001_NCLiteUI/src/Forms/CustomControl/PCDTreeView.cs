@@ -702,6 +702,7 @@ namespace NCLiteUI.Forms.CustomControl
         
      	private void DrawNCGNode(Graphics g, NCGTreeNode ncgNode, int nodeFromTop)
 		{
+            g.TranslateTransform(-_xOffset, 0);
             // Gray background for invalid nodes that do not allow insertion, and, in inserting
             // mode, for cut nodes.
             if (!(ncgNode.Valid || ncgNode.isInsertAllow()) || m_bInsertingMode && IsNodeInCopiedBuffer(ncgNode) && this.m_setSelectedNodesCut)
@@ -725,6 +726,7 @@ namespace NCLiteUI.Forms.CustomControl
 					DrawInsertArrow(g, ncgNode, nodeFromTop);
 				}
 			}
+			g.TranslateTransform(_xOffset, 0);
 		}	
 		
 		private void FillCylinder(Graphics g, NCGTreeNode node, int nodeFromTop)
@@ -976,7 +978,7 @@ namespace NCLiteUI.Forms.CustomControl
 			Rectangle tr = GetTextRectangle(g, node, nodeFromTop);
 			int txtWidth = (int) g.MeasureString(node.Text, this.Font).Width;
 
-			return new Rectangle(0,tr.Y, tr.X + txtWidth, tr.Height);
+			return new Rectangle(0,tr.Y, tr.X + txtWidth - _xOffset, tr.Height);
 		}
 
 
@@ -1034,9 +1036,9 @@ namespace NCLiteUI.Forms.CustomControl
 			if ((this.vScrollBar!= null)&&(this.vScrollBar.Visible) && (node!=null))
 			{
 				GetTopNode();
-				int topNodeIndex = this.Nodes.IndexOf(this.topNode);
-				// Uses root-level indexes, so a child node gives -1 here.
-				int currentNodeIndex = this.Nodes.IndexOf(node);
+				int topNodeIndex = GetRowIndex(this.topNode);
+				// Uses row indexes, counting expanded children, as the bar value does.
+				int currentNodeIndex = GetRowIndex(node);
 				int final = currentNodeIndex - topNodeIndex;
 
 				if (final >= VisibleCount)
@@ -1129,6 +1131,19 @@ namespace NCLiteUI.Forms.CustomControl
 			return this.topNode;
 		}
 		
+		private int GetRowIndex(TreeNode node)
+		{
+			int index = 0;
+			NodeEnumerator e = new NodeEnumerator(this.Nodes);
+			while (e.MoveNext())
+			{
+				if (e.currentNode == node)
+					return index;
+				index++;
+			}
+			return -1;
+		}
+
 		public System.Windows.Forms.TreeNode TopNode { get { return topNode; } }
 		
 		/// <summary>
@@ -1184,9 +1199,9 @@ namespace NCLiteUI.Forms.CustomControl
         }
         
         /// <summary>
-        /// Hit test in rows of ItemHeight below the reserved bars. Only root-level nodes are
+        /// Hit test in rows of ItemHeight below the reserved bars. Every displayed row is
         /// checked, and offset shifts y by the rows scrolled above topNode. Example: ItemHeight 20,
-        /// title bar 30, topNode at index 3, y 45: 45+60 &lt; 20*4+30, so Nodes[3] is returned.
+        /// title bar 30, topNode at row 3, y 45: 45+60 &lt; 20*4+30, so the row at index 3 is returned.
         /// </summary>
         public System.Windows.Forms.TreeNode GetNodeAt(int x, int y)
         {
@@ -1198,7 +1213,7 @@ namespace NCLiteUI.Forms.CustomControl
             int offset = 0;
             if (Nodes.Count > 0 && topNode != Nodes[0])
             {
-                offset = ItemHeight * Nodes.IndexOf(topNode);
+                offset = ItemHeight * GetRowIndex(topNode);
             }
 
             // calculate visible node, taking the vertical scroll position into account,
@@ -1207,8 +1222,10 @@ namespace NCLiteUI.Forms.CustomControl
             if (y <= _clientReservedTitle + _clientReservedSub) 
                 return null;
 
-            foreach (TreeNode node in Nodes)
+            NodeEnumerator en = new NodeEnumerator(this.Nodes);
+            while (en.MoveNext())
             {
+                TreeNode node = en.currentNode;
                 if (ndx > 0)
                 {
                     if (y + offset < (itemHeight * ndx + _clientReservedTitle + _clientReservedSub))
@@ -1465,9 +1482,8 @@ namespace NCLiteUI.Forms.CustomControl
                         TreeNode parentNode = currentNode;
 
                         // Climbs parents until one has a next sibling; reaching a root without one
-                        // ends the walk. Climbing from a child-level node only reads NextNode when
-                        // the parent itself has a parent, so after the last child of a root-level
-                        // node the walk stops instead of moving to that root's next sibling.
+                        // ends the walk. After the last child of a node the walk moves on to the
+                        // next sibling of the nearest parent that has one.
                         while (nextNode == null)
                         {
                             if (parentNode.Parent == null)
@@ -1478,10 +1494,7 @@ namespace NCLiteUI.Forms.CustomControl
                             else
                             {
                                 parentNode = parentNode.Parent;
-                                if (parentNode.Parent != null)
-                                {
-                                    nextNode = parentNode.NextNode;
-                                }
+                                nextNode = parentNode.NextNode;
                                 level--;
                             }
                         }
