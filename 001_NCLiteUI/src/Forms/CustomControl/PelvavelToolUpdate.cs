@@ -551,6 +551,7 @@ namespace NCLiteUI.Forms.CustomControl
                 return;
 
             MazatrolToolData mazData = (MazatrolToolData)m_todata;
+            mazData.ActiveIndex = GetToolEntryIndex();
             ClearToolInformation();
 
             List<ToolOffsetType> toTypeList = null;
