@@ -237,9 +237,9 @@ namespace NCLiteUI.Forms.CustomControl
 
             if (nd != null)
             {
-                // A node at level 1 is not walked up, so IndexOf searches the root collection for
-                // a child and yields -1, which the clamp below turns into 1.
-                if (nd.Level > 1)
+                // A child node is walked up to its root, so IndexOf searches the root collection
+                // for that root.
+                if (nd.Level > 0)
                 {
                     for (; nd.Parent != null; nd = nd.Parent as NCGTreeNode)
                     {
@@ -247,9 +247,9 @@ namespace NCLiteUI.Forms.CustomControl
                 }
 
                 index = tv_prg.Nodes.IndexOf(nd);
-                // Clamps to at least 1, so a selected first root (index 0) reports 1, the same as
-                // the second root; with nothing selected the result stays -1.
-                index = index < 1 ? 1 : index;
+                // A node not found among the roots reports 1; with nothing selected the result
+                // stays -1.
+                index = index < 0 ? 1 : index;
             }
 
             return index;
@@ -336,13 +336,12 @@ namespace NCLiteUI.Forms.CustomControl
             string nextCmd = "";
             int index = -1;
             NCGTreeNode cmd = GetNode(currentCmd);
-            // IndexOf of the current node is taken as the "next" index; index > 0 excludes the
-            // first root and any node found only as a child (-1).
-            index = tv_prg.Nodes.IndexOf(cmd);
+            // The index after the current node is taken as the "next" index; index > 0 excludes
+            // any node found only as a child (-1).
+            index = tv_prg.Nodes.IndexOf(cmd) + 1;
             if (cmd != null && index > 0)
             {
-                // index is already an IndexOf result, so it is always less than Count; the node
-                // re-selected is the current one.
+                // After the last root there is no following node to select.
                 if (index < tv_prg.Nodes.Count)
                 {
                     nextCmd = tv_prg.Nodes[index].Text;
@@ -926,14 +925,14 @@ namespace NCLiteUI.Forms.CustomControl
                     tv_prg.CollapseAll();
 
                     NCGTreeNode node = tv_prg.TopNode as NCGTreeNode;
-                    // Indexes Nodes[0] without a check, so an empty tree throws
-                    // ArgumentOutOfRangeException.
-                    if (node != tv_prg.Nodes[0])
+                    // Nodes[0] is only read when the tree holds nodes.
+                    if (tv_prg.Nodes.Count > 0 && node != tv_prg.Nodes[0])
                     {
                         tv_prg.TopNode = tv_prg.Nodes[0];
                     }
 
-                    tv_prg.TopNode.EnsureVisible();
+                    if (tv_prg.TopNode != null)
+                        tv_prg.TopNode.EnsureVisible();
                 }));
             }
             else
@@ -942,12 +941,13 @@ namespace NCLiteUI.Forms.CustomControl
                 tv_prg.CollapseAll();
 
                 NCGTreeNode node = tv_prg.TopNode as NCGTreeNode;
-                if (node != tv_prg.Nodes[0])
+                if (tv_prg.Nodes.Count > 0 && node != tv_prg.Nodes[0])
                 {
                     tv_prg.TopNode = tv_prg.Nodes[0];
                 }
 
-                tv_prg.TopNode.EnsureVisible();
+                if (tv_prg.TopNode != null)
+                    tv_prg.TopNode.EnsureVisible();
             }
             visibleControl(tv_prg, true);
         }
