@@ -64,7 +64,7 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView
             NCGTreeNode childNode;
 
             //Feed rate
-            childNode = CreateNode(GlobalResource.StringRes.PCD_FEED_RATE,IMGKeyResource.IMG_KEY_FEEDRATE);
+            childNode = CreateSubNode(rootNode, GlobalResource.StringRes.PCD_FEED_RATE,IMGKeyResource.IMG_KEY_FEEDRATE);
             AddProperty(childNode, 
                 GlobalResource.StringRes.PCD_FEED_TRAVERSE, 
                 instance.TraverseFeedRate,
@@ -398,10 +398,10 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView
                         if (newNode != null && prg.AddCommand(cmdindex, newcmd))
                         {
                             tv_prg.InsertAfterNode(newNode, prevNode);
+                            // The old command is removed only once the new one has been added.
+                            RemoveNode(oldCmd);
+                            node = newNode;
                         }
-                        // The old command is removed even when adding the new one failed.
-                        RemoveNode(oldCmd);
-                        node = newNode;
                     }
                 }                
             }
