@@ -61,5 +61,19 @@ namespace Tests
             Assert.False(map.Convert(0, 0, ref p, true));
             Assert.Equal(new Point(3, 4), p);
         }
+
+        [Fact]
+        public void APointExtentAfterAValidScaleLeavesNothingToMap()
+        {
+            var map = new GraphicMap();
+            Assert.True(map.SetScale(new Rectangle(0, 0, 200, 200), new double[] { -100, -100 }, new double[] { 100, 100 }));
+
+            // A single measured point has no extent: the scale is refused and nothing is mapped,
+            // neither at the old scale nor at an endless one.
+            Assert.False(map.SetScale(new Rectangle(0, 0, 200, 200), new double[] { 5, 5 }, new double[] { 5, 5 }));
+            Point p = new Point(3, 4);
+            Assert.False(map.Convert(5, 5, ref p, true));
+            Assert.Equal(new Point(3, 4), p);
+        }
     }
 }

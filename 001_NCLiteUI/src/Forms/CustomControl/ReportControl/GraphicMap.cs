@@ -37,6 +37,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
         public bool SetScale(Rectangle body, double[] min, double[] max)
         {
             m_scale[0] = m_scale[1] = 0;
+            m_scaled = false;
             m_min[0] = min[0];
             m_min[1] = min[1];
             m_max[0] = max[0];
@@ -66,6 +67,9 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
                 m_scale[1] = m_scale[0];
             else
                 m_scale[0] = m_scale[1];
+
+            if (double.IsInfinity(m_scale[0]))
+                return false;
 
             // The world centre maps onto the body's middle, so the fitted extent is centred on the
             // axis that has spare room.
