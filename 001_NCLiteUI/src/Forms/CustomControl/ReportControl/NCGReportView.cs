@@ -379,6 +379,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
                         g.DrawImage(demoLogo, xP, yP, width2, height2);
 
                     }
+                    odmLogo.Dispose();
                 }
 			}
             else if (lData.dataType == eDataType.eFlex ||
@@ -713,7 +714,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
 			Graphics g = e.Graphics;
 			m_itemHeight = this.ComputeFontHeight(g);
 				
-			if (m_reportType == ReportType.eFeature)
+			if (m_reportType == ReportType.eFeature || m_reportType == ReportType.eBasic)
 			{
 				int usedHeight = 0;
 				int dataCount = m_dataList.Count;
@@ -725,8 +726,8 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
 					LineData actualData = m_dataList[index];
 				
 					// Items are never split across pages: an item that does not fit stops the page
-					// and starts the next one.
-					if ((actualData.numOfLine *m_itemHeight) > ((printArea.Bottom - printArea.Top) - usedHeight))
+					// and starts the next one, unless the page is still empty.
+					if (usedHeight > 0 && (actualData.numOfLine *m_itemHeight) > ((printArea.Bottom - printArea.Top) - usedHeight))
 					{
 						itemFrom = index;
 						break;
