@@ -211,10 +211,9 @@ namespace NCLiteUI.Forms
         public static bool IsFeatureUnderCP(Command target, List<Command> collection)
         {
             IEnumerator ie = collection.GetEnumerator();
-            // On an empty collection Current is null after a failed MoveNext, so the method
+            // On an empty collection MoveNext fails, so firstCmd is null and the method
             // returns false.
-            ie.MoveNext();
-            Command firstCmd = ie.Current as Command;
+            Command firstCmd = ie.MoveNext() ? ie.Current as Command : null;
 
             if (firstCmd != null && firstCmd.NextCommand != null)
             {
