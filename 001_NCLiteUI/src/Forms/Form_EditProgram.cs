@@ -679,8 +679,11 @@ namespace NCLiteUI.Forms
                 // A tree node is added only when the program accepts the command. A refused
                 // command leaves both lists unchanged, and the counters do not advance for it, so
                 // later commands still land in matching positions.
-                if (ProgramsManager.GetCurrentProgram().AddCommand(startINProgram++, cmd) == true)
+                if (ProgramsManager.GetCurrentProgram().AddCommand(startINProgram, cmd) == true)
+                {
+                    startINProgram++;
                     pcdTreeView.Nodes.Insert(startINTree++, onenode.Clone(cmd));
+                }
             }
             // After pasting, the buffer is emptied and the cut flag is reset. UpdateTree then
             // leaves inserting mode semantics driven by the tree's own flag.
@@ -1266,9 +1269,9 @@ namespace NCLiteUI.Forms
                     m_cmdInfo = new UpdateToolLengthInfo(toollengthInfo, position);
                     break;
                 // For a command type that has no info view, the method returns before the title
-                // and m_ShownCmd are updated. The previously shown name is kept, even though its
-                // widget was disposed above.
+                // is updated. m_ShownCmd is cleared, because its widget was disposed above.
                 default:
+                    m_ShownCmd = null;
                     return;
             }
             if (m_cmdInfo != null)
