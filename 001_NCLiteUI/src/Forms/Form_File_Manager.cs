@@ -344,6 +344,8 @@ namespace NCLiteUI.Forms
                     {
                         if (ProgramCommentChangeSender != null)
                         {
+                            ProgramCommentChangeSender(prevName, ProgramComment);
+                            m_selItem.SubItems[2].Text = ProgramComment;
                             lv_FileList.Update();
                         }
                     }
