@@ -262,6 +262,7 @@ namespace NCLiteUI.Forms
                 gb_comment.Text = GlobalResource.StringRes.PCD_COMMENT_PROGRAM;
                 gb_comment.BringToFront();
                 gb_comment.Visible = true;
+                rtb_comment.Visible = true;
                 rtb_comment.Text = objprg.Comment;
             }
             // Update forces a synchronous repaint so the new contents show before control returns
@@ -290,6 +291,7 @@ namespace NCLiteUI.Forms
                 gb_comment.Text = GlobalResource.StringRes.PCD_COMMENT_COMMAND;   
                 gb_comment.BringToFront();
                 gb_comment.Visible = true;
+                rtb_comment.Visible = true;
                 rtb_comment.Text = cmdfeature.Comment;
 
                 rtb_reportwindow.Visible = true; 
@@ -461,8 +463,8 @@ namespace NCLiteUI.Forms
                     // the report is still drawn for the command below.
                     default:
                         m_cmdInfo = null;
-                        // rtb_comment is not made visible again in this method, so once hidden
-                        // here it stays hidden for later commands.
+                        // rtb_comment is made visible again when the next command or program
+                        // is shown.
                         rtb_comment.Visible = false;                                                 
                         break;
                 }
