@@ -106,6 +106,11 @@ namespace NCLiteUI.Forms
             try
             {
                 string result = ncgReportView.SaveAsFile(out fileName);
+                if (!string.IsNullOrEmpty(result))
+                {
+                    UpdateMachineStatusInfo(result);
+                    b = false;
+                }
                 if (string.IsNullOrEmpty(result))
                 {
                     string msg = StringRes.MSG_REPORT_SAVED_TO + fileName; 
