@@ -126,6 +126,7 @@ namespace NCLiteUI.Forms.GraphicHelp
             loaded = true;
 
             InitGLContext();
+            OnResize(EventArgs.Empty);
         }
 
         protected override void OnResize(EventArgs e)
