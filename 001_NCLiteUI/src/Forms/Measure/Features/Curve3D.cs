@@ -495,6 +495,10 @@ namespace NCLiteUI.Forms.Measure.Features
             else
             {
                 var toLine = GetRow(groupFeatureName, objectID);
+                if (toLine < 0)
+                {
+                    return;
+                }
                 // The first pair has no pair above it to clear, so only rows 0 and 1 are selected
                 // here.
                 if (toLine == 0)
