@@ -333,8 +333,14 @@ namespace NCLiteUI.Forms.SetMachine
 
             switch (name)
             {
-                case "tb_znominal":
+                case "tb_xnominal":
                     lbl_warningxnom.Visible = IsBlank(ob);
+                    break;
+                case "tb_ynominal":
+                    lbl_warningynom.Visible = IsBlank(ob);
+                    break;
+                case "tb_znominal":
+                    lbl_warningznom.Visible = IsBlank(ob);
                     break;
             }
         }
@@ -358,6 +364,8 @@ namespace NCLiteUI.Forms.SetMachine
                 if (index == (int)axis.Z) tb = tb_znominal;
 
                 tb.Enabled = true;
+                tb.ReadOnly = false;
+                tb.TabStop = true;
                 tb.Text = string.Empty;
             }
             else
