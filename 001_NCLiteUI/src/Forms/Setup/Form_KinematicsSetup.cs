@@ -230,7 +230,7 @@ namespace NCLiteUI.Forms.Setup
 
                         for (int i = 0; i < axes.Count; i++)
                         {
-                            if (value == axes[i])
+                            if (value == axes[i] && i < cb_stackOrder.Items.Count)
                             {
                                 cb_stackOrder.SelectedItem = cb_stackOrder.Items[i];
                                 break;
