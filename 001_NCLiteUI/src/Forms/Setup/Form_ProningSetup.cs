@@ -248,6 +248,7 @@ namespace NCLiteUI.Forms.Setup
             this.tb_touchNumber.TextEntryMode = KeyBoard.EntryMode.Numeric;
             this.tb_touchNumber.ValueType = NCLiteUI.Forms.CustomControl.eTextType.ePositiveInteger;
             this.tb_touchNumber.WarningStarVisibility = true;
+            this.tb_touchNumber.TextChangedEvent += new System.EventHandler(this.PCDTextChanged);
             // 
             // gb_LearnMode
             // 
