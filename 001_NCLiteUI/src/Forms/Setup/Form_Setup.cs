@@ -588,8 +588,8 @@ namespace NCLiteUI.Forms.Setup
             else
             {
                 // The decimal-place cap depends on the unit: at most 4 for metric and 5 for inch.
-                // For example, 5 is cleared in metric but kept in inch. Clearing the box does not
-                // change isValid in this pass.
+                // For example, 5 is cleared in metric but kept in inch. Clearing the box also
+                // marks the input as not valid.
                 bool bExceedLimit = true;
                 if (Unit == MeasurementUnits.METRIC)
                 {
@@ -605,6 +605,7 @@ namespace NCLiteUI.Forms.Setup
                 if (!bExceedLimit)
                 {
                     tb_decimalPlaces.Text = string.Empty;
+                    isValid = false;
                 }
             }
 
@@ -1421,6 +1422,7 @@ namespace NCLiteUI.Forms.Setup
             this.rb_subSpindle.Name = "rb_subSpindle";
             this.rb_subSpindle.TabStop = true;
             this.rb_subSpindle.UseVisualStyleBackColor = true;
+            this.rb_subSpindle.CheckedChanged += new EventHandler(this.rb_subSpindle_CheckedChanged);
             // 
             // rb_mainSpindle
             // 
@@ -1428,6 +1430,7 @@ namespace NCLiteUI.Forms.Setup
             this.rb_mainSpindle.Name = "rb_mainSpindle";
             this.rb_mainSpindle.TabStop = true;
             this.rb_mainSpindle.UseVisualStyleBackColor = true;
+            this.rb_mainSpindle.CheckedChanged += new EventHandler(this.rb_mainSpindle_CheckedChanged);
             // 
             // Form_Setup
             // 
