@@ -244,11 +244,17 @@ namespace NCLiteUI.Forms.Setup
         }
 
         /// <summary>
-        /// This runs on the UI thread. It locks the inputs first and unlocks them on every early
+        /// This runs on the UI thread. It returns at once while an earlier copy thread is still
+        /// running. Otherwise it locks the inputs first and unlocks them on every early
         /// return; after a thread is started, OnCopy or CancelCopy unlocks them.
         /// </summary>
         public void ApplyCopy()
         {
+            if (_CopyInvokeThread != null && _CopyInvokeThread.IsAlive)
+            {
+                UpdateMachineStatusInfo(GlobalResource.StringRes.MSG_COPYING_INFO);
+                return;
+            }
             EnableCopyButton(false);
             UpdateMachineStatusInfo(string.Empty);
             _Cancel = false;
