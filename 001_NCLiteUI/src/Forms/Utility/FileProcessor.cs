@@ -25,11 +25,11 @@ namespace NCLiteUI.Forms.Utility
         }
 
         /// <summary>
-        /// Returns true when no message is stored, that is, when no file failed.
+        /// Returns true when a message is stored, that is, when a file failed.
         /// </summary>
         public bool HasError()
         {
-            return string.IsNullOrEmpty(_errorMessage);
+            return !string.IsNullOrEmpty(_errorMessage);
         }
 
         public string ErrorMessage
