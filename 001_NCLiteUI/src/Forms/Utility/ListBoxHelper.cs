@@ -27,8 +27,11 @@ namespace NCLiteUI.Forms.Utility
 					e.Graphics.FillRectangle(backGroundBrush, e.Bounds);
 				}
 
-                TextRenderer.DrawText(e.Graphics, listbox.Items[e.Index].ToString(), new Font("Segoe UI", fontSize), e.Bounds, NCStyle.Instance().ProgramTreeForeColor,
-                    TextFormatFlags.VerticalCenter);
+                using (Font font = new Font("Segoe UI", fontSize))
+                {
+                    TextRenderer.DrawText(e.Graphics, listbox.Items[e.Index].ToString(), font, e.Bounds, NCStyle.Instance().ProgramTreeForeColor,
+                        TextFormatFlags.VerticalCenter);
+                }
 			}
 
 			e.DrawFocusRectangle();
