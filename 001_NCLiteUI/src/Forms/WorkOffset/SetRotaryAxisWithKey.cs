@@ -78,10 +78,10 @@ namespace NCLiteUI.Forms.WorkOffset
         public override void EnableControls(bool bEnabled)
         {
             cb_axis.Enabled = bEnabled;
-            tb_Angle.ReadOnly = !bEnabled;
+            tb_Angle.ReadOnly = true;
             tb_offsetAngle.ReadOnly = !bEnabled;
 
-            tb_Angle.TabStop = bEnabled;
+            tb_Angle.TabStop = false;
             tb_offsetAngle.TabStop = bEnabled;
 
             this.motionParamControl1.EnableControls(bEnabled);

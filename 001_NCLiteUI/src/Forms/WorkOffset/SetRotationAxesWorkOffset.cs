@@ -84,10 +84,10 @@ namespace NCLiteUI.Forms.WorkOffset
             cb_axis.Enabled = bEnabled;
             tb_numPt.ReadOnly = !bEnabled;
             tb_numPt.TabStop = bEnabled;
-            tb_Angle.ReadOnly = !bEnabled;
+            tb_Angle.ReadOnly = true;
 
             tb_offsetAngle.ReadOnly = !bEnabled;
-            tb_Angle.TabStop = bEnabled;
+            tb_Angle.TabStop = false;
             tb_offsetAngle.TabStop = bEnabled;
 
             motionParamControl1.EnableControls(bEnabled);
