@@ -205,9 +205,11 @@ namespace NCLiteUI.Forms.WorkOffset
 
                 // Turns the rotary axis enum into an index into wkoAxes.XYZ by subtracting 6. This
                 // relies on the rotary members of MachineAxesEnum following a fixed order.
-                // RotaryAxis None, or any other axis outside that block, gives an index out of
-                // range.
+                // RotaryAxis None is skipped; any other axis outside that block gives an index
+                // out of range.
                 int axisIndex = (int)RotaryAxis - 6;
+                if (axisIndex < 0)
+                    return;
 
                 m_selectedOffsetValue = wkoAxes.XYZ[axisIndex];
 
