@@ -19,6 +19,12 @@ namespace NCLiteUI.Forms.WorkOffset
         public SetSphereWorkOffset()
         {
             InitializeComponent();
+            this.tb_offsetx.TextChangedEvent += new System.EventHandler(this.TextBoxs_TextChanged);
+            this.tb_offsety.TextChangedEvent += new System.EventHandler(this.TextBoxs_TextChanged);
+            this.tb_offsetz.TextChangedEvent += new System.EventHandler(this.TextBoxs_TextChanged);
+            this.tb_NumberofPoints2.TextChangedEvent += new System.EventHandler(this.TextBoxs_TextChanged);
+            this.tb_LowerAngle2.TextChangedEvent += new System.EventHandler(this.TextBoxs_TextChanged);
+            this.tb_UpperAngle2.TextChangedEvent += new System.EventHandler(this.TextBoxs_TextChanged);
             // A form must stop being top-level before it can be hosted as a child of another
             // window.
             this.SetTopLevel(false);
