@@ -114,14 +114,13 @@ namespace NCLiteUI.Forms.WorkOffset
             return ValidateInputs(false);
         }
         /// <summary>
-        /// The centre boxes follow bEnabled here, but the Load handler sets them read-only, so
-        /// enabling the controls before or after Load leaves them in different states.
+        /// The centre boxes stay read-only here, as the Load handler sets them.
         /// </summary>
         public override void EnableControls(bool bEnabled)
         {
-            this.tb_center_x.ReadOnly = !bEnabled;
-            this.tb_center_y.ReadOnly = !bEnabled;
-            this.tb_center_z.ReadOnly = !bEnabled;
+            this.tb_center_x.ReadOnly = true;
+            this.tb_center_y.ReadOnly = true;
+            this.tb_center_z.ReadOnly = true;
             this.tb_offsetx.ReadOnly = !bEnabled;
             this.tb_offsety.ReadOnly = !bEnabled;
             this.tb_offsetz.ReadOnly = !bEnabled;

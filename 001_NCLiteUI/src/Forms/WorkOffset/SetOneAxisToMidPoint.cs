@@ -88,16 +88,15 @@ namespace NCLiteUI.Forms.WorkOffset
         }
 
         /// <summary>
-        /// The center boxes are ReadOnly when the designer builds them, and this is what makes them
-        /// editable.
+        /// The center boxes are ReadOnly when the designer builds them, and stay so here.
         /// </summary>
         public override void EnableControls(bool bEnabled)
         {
             EnableChangeSetTypeControls(bEnabled);
 
-            tb_center_x.ReadOnly = !bEnabled;
-            tb_center_y.ReadOnly = !bEnabled;
-            tb_center_z.ReadOnly = !bEnabled;
+            tb_center_x.ReadOnly = true;
+            tb_center_y.ReadOnly = true;
+            tb_center_z.ReadOnly = true;
 
             tb_offsetx.ReadOnly = !bEnabled;
             tb_offsety.ReadOnly = !bEnabled;

@@ -480,14 +480,13 @@ namespace NCLiteUI.Forms.WorkOffset
         }
 
         /// <summary>
-        /// The measured boxes become editable when enabled even though the designer makes them
-        /// read-only, so calling this with true changes their original state.
+        /// The measured boxes stay read-only, as the designer makes them.
         /// </summary>
         public override void EnableControls(bool bEnabled)
         {
-            this.tb_center_x.ReadOnly = !bEnabled;
-            this.tb_center_y.ReadOnly = !bEnabled;
-            this.tb_center_z.ReadOnly = !bEnabled;
+            this.tb_center_x.ReadOnly = true;
+            this.tb_center_y.ReadOnly = true;
+            this.tb_center_z.ReadOnly = true;
 
             this.tb_offsetx.ReadOnly = !bEnabled;
             this.tb_offsety.ReadOnly = !bEnabled;

@@ -99,14 +99,13 @@ namespace NCLiteUI.Forms.WorkOffset
 
         public override void EnableControls(bool bEnabled)
         {
-            // Centre boxes are made editable here too, although the designer starts them
-            // read-only.
+            // Centre boxes stay read-only, as the designer starts them.
             tb_NumberofPoints2.ReadOnly = !bEnabled;                        
             tb_LowerAngle2.ReadOnly = !bEnabled;             
             tb_UpperAngle2.ReadOnly = !bEnabled;             
-            tb_center_x.ReadOnly = !bEnabled;                
-            tb_center_y.ReadOnly = !bEnabled;                
-            tb_center_z.ReadOnly = !bEnabled;                
+            tb_center_x.ReadOnly = true;                
+            tb_center_y.ReadOnly = true;                
+            tb_center_z.ReadOnly = true;                
             tb_offsetx.ReadOnly = !bEnabled;                 
             tb_offsety.ReadOnly = !bEnabled;                 
             tb_offsetz.ReadOnly = !bEnabled;

@@ -93,9 +93,9 @@ namespace NCLiteUI.Forms.WorkOffset
 
       public override void EnableControls(bool bEnabled)
       {
-          tb_center_x.ReadOnly = !bEnabled;
-          tb_center_y.ReadOnly = !bEnabled;
-          tb_center_z.ReadOnly = !bEnabled;
+          tb_center_x.ReadOnly = true;
+          tb_center_y.ReadOnly = true;
+          tb_center_z.ReadOnly = true;
 
           tb_offsetx.ReadOnly = !bEnabled;
           tb_offsety.ReadOnly = !bEnabled;
@@ -213,8 +213,7 @@ namespace NCLiteUI.Forms.WorkOffset
 
           this.wkoListControl1.WKOFocus();
 
-          // The measured positions are display only. They are locked again on load because
-          // EnableControls(true) makes them editable.
+          // The measured positions are display only.
           tb_center_x.TabStop = false;
           tb_center_y.TabStop = false;
           tb_center_z.TabStop = false;

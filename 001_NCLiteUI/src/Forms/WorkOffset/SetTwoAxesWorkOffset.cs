@@ -101,9 +101,9 @@ namespace NCLiteUI.Forms.WorkOffset
 
         public override void EnableControls(bool bEnabled)
         {
-            tb_center_x.ReadOnly = !bEnabled;
-            tb_center_y.ReadOnly = !bEnabled;
-            tb_center_z.ReadOnly = !bEnabled;
+            tb_center_x.ReadOnly = true;
+            tb_center_y.ReadOnly = true;
+            tb_center_z.ReadOnly = true;
 
             tb_offsetx.ReadOnly = !bEnabled;
             tb_offsety.ReadOnly = !bEnabled;
