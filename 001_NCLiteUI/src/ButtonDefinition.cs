@@ -21,7 +21,9 @@ namespace NCLiteUI
             list.ImageSize = Global.ScreenButtonSize;
             list.ColorDepth = ColorDepth.Depth32Bit;
             list.Images.Add(ico);
-            return list.Images[0];
+            Image result = list.Images[0];
+            list.Dispose();
+            return result;
         }
         private Image GetImageFrom(Bitmap bmp)
         {

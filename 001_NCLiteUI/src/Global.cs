@@ -571,7 +571,9 @@ namespace NCLiteUI
             tmpList.ColorDepth = ColorDepth.Depth32Bit;
             tmpList.Images.Add(ico);
             ico.Dispose();
-            return tmpList.Images[0];            
+            System.Drawing.Image result = tmpList.Images[0];
+            tmpList.Dispose();
+            return result;
         }
 
         /// <summary>
@@ -586,9 +588,18 @@ namespace NCLiteUI
             ImageList tmpList = new ImageList();
             tmpList.ImageSize = Global.get_ScreenButtonSize();
             tmpList.ColorDepth = ColorDepth.Depth32Bit;
-            tmpList.Images.Add(Icon.FromHandle(bmp.GetHicon()));
-            return tmpList.Images[0];
+            nint hIcon = bmp.GetHicon();
+            Icon tmpIcon = Icon.FromHandle(hIcon);
+            tmpList.Images.Add(tmpIcon);
+            System.Drawing.Image result = tmpList.Images[0];
+            tmpIcon.Dispose();
+            DestroyIcon(hIcon);
+            tmpList.Dispose();
+            return result;
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(nint hIcon);
 
         #endregion
 
