@@ -72,7 +72,10 @@ namespace NCLiteUI
                 // Clearing this flag ends the watcher loop in UpdateCnnState so its thread can
                 // leave before Core is destroyed.
                 NCGUtility.ApplicationRunning = false;
-                Thread.Sleep(100);
+                while (UpdateCnnStateThread != null && UpdateCnnStateThread.IsAlive)
+                {
+                    Thread.Sleep(50);
+                }
                 Core.Destroy();
 
                 // Wait for other threads to shutdown
