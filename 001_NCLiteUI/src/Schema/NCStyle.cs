@@ -403,7 +403,8 @@ namespace NCLiteUI.Schema
             if (textbox.ReadOnly)
             {
                 textbox.BackColor = NCStyle.Instance().TextboxReadOnlyColor;
-                textbox.ForeColor = NCStyle.Instance().TBReadOnlyForeColor;
+                var readOnlyForeColor = NCStyle.Instance().TBReadOnlyForeColor;
+                textbox.ForeColor = readOnlyForeColor.IsEmpty ? NCStyle.Instance().InputTextColor : readOnlyForeColor;
             }
             else
             {
