@@ -146,15 +146,16 @@ namespace NCLiteUI
                     m_btntoolstrip.EndInvoke(result);
                     return;
                 }
-                // BeginInvoke needs a window handle. This waits until one exists, and gives up
-                // silently if the strip is being disposed.
-                while (!m_btntoolstrip.IsHandleCreated)
+                // BeginInvoke needs a window handle. Without one the image is set directly, and
+                // the call gives up silently if the strip is being disposed.
+                if (!m_btntoolstrip.IsHandleCreated)
                 {
                     if (m_btntoolstrip.Disposing || m_btntoolstrip.IsDisposed)
                     {
                         return;
                     }
-                    Thread.SpinWait(10);
+                    SetButtonImage(index, img);
+                    return;
                 }
                 // On the UI thread the update is still queued through BeginInvoke, and EndInvoke
                 // waits for it.
@@ -200,13 +201,14 @@ namespace NCLiteUI
                     m_btntoolstrip.EndInvoke(result);
                     return;
                 }
-                while (!m_btntoolstrip.IsHandleCreated)
+                if (!m_btntoolstrip.IsHandleCreated)
                 {
                     if (m_btntoolstrip.Disposing || m_btntoolstrip.IsDisposed)
                     {
                         return;
                     }
-                    Thread.SpinWait(10);
+                    EnableButton(index, bEnabled);
+                    return;
                 }
                 IAsyncResult result1 = m_btntoolstrip.BeginInvoke(new EnableButtonByIndexCallback(EnableButton), new object[] { index, bEnabled });
                 m_btntoolstrip.EndInvoke(result1);
