@@ -1219,13 +1219,19 @@ namespace NCLiteUI
             if (globalManager.IsPwdProtected && !target.m_isVerifiedPwd)
             {
                 NCLiteUI.Code.Message.PwdProtected message = new NCLiteUI.Code.Message.PwdProtected(featFrame,this, target);
-                // A prompt goes up only when the target is this screen and featFrame is non-null;
-                // in every other protected case nothing is shown and false is returned.
+                // When the target is this screen and featFrame is non-null, the prompt's parent
+                // becomes this screen's parent; a self-request with no featFrame shows nothing.
                 if (this == target && featFrame != null)
                 {
                     message = new NCLiteUI.Code.Message.PwdProtected(featFrame, this.GetParentForm(), target);
+                }
+                if (this != target || featFrame != null)
+                {
                     message.ShowForm(this);
-                    featFrame.Feature_OpenNewFormNotify(message);
+                    if (featFrame != null)
+                        featFrame.Feature_OpenNewFormNotify(message);
+                    else
+                        OpenNewFormNotify(message);
                     bHaveNext = true;
                 }
                 
