@@ -17,7 +17,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
             CommandTreeNode cmdNode = new CommandTreeNode(cmd.DisplayName, cmd.GetImageKey());
 
             cmdNode.AddProperty(StringRes.PCD_MSG_SAFE_POSITION, cmd.NominalMeasurePoint, IMGKeyResource.IMG_KEY_POSITION, ConvertType.LENGTH);
-            cmdNode.AddProperty(StringRes.PCD_ANGLE, cmd.RotAngles, IMGKeyResource.IMG_KEY_ANGLE1, ConvertType.LENGTH);
+            cmdNode.AddProperty(StringRes.PCD_ANGLE, cmd.RotAngles, IMGKeyResource.IMG_KEY_ANGLE1, ConvertType.ANGLE);
 
             return cmdNode;
         }

@@ -27,7 +27,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
             cmdNode.AddProperty(StringRes.PCD_MSG_SAFE_POSITION, cmd.NominalMeasurePoint, IMGKeyResource.IMG_KEY_POSITION);
 
             // 测头旋转角
-            cmdNode.AddProperty(StringRes.PCD_ANGLE, cmd.RotAngles, IMGKeyResource.IMG_KEY_ANGLE1);
+            cmdNode.AddProperty(StringRes.PCD_ANGLE, cmd.RotAngles, IMGKeyResource.IMG_KEY_ANGLE1, ConvertType.ANGLE);
 
             return cmdNode;
         }

@@ -268,10 +268,9 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView.CommandExtensions
             programViewObj.AddProperty(root, GlobalResource.StringRes.PCD_MSG_SAFE_POSITION, cmd.NominalMeasurePoint,
                                        IMGKeyResource.IMG_KEY_POSITION);
 
-            // RotAngles is shown as one property with no angular conversion argument, unlike the
-            // rotary-axes move.
+            // RotAngles is shown as one property, converted as angles like the rotary-axes move.
             programViewObj.AddProperty(root, GlobalResource.StringRes.PCD_ANGLE, cmd.RotAngles,
-                                       IMGKeyResource.IMG_KEY_ANGLE1);
+                                       IMGKeyResource.IMG_KEY_ANGLE1, ConvertType.ANGULAR_DIS);
         }
     }
 
@@ -446,10 +445,9 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView.CommandExtensions
             programViewObj.AddProperty(root, GlobalResource.StringRes.PCD_MSG_SAFE_POSITION, cmd.NominalMeasurePoint,
                                        IMGKeyResource.IMG_KEY_POSITION);
 
-            // RotAngles is shown as one property with no angular conversion argument, unlike the
-            // rotary-axes move.
+            // RotAngles is shown as one property, converted as angles like the rotary-axes move.
             programViewObj.AddProperty(root, GlobalResource.StringRes.PCD_ANGLE, cmd.RotAngles,
-                                       IMGKeyResource.IMG_KEY_ANGLE1);
+                                       IMGKeyResource.IMG_KEY_ANGLE1, ConvertType.ANGULAR_DIS);
         }
     }
 
