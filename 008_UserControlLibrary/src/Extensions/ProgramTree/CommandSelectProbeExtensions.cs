@@ -26,7 +26,10 @@ namespace UserControlLibrary.Extensions.ProgramTree
             string cmdImgKey = cmd.ProbeObject != null && cmd.ProbeObject.GetCalibratedTip() != null ? IMGKeyResource.IMG_KEY_PROBE : IMGKeyResource.IMG_KEY_PROBE_NOT_AVAILABLE;
             CommandTreeNode cmdNode = new CommandTreeNode(cmd.DisplayName, cmdImgKey);
 
-            // Reads the probe object without a null check, unlike the icon test above.
+            // Without a probe object only the command node itself is shown.
+            if (cmd.ProbeObject == null)
+                return cmdNode;
+
             TipObject tip = cmd.ProbeObject.GetCalibratedTip();
 
             if (tip != null)

@@ -455,6 +455,10 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView.CommandExtensions
     {
         public static void InsertSubNodes(this CommandSelectProbe cmd, ProgramViewManager programViewObj, TreeNode root)
         {
+            // Without a probe object only the command node itself is shown.
+            if (cmd.ProbeObject == null)
+                return;
+
             // Get the calibrated tip
             var tip = cmd.ProbeObject.GetCalibratedTip();
 
