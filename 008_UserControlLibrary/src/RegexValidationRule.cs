@@ -60,17 +60,14 @@ namespace UserControlLibrary
             // With no pattern every value passes.
             if (!string.IsNullOrEmpty(RegexText))
             {
-                // Anchoring makes the pattern match the whole input. The anchored pattern is
-                // written back, so the anchors are added only once.
-                if (!RegexText.StartsWith("^"))
-                    RegexText = "^" + RegexText;
-                if (!RegexText.EndsWith("$"))
-                    RegexText += "$";
+                // Anchoring makes the pattern match the whole input. The pattern is grouped
+                // so the anchors apply to every alternative.
+                string pattern = "^(?:" + RegexText + ")$";
 
                 // A null or non-string value is checked as an empty string.
                 string text = value as string ?? string.Empty;
 
-                if (!Regex.IsMatch(text, RegexText, RegexOptions))
+                if (!Regex.IsMatch(text, pattern, RegexOptions))
                 {
                     vr = new ValidationResult(false, ErrorMessage);
                 }
