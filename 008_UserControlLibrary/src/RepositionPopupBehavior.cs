@@ -11,8 +11,11 @@ namespace UserControlLibrary
         {
             base.OnAttached();
 
-            // Handlers are attached only if the placement target already sits in a window.
+            // Handlers are attached now if the placement target already sits in a window,
+            // otherwise once the popup has loaded.
             // Detaching looks the window up again.
+            AssociatedObject.Loaded += AssociatedObject_Loaded;
+
             var window = Window.GetWindow(AssociatedObject.PlacementTarget);
 
             if (window == null)
@@ -20,17 +23,26 @@ namespace UserControlLibrary
 
             window.LocationChanged += OnLocationChanged;
             window.SizeChanged += OnSizeChanged;
-
-            AssociatedObject.Loaded += AssociatedObject_Loaded;
         }
 
         void AssociatedObject_Loaded(object sender, RoutedEventArgs e)
         {
+            var window = Window.GetWindow(AssociatedObject.PlacementTarget);
+
+            if (window == null)
+                return;
+
+            window.LocationChanged -= OnLocationChanged;
+            window.SizeChanged -= OnSizeChanged;
+            window.LocationChanged += OnLocationChanged;
+            window.SizeChanged += OnSizeChanged;
         }
 
         protected override void OnDetaching()
         {
             base.OnDetaching();
+
+            AssociatedObject.Loaded -= AssociatedObject_Loaded;
 
             var window = Window.GetWindow(AssociatedObject.PlacementTarget);
 
@@ -39,8 +51,6 @@ namespace UserControlLibrary
 
             window.LocationChanged -= OnLocationChanged;
             window.SizeChanged -= OnSizeChanged;
-
-            AssociatedObject.Loaded -= AssociatedObject_Loaded;
         }
 
         /// <summary>
