@@ -1,9 +1,12 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using System.Xml.Xsl;
 using Garrolor.Software.NCGage.HelperLib;
+using NCLiteCore.Aqdef;
 using RTF;
 using Xunit;
 
@@ -31,6 +34,29 @@ namespace Tests
             string[] lines = csv.ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(2, lines.Length);
             Assert.Equal("20260101120000,Bore,P1_Dimension,X,10,10.5,0.1,-0.1", lines[1]);
+        }
+
+        [Fact]
+        public void AqdefMeasuredValueIsWrittenWithAPointUnderACommaCulture()
+        {
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                StringWriter text = new StringWriter();
+                using (StreamWriter fs = new StreamWriter(new MemoryStream()))
+                {
+                    fs.ExportTransaction(true, 12.5, 3, new DateTime(2026, 1, 1, 12, 0, 0));
+                    fs.Flush();
+                    fs.BaseStream.Position = 0;
+                    text.Write(new StreamReader(fs.BaseStream).ReadToEnd());
+                }
+                Assert.StartsWith("K0001/3 12.5" + Environment.NewLine, text.ToString());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
 
         [Fact]

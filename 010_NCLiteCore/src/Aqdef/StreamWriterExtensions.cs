@@ -1,6 +1,7 @@
 using Garrolor.Software.NCGage.HelperLib;
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace NCLiteCore.Aqdef
 {
@@ -26,7 +27,7 @@ namespace NCLiteCore.Aqdef
             fs.Write("/");
             fs.Write(no);
             fs.Write(" ");
-            fs.Write(value);
+            fs.Write(Convert.ToString(value, CultureInfo.InvariantCulture));
             fs.WriteLine();
         }
 
