@@ -625,9 +625,9 @@ namespace NCLiteCore.Commands.CalibrationCommand
             double[] axialEnd = new double[3];
             double[] bufferPoint = new double[3];
             m_nominal.Position.CopyTo(axialStart, 0);
-            // The axial start takes the learned height in index 2 while the other coordinates come
+            // The axial start takes the learned height on the third axis while the other coordinates come
             // from the nominal center.
-            axialStart[2] = m_learnCenter[2];
+            axialStart[m_third] = m_learnCenter[m_third];
 
             // move to the plane (the readcounter is in the first request by default)
             int tipZDirection = m_tip.TipDirection[m_third] < 0 ? 1 : -1; // if tip points to negative Z, then Z direction should be positive
