@@ -167,7 +167,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
 
 					List<TipObject> tips = Core.TipManager.GetAllWristTips();
 					// The array is sized to all wrist tips, but only WristHead tips get an entry.
-					// Other slots stay null, and GetTipCalData would throw on them.
+					// Other slots stay null until the array is compacted after the loop.
 					m_calData = new TipCalData[tips.Count];
 					for (int i = 0; i < tips.Count; i++)
 					{
@@ -180,6 +180,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
 						m_calData[i].TipAngle = tips[i].AngleLocation;
 						CreateCalibrationDataFromTip(ref m_calData[i], tips[i]);
 					}
+					m_calData = Array.FindAll(m_calData, d => d != null);
 					DataReady = true;
                 }
                 else return false;
@@ -283,8 +284,8 @@ namespace NCLiteCore.Commands.CalibrationCommand
         }
 
         /// <summary>
-        /// Builds a frame on the fitted circle. Z is the plane normal and X points from the first
-        /// sphere centre toward the circle centre. Each centre's Z in that frame is its axial
+        /// Builds a frame on the fitted circle. Z is the plane normal and X points from the circle
+        /// centre toward the first sphere centre. Each centre's Z in that frame is its axial
         /// error, and its planar radius minus the fit radius is its radial error.
         /// </summary>
         void ComputeWristErrors(double[] origin, double[] baseSphereCenter, double[] zAxis, double fitRadius, ref CommandPointBuffer centerPointBuffer)
@@ -544,10 +545,12 @@ namespace NCLiteCore.Commands.CalibrationCommand
             }
 
             CommandPointBuffer centerPointBuffer = new CommandPointBuffer();
-            // The return values of both steps are ignored. DataReady is set and true is returned
-            // even if a fit failed; failures show only through AddError.
-            ComputeSphereCenters(ref centerPointBuffer);
-            ComputeWristVectorAndCenter(centerPointBuffer);
+            // If either step fails, false is returned and DataReady is not set; the failure is
+            // also reported through AddError.
+            if (!ComputeSphereCenters(ref centerPointBuffer))
+                return false;
+            if (!ComputeWristVectorAndCenter(centerPointBuffer))
+                return false;
             DataReady=true;
             return true;
         }
