@@ -962,7 +962,7 @@ namespace NCLiteCore.Commands
 			startRad = measureRad + ((- m_motion.m_prehit + probeRadius)*NCMath.DCos(m_nominal.Angle));
 			double stepZ = skipRad - measureRad;
 			skipCompZ = center[2] + (m_thirdAxis[2] * stepZ * NCMath.DTan(m_nominal.Angle));
-			startZ = center[2] - (m_thirdAxis[2] * measureRad * NCMath.DTan(m_nominal.Angle));
+			startZ = center[2] + (m_thirdAxis[2] * (startRad - measureRad) * NCMath.DTan(m_nominal.Angle));
 			// Do we need to skip around?
 			int numSkipMove = 0;
 			double skipAngle;
