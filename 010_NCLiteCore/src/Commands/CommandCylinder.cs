@@ -456,6 +456,7 @@ namespace NCLiteCore.Commands
 			if (!m_clearancePlane.ClearancePlaneUse)
 			{
 				double[] nml = m_tip.NormalVector;
+				MachineToPart(false, nml, ref nml);
 				if (m_IDOD == DiameterType.INSIDE) 
 					m_clearancePlane.Height = NCMath.dot(3,nml,m_learnCenter)+3.0 * m_motion.m_prehit;
 				else 
