@@ -120,9 +120,6 @@ namespace NCLiteCore.Commands
             m_pointBuffer.GetUncompedPoint(0, ref m_firstPoint);
             m_pointBuffer.GetUncompedPoint(1, ref m_secondPoint);
             m_learnExecuting = true;
-            // The clearance check runs before any geometry is derived from the taught points, so a
-            // failure leaves the nominal values untouched.
-            if (!ClearanceHeightOkay(true)) return false;
 
             if (Core.ManualPoints())
             {
@@ -171,6 +168,9 @@ namespace NCLiteCore.Commands
             m_nominal.Position = m_firstPoint;
             FeatureToPart(false, direction, ref direction);// need vector to be able to supply arbitrary rot axis
             m_nominal.Axis = direction;
+
+            // The clearance check runs once the nominal is derived from the taught points.
+            if (!ClearanceHeightOkay(true)) { m_learnExecuting = false; return false; }
 
             SetLearnClearancePlane();
 
