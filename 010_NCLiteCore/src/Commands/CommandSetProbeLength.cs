@@ -317,7 +317,8 @@ namespace NCLiteCore.Commands
             qIndex = CreatePrehitMeasureRequest(safeTarget, finalTarget, false, "", "");
             // Reset to -1 so that the next Compute processes the measured point.
             m_currentLearnPoint = -1;
-            qIndex = CreateSuspendRequest();
+            if (suspendAfter)
+                qIndex = CreateSuspendRequest();
             this.ExecuteQueue(mIndex, qIndex, Utilities.CommandStatus.Moving, true);
             // Set after queueing, so the measurement of this run has the tool offset applied.
             m_setStatusDone = true;
