@@ -151,12 +151,12 @@ namespace NCLiteCore.Commands
 
             double d = 0.0;
             if (learning)
-                d = NCMath.dot(3, v, m_actual.Position);
+                d = NCMath.dot(3, v, m_actual.Position) + m_actual.Radius;
             else
-                d = NCMath.dot(3, v, m_nominal.Position);
-            // Learning checks against the measured centre, which the nominal does not yet hold;
-            // the radius still comes from the nominal.
-            d = d + m_nominal.Radius + m_tip.Radius_Measured + m_motion.m_prehit;
+                d = NCMath.dot(3, v, m_nominal.Position) + m_nominal.Radius;
+            // Learning checks against the measured centre and radius, which the nominal does not
+            // yet hold.
+            d = d + m_tip.Radius_Measured + m_motion.m_prehit;
 
             FeaturePlane plane = new FeaturePlane();
             ProgramsManager pm = Core.ProgramsManager;
