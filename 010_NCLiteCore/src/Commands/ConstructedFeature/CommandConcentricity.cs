@@ -363,13 +363,19 @@ namespace NCLiteCore.Commands.ConstructedFeature
             LoadCommons(xmlDoc, xmlParent);
 
             string name = "";
-            // Load does not read the Concentricity element, so the nominal value comes only from
-            // the loaded report parameters.
+            // The nominal value is read from the Concentricity element.
             if (XMLUtilities.GetElementValue(xmlDoc, xmlParent, "FirstFeature", "Name", out name))
                 AddFeature(name);
 
             if (XMLUtilities.GetElementValue(xmlDoc, xmlParent, "SecondFeature", "Name", out name))
                 AddFeature(name);
+
+            if (XMLUtilities.GetElementValue(xmlDoc, xmlParent, "Concentricity", "Value", out name))
+            {
+                double nom;
+                if (double.TryParse(name, out nom))
+                    m_nomConcentricity = nom;
+            }
 
             LoadReportParameters(xmlDoc, xmlParent);
         }
