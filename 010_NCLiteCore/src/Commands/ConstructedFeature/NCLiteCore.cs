@@ -805,7 +805,7 @@ namespace NCLiteCore.Commands.ConstructedFeature
 							// new measurement instead of leaving the status unchanged.
 							if (result == true)
 							{
-                                NCMath.PointProjectPlane(cmd1.NominalMeasurePoint, planeTestDir, ip1, ref planeTestLocation);
+                                NCMath.PointProjectPlane(cmd1.ActualMeasurePoint, planeTestDir, ip1, ref planeTestLocation);
 							
 								m_actual.Position = planeTestLocation;
 								
