@@ -353,7 +353,7 @@ namespace NCLiteCore.Commands.FindSphereTool
                 return false;
             }
             // stem reading = Wrist Head center - Sphere center
-            NCMath.vminus(3, m_sphereCenter, m_stemPoint, ref m_stemVector);
+            NCMath.vminus(3, sphereCenter, m_stemPoint, ref m_stemVector);
             NCMath.normalize(3, ref m_stemVector);
 
             Console.WriteLine("estimate sphere stem is" + m_stemVector[0] + m_stemVector[1] + m_stemVector[2]);
