@@ -282,7 +282,7 @@ namespace NCLiteCore.Commands.SetMachine
             _recoveryWko.gName = _updatedWko.gName;
             MachineManager machineMgr = Core.MachineManager;
             MachineAxes axes = new MachineAxes();
-            machineMgr.GetMachineWorkOffset(WorkOffset.gName, ref _recoveryWko.gAxes);
+            machineMgr.GetMachineWorkOffset(_updatedWko.gName, ref _recoveryWko.gAxes);
 
             // Axes with no feature keep a default defdouble, and UpdateWorkOffset then sends the
             // -1e20 placeholder for them.
@@ -311,9 +311,8 @@ namespace NCLiteCore.Commands.SetMachine
                 m_values[2].Val += m_workOffset.gAxes.Z;
             }
             bOK = UpdateWorkOffset(_updatedWko.gName, m_values);
-            // Status is set to SUCCESSFUL even when the controller write failed; the bool return
-            // is the only sign of that failure.
-            m_status = CommandStatus.SUCCESSFUL;
+            // Status follows the controller write, so a rejected write leaves the command FAILED.
+            m_status = bOK ? CommandStatus.SUCCESSFUL : CommandStatus.FAILED;
             return bOK;
         }
 
