@@ -35,7 +35,7 @@ namespace NCLiteCore.Commands.SetMachine
         public int ToolEntryIndex { get; set; }
         public bool IsDiameterOn { get; set; }
         /// <summary>
-        /// Null when no feature is assigned; CopyTo and Save dereference it without a check.
+        /// Null when no feature is assigned; Save dereferences it without a check.
         /// </summary>
         public Command SelectedCommand { get { return m_Features.Count > 0 ? m_Features[0] : null; } } 
         #endregion
@@ -311,7 +311,8 @@ namespace NCLiteCore.Commands.SetMachine
             base.CopyTo(ref featCmd);
 
             tgtCmd.ClearFeatures();
-            tgtCmd.AddFeature(this.SelectedCommand.DisplayName);
+            if (null != this.SelectedCommand)
+                tgtCmd.AddFeature(this.SelectedCommand.DisplayName);
 
             tgtCmd.CloneReport(this.m_report);
 
