@@ -374,14 +374,22 @@ namespace NCLiteCore.Commands.SetMachine
                         cmd.Type == CommandType.LINEIN3D_MEASURE)
                     {
                         Transform2Machine(ref cmd, false, cmd.Actual2DVector, ref actual);                       
-                        GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, false, actual, out axisPartValue);
-                        GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, true, actual, out axisMachValue);
+                        if (!GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, false, actual, out axisPartValue) ||
+                            !GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, true, actual, out axisMachValue))
+                        {
+                            axisPartValue = axisMachValue = -1e+20;
+                            return false;
+                        }
                     }
                     else if (cmd.Type == CommandType.PLANE_MEASURE)
                     {
                         Transform2Machine2(cmd as CommandPlane, false, cmd.ActualNormal, ref actual);                        
-                        GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, false, actual, out axisPartValue);
-                        GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, true, actual, out axisMachValue);
+                        if (!GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, false, actual, out axisPartValue) ||
+                            !GetWorkOffsetRotaryUpdateAngleByStackedAxes2(axisId, rotaryCmd, true, actual, out axisMachValue))
+                        {
+                            axisPartValue = axisMachValue = -1e+20;
+                            return false;
+                        }
                     }
                     else
                     {
@@ -644,9 +652,10 @@ namespace NCLiteCore.Commands.SetMachine
                 double partValue = 0.0;
                 bool used = GetCommandValue(axisId, cmd, out partValue, out machValue);
                 int index = AxisIDtoArrayIndex(axisId);
-                // The rotary slot keeps its pre-built default value unless a stored offset is
-                // Used. In that case the value becomes the machine angle minus that offset.
+                // The rotary slot takes the machine angle. When a stored offset is Used, the
+                // value becomes the machine angle minus that offset.
                 m_values[index].Used = used;
+                m_values[index].Val = machValue;
                 if (m_offsetValue[index].Used)
                 {
                     m_values[index].Val = machValue - m_offsetValue[index].Val;
