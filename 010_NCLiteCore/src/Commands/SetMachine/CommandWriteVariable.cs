@@ -324,15 +324,16 @@ namespace NCLiteCore.Commands.SetMachine
         /// <returns></returns>
         private double GetOutputValue()
         {
-            // Length-type dimensions, including the listed angle types, are converted by the
-            // length-unit setting before output; all other types are written as measured.
+            // Length-type dimensions are converted by the length-unit setting before output;
+            // angle types and all other types are written as measured.
             double outValue = GetMaroVariableValue();
             switch (m_dimensionType)
             {
-                case ExpressionType.DistanceBetween2Points:
                 case ExpressionType.YAngleTo2DLine:
                 case ExpressionType.ZAngleTo2DLine:
                 case ExpressionType.XAngleTo2DLine:
+                    break;
+                case ExpressionType.DistanceBetween2Points:
                 case ExpressionType.DiameterIn3DPlane:
                 case ExpressionType.XDistanceBetween2Points:
                 case ExpressionType.YDistanceBetween2Points:
