@@ -445,9 +445,9 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
      double err=100;
      if (!Core.ManualPoints())
      {
-      // Index 3 is read here for the direction point, while learning reads the third point from
+      // Index 2 is read here for the direction point, as learning reads the third point from
       // index 2.
-      m_pointBuffer.GetUncompedPoint(3,ref cVect);
+      m_pointBuffer.GetUncompedPoint(2,ref cVect);
       cVect[m_third]=0;
       err=NCMath.PointLineDistance2D(m_third,aVect,dVect,cVect,ref bVect);
      }
