@@ -21,6 +21,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
         private double[] m_centerInFeatureCoord = new double[3];
         private double[] m_boreSidePointInFeature = new double[3];
         private bool m_bTwoLearnPoints = false;
+        private bool m_bOneSidedRemeasured = false;
 
         // Teach steps, in the order Compute chains them; above 0, which means no teaching.
         private const int LEARN_POS_Y_MINUS = 1;
@@ -370,20 +371,25 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
             {
                 if (result == false)
                 {
+                    m_bOneSidedRemeasured = false;
                     m_status = CommandStatus.CalcOutOfTol;
                 }
                 else
                 {
-                    // In one-sided mode the fitted result is copied to nominal and the measurement
-                    // is queued again. The status is still set to CalcInTol right after.
-                    if (m_measMode == MeasurementMode.kMeasurementModeOneSided)
+                    // In one-sided mode the first fitted result is copied to nominal and the
+                    // measurement is queued once more. The second fit sets CalcInTol.
+                    if (m_measMode == MeasurementMode.kMeasurementModeOneSided && !m_bOneSidedRemeasured)
                     {
+                        m_bOneSidedRemeasured = true;
                         CopyLearnedToNominal();
                         m_status = CommandStatus.InProgress;
                         BuildExecutionQueue(true, false);
                     }
-
-                    m_status = CommandStatus.CalcInTol;
+                    else
+                    {
+                        m_bOneSidedRemeasured = false;
+                        m_status = CommandStatus.CalcInTol;
+                    }
                 }
             }
 
