@@ -208,13 +208,15 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
             double angleStep = 0;
             int numPoints = 4;
             // A zero or full 360° sweep means a full circle, so the four points are spaced 90°
-            // apart. Any other sweep leaves angleStep at 0, and every step then probes the start
-            // angle.
+            // apart. Any other sweep spreads the four points evenly from the start angle to the
+            // end angle.
             if (System.Math.Abs(endAngle - startAngle) < 0.001 || System.Math.Abs(System.Math.Abs(endAngle - startAngle) - 360) <0.001)
             {
                 angleStep = 360.0 / numPoints;
                 endAngle = startAngle + (numPoints - 1) * angleStep;
             }
+            else
+                angleStep = (endAngle - startAngle) / (numPoints - 1);
 
             switch (step)
             {
@@ -614,7 +616,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
 
             //Return the center and diameter in Part coordinates
             m_actual.Position = toCircleCenter;
-            // Note that the fitted diameter is stored into Radius here.
+            // FitCircle returns the radius; it is held in diameter here and stored as Radius.
             m_actual.Radius = diameter;
             m_actual.Normal = GetProbeVectorInPartCoordinates();
 
