@@ -202,11 +202,11 @@ namespace NCLiteCore
 
 
 
-            // Load last state of manual point mode form DefaultSetting object
-            if (_defaultSetting.LoadProbeFileInfo(_globalManager.SaveSpindleType))
-                _manualPoints = _defaultSetting.LastManualPointsMode;
             // process command line
             ProcessCommandLine();
+            // Load last state of manual point mode form DefaultSetting object
+            if (_defaultSetting.LoadProbeFileInfo(_globalManager.SaveSpindleType))
+                _manualPoints = _manualPoints || _defaultSetting.LastManualPointsMode;
 
 
             // Managers are initialised only after command-line parsing so they can read the parsed
