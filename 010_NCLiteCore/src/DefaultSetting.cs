@@ -748,13 +748,18 @@ namespace NCLiteCore
                     // ImportNode with deep = true copies the whole CalibrationSettings subtree,
                     // and the copy is appended under the new ProbeSetting. The original is then
                     // removed from the root, so only one CalibrationSettings exists afterwards.
-                    var nodeImport = xmlDoc.ImportNode(xmlDoc.SelectSingleNode("DefaultSettings/CalibrationSettings"), true);
-                    spindleElement.AppendChild(nodeImport);
+                    XmlNode nodeCalSettings = xmlDoc.SelectSingleNode("DefaultSettings/CalibrationSettings");
+                    if (nodeCalSettings != null)
+                    {
+                        var nodeImport = xmlDoc.ImportNode(nodeCalSettings, true);
+                        spindleElement.AppendChild(nodeImport);
+                    }
 
 
                     XmlElement parentElement = xmlDoc.DocumentElement;
                     XmlNode nodeRemove = xmlDoc.SelectSingleNode("DefaultSettings/CalibrationSettings");
-                    parentElement.RemoveChild(nodeRemove);
+                    if (nodeRemove != null)
+                        parentElement.RemoveChild(nodeRemove);
                 }
 
                 // GetElement is called with true here and at 704, the same flag the save paths use
