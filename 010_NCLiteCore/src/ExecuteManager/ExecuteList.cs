@@ -36,9 +36,8 @@ namespace NCLiteCore.ExecuteManager
         {
             get
             {
-                // Seconds is only the seconds part of the interval (0 to 59), not the total
-                // elapsed, so this compares that part against the timeout.
-                return (DateTime.Now.Subtract(m_lastTime).Seconds > m_timeout);
+                // TotalSeconds is the whole elapsed interval, so this compares it against the timeout.
+                return (DateTime.Now.Subtract(m_lastTime).TotalSeconds > m_timeout);
             }
         }
 
