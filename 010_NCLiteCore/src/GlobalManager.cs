@@ -1492,6 +1492,7 @@ namespace NCLiteCore
                 if (iVersion > 17 )
                 {
                     XMLUtilities.GetAttribute(xmlDoc, xmlSetting, "ReportUnit", ref unitStr);
+                    _reportUnit = UnitUtility.GetMeasurementUnit( unitStr );
                 }
 
                 // The three format strings are rebuilt from _decimalPlaces even when the file has
@@ -2051,7 +2052,7 @@ namespace NCLiteCore
 		{
 			string tempStr = value.ToString( format );
 
-			if( trim )
+			if( trim && tempStr.Contains( CurrentCulture.NumberFormat.NumberDecimalSeparator ) )
 			{
 				tempStr = tempStr.TrimEnd( '0' );
 
