@@ -715,10 +715,12 @@ namespace NCLiteCore
                 case ExpressionType.WriteVariable:
                     EvaluationStruct writeVariable = reporter.getWriteVariable();
                     UnitConvertIfInch(ref writeVariable, ConvertType.Position);
+                    CreateLine(rpBuilder, StringRes.PCD_NAME_WRITE_VAR, title, writeVariable, ConvertType.Position);
                     break;
                 case ExpressionType.ReadVariable:
                     EvaluationStruct readVariable = reporter.getReadVariable();
                     UnitConvertIfInch(ref readVariable, ConvertType.Position);
+                    CreateLine(rpBuilder, StringRes.PCD_NAME_READ_VAR, title, readVariable, ConvertType.Position);
                     break;
 
                 default:
