@@ -103,6 +103,10 @@ namespace NCLiteCore.Grpc
                        peer, method, fileName, type, localDir, controlPath, needUpdateMacro), true);
 
                     string localFileName = MiscUtil.GetNewFileName(localDir, fileName);
+                    if (!IsInsideFolder(localDir, localFileName))
+                    {
+                        throw new ArgumentException("Invalid file name.");
+                    }
                     FileStream localFS = null;
                     if (!MiscUtil.CreateFile(localFileName, out localFS))
                         throw new FieldAccessException("Cannot create file.");
@@ -827,6 +831,7 @@ namespace NCLiteCore.Grpc
         public override async Task ReadPositionStream(Google.Protobuf.WellKnownTypes.Empty request, IServerStreamWriter<GetPositionResponse> responseStream, ServerCallContext context)
         {
             GetPositionResponse response = new GetPositionResponse();
+            List<MachineAxisItem> lastSentPosition = null;
 
             var peer = context.Peer;
 
@@ -837,10 +842,11 @@ namespace NCLiteCore.Grpc
                 Boolean isChanged = false;
                 lock (_lock)
                 {
-                    if (_isPositionChanged)
+                    if (!ReferenceEquals(lastSentPosition, _currentMachinePosition))
                     {
                         response.Axis.Clear();
                         response.Axis.AddRange(_currentMachinePosition);
+                        lastSentPosition = _currentMachinePosition;
                         _isPositionChanged = false;
                         isChanged = true;
                     }
