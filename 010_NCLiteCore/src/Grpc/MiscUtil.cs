@@ -92,7 +92,7 @@ namespace NCLiteCore.Grpc
                     var directoryPath = Path.GetDirectoryName(fileName);
                     if (!Directory.Exists(directoryPath)) Directory.CreateDirectory(directoryPath);
                     
-                    fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
                     ret = true;
                 }
                 catch (Exception ex)
