@@ -45,6 +45,13 @@ namespace Tests
         }
 
         [Fact]
+        public void ShaftZcAt45mm()
+        {
+            // zc in 40..50: ei = +325 um, IT7 = 25 um.
+            AssertLimits(ISO_TOL_CLASS.ISO_TOL_CLASS_ZC, ISO_TOL_GRADE.ISO_TOL_GRADE_IT7, 45, false, 0.350, 0.325);
+        }
+
+        [Fact]
         public void ToleranceScreenListsTheIsoNames()
         {
             // Form_Tolerance fills its class and grade combos from these texts and maps the pick back by them.

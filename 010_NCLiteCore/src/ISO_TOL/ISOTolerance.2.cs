@@ -962,7 +962,7 @@ namespace NCLiteCore.ISO_TOL
                             ret_val = 242.0 / 1000.0;
                             break;
                         case ISO_TOL_CLASS.ISO_TOL_CLASS_ZC:
-                            ret_val = 352.0 / 1000.0;
+                            ret_val = 325.0 / 1000.0;
                             break;
                     }
                     break;
