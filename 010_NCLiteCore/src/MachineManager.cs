@@ -2593,7 +2593,7 @@ namespace NCLiteCore
                 if (m_api != null)
                 {
                     Program curr = ProgramsManager.GetCurrentProgram();
-                    if (curr.HasSpindle)
+                    if (curr != null && curr.HasSpindle)
                         m_api.SetActiveSpindleType(Core.GlobalManager.SaveSpindleType);
                 }
             }
