@@ -274,7 +274,7 @@ namespace NCLiteCore.MathRoutines
             A[j + 1, j] = (A[k + 1, k] * A[ii + 1, ii]) - (A[k + 1, ii]) * (A[ii + 1, k]);
             A[j + 1, k] = (A[k + 1, ii]) * (A[ii + 1, j]) - (A[k + 1, j]) * (A[ii + 1, ii]);
             A[j + 1, ii] = (A[k + 1, j]) * (A[ii + 1, k]) - (A[k + 1, k]) * (A[ii + 1, j]);
-            A[k + 1, j] = (A[j + 1, ii]) * (A[ii + 1, k]) - (A[j + 1, j]) * (A[ii + 1, ii]);
+            A[k + 1, j] = (A[j + 1, ii]) * (A[ii + 1, k]) - (A[j + 1, k]) * (A[ii + 1, ii]);
             A[k + 1, k] = (A[j + 1, j]) * (A[ii + 1, ii]) - (A[j + 1, ii]) * (A[ii + 1, j]);
             A[k + 1, ii] = (A[j + 1, k]) * (A[ii + 1, j]) - (A[j + 1, j]) * (A[ii + 1, k]);
             for (i = 1; i < 4; i++)
@@ -473,13 +473,13 @@ namespace NCLiteCore.MathRoutines
           double[] xyz = new double[3];
           double[] outVal = new double[3];
           Transform result = new Transform();
-          xyz = lhs.Origin;
+          xyz = rhs.Origin;
           lhs.aaback(true, xyz, ref outVal);
           result.Origin = outVal;
 
           for(int i = 1; i < 4; i++)
           {
-            // The loop starts at row 1, so rhs's origin is never read.
+            // The loop starts at row 1, since rhs's origin is handled above.
             rhs.GetRow(i, ref xyz);
             lhs.aaback (false, xyz, ref outVal);
             result.SetRow(i, outVal);
