@@ -46,6 +46,7 @@ namespace NCLiteCore
         private bool _MonitorWorking = false;
 
         private object _CheckProgram = new object();
+        private Hashtable _processedRequests = new Hashtable();
         public bool PCDMonitorEnabled
         {
             get
@@ -152,8 +153,16 @@ namespace NCLiteCore
         {
             try
             {
-                string outputFile = CreateTimeStampFileName() + ".rep";
-                ProcessRequestFile(e.Name, outputFile);
+                FileInfo requestInfo = new FileInfo(_RequestSubDirectory + e.Name);
+                string stamp = requestInfo.LastWriteTimeUtc.Ticks.ToString() + ":" + requestInfo.Length.ToString();
+                lock (_processedRequests)
+                {
+                    if (stamp.Equals(_processedRequests[e.Name]))
+                        return;
+                    string outputFile = CreateTimeStampFileName() + ".rep";
+                    ProcessRequestFile(e.Name, outputFile);
+                    _processedRequests[e.Name] = stamp;
+                }
             }
             catch (Exception exp)
             {
@@ -943,8 +952,8 @@ namespace NCLiteCore
             bool beginningRow = false;
             string fileLine = readfile.ReadLine();
 
-            // Reading stops at the first empty line, so anything after a blank line is dropped.
-            while (!string.IsNullOrEmpty(fileLine))
+            // Reading continues to the end of the file; blank lines are copied as they are.
+            while (fileLine != null)
             {
                 string vRow = fileLine;
                 // Lines starting "97" open or continue a record and "98" ends it; the first three
