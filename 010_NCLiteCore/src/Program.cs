@@ -2171,14 +2171,16 @@ namespace NCLiteCore
                 aliase.A, aliase.B, aliase.C);
 
             MachineAxes workOffsetOn2Axes = new MachineAxes();
-            // curAxisDef is used here before the null check below, so a machine with more than
-            // three axes and no rotary-axes definition throws at this line.
+            // The work offset is taken from curAxisDef only when a rotary-axes definition exists.
+            if (curAxisDef != null)
+            {
             Core.get_MachineManager().GetMachineWorkOffset(curAxisDef.WorkOffset.gName, ref workOffsetOn2Axes);
             aliase.A -= workOffsetOn2Axes.A;
             aliase.B -= workOffsetOn2Axes.B;
             aliase.C -= workOffsetOn2Axes.C;
             Bugout.WriteFile(DebugLevels.Verbose, "CheckTableNotUnderCurMoveRotaryAxes WorkOffset Axes {0}  {1} {2}.",
                 curAxisDef.WorkOffset.gAxes.A, curAxisDef.WorkOffset.gAxes.B, curAxisDef.WorkOffset.gAxes.C);
+            }
 
             double[] latestDefRtAxes = new double[3];
             double latestDefFFOtherP = 0;
