@@ -541,6 +541,12 @@ namespace NCLiteCore
                         Bugout.CreateException(ex);
                         Bugout.WriteException(ex);
                     }
+                    else
+                    {
+                        m_CurrentProgram = null;
+                        fs.Close();
+                        throw;
+                    }
                 }
                 fs.Close();
 
@@ -599,7 +605,6 @@ namespace NCLiteCore
             {
                 using (var context = new Utilities.InvariantCultureContext())
                 {
-                    using (System.IO.FileStream fsDestination = new System.IO.FileStream(strName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                     {
                         XmlDocument doc = new XmlDocument();
                         doc.PreserveWhitespace = true;
@@ -618,7 +623,10 @@ namespace NCLiteCore
                         XMLUtilities.AddAttribute(doc, root as XmlElement, "FileVersion", FileVersion, true);
                         result = m_CurrentProgram.Save(doc, root);
 
-                        doc.Save(fsDestination);
+                        using (System.IO.FileStream fsDestination = new System.IO.FileStream(strName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                        {
+                            doc.Save(fsDestination);
+                        }
                     }
                 }
                 if (!bTempSave)
@@ -1393,7 +1401,7 @@ namespace NCLiteCore
 
             // Index 1 is checked, so the reference must be the second command, not the first. A
             // program with exactly one command has no index 1.
-            if (m_CurrentProgram.CommandsCount > 0)
+            if (m_CurrentProgram.CommandsCount > 1)
             {
                 Command pCommand = m_CurrentProgram.GetCommand(1);
                 if (!(pCommand.Type == CommandType.SetOffsetReference))
