@@ -333,10 +333,12 @@ namespace NCLiteCore.ReportAxesManager
                 {
                     axisObj = objEnum.Current as ReportAxisObject;
                     if (axisObj.featureType == cmdType)
-                        break;
+                        return true;
                 }
-                return true;
             }
+            // No entry for this type: callers read the object without checking the result, so
+            // they get one that allows no axis and has none on by default.
+            axisObj = new ReportAxisObject(cmdType);
             return false;
         }
 
