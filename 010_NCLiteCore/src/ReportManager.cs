@@ -355,6 +355,10 @@ namespace NCLiteCore
             for (int i = 0; i < iNumCommands; i++)
             {
                 Command pCurrCmd = pCurrProgram.GetCommand(i);
+                if (pCurrCmd.NumTolFailed > 0)
+                {
+                    OutOfToleranceFeatureNumbers++;
+                }
                 LineInfo[] reportText = GenerateCommandText(pCurrCmd, 0);
 
                 AddLine(rb, font, fontsize, reportText);
