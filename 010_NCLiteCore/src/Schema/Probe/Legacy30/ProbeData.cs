@@ -276,6 +276,8 @@ namespace NCLiteCore.Schema.Probe.Legacy30 {
                 schemaUpdated.Tips[i].SpindleType = MachineSpindleType.Main;
                 schemaUpdated.Tips[i].CalibrationTime = legacy.Tips[i].CalibrationTime;
                 schemaUpdated.Tips[i].PrimaryAngle = legacy.Tips[i].PrimaryAngle;
+                schemaUpdated.Tips[i].SecondaryAngle = legacy.Tips[i].SecondaryAngle;
+                schemaUpdated.Tips[i].SecondaryAngleSpecified = legacy.Tips[i].SecondaryAngleSpecified;
                 
                 schemaUpdated.Tips[i].CalType = (NCLiteCore.Schema.Probe.CalibrationType)legacy.Tips[i].CalType;
                 schemaUpdated.Tips[i].Settings = MigrateSettings(legacy.Tips[i].Settings);
