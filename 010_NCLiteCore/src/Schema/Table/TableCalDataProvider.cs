@@ -272,7 +272,7 @@ namespace NCLiteCore.Schema.Table
                 strPositions += dValue.ToString();
                 // Skips the separator after the last value so splitting on spaces gives exactly
                 // npos items.
-                if (dValue != endAngle)
+                if (i < npos - 1)
                     strPositions += " ";
             }
             return strPositions;
