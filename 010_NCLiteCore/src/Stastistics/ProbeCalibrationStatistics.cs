@@ -32,9 +32,9 @@ namespace NCLiteCore.Stastistics
          XmlDocument xmlDoc = new XmlDocument();
          xmlDoc.PreserveWhitespace = true;  //No automatic breaking and indents.
 
-         // The declared encoding is the display name from Encoding.Unicode. Save still writes
+         // The declared encoding is the web name from Encoding.Unicode. Save still writes
          // through the stream in its own encoding, so the declaration and the bytes may not match.
-         XmlDeclaration xmlDecl = xmlDoc.CreateXmlDeclaration("1.0", Encoding.Unicode.EncodingName, "yes");
+         XmlDeclaration xmlDecl = xmlDoc.CreateXmlDeclaration("1.0", Encoding.Unicode.WebName, "yes");
          xmlDoc.AppendChild(xmlDecl);
 
          XmlElement root = xmlDoc.CreateElement("ProbeData");

@@ -33,7 +33,7 @@ namespace NCLiteCore.Stastistics
             xml.PreserveWhitespace = true;
             XmlDeclaration xmldecl;
             // The declaration names the Unicode encoding and marks the document as standalone.
-            xmldecl = xml.CreateXmlDeclaration("1.0", System.Text.Encoding.Unicode.EncodingName, "yes");
+            xmldecl = xml.CreateXmlDeclaration("1.0", System.Text.Encoding.Unicode.WebName, "yes");
             xml.AppendChild(xmldecl);
             XmlElement root = xml.CreateElement("RotaryTables");
             xml.AppendChild(root);

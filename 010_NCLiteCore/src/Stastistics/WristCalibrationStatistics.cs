@@ -32,7 +32,7 @@ namespace NCLiteCore.Stastistics
             // formatted.
             xml.PreserveWhitespace = true;
             XmlDeclaration xmldecl;
-            xmldecl = xml.CreateXmlDeclaration("1.0", System.Text.Encoding.Unicode.EncodingName, "yes");
+            xmldecl = xml.CreateXmlDeclaration("1.0", System.Text.Encoding.Unicode.WebName, "yes");
             xml.AppendChild(xmldecl);
             XmlElement root = xml.CreateElement("WristHead");
             xml.AppendChild(root);
