@@ -338,6 +338,7 @@ namespace NCLiteCore
                     // be sure we remove the old previous object index that was just calibrated.
                     if (bReplaceExistingTip) m_TipObjects.Remove(m_CurrentTipObj);
                     m_TipObjects.Add(tipObj);
+                    m_CurrentTipObj = tipObj;
                 }
             }
             catch (Exception ex)
@@ -388,6 +389,8 @@ namespace NCLiteCore
             sortedTipObjects.Sort(new Comparison<TipObject>(CompareByWristAngle));
 
             int nCount = sortedTipObjects.Count;
+            if (nCount < 2)
+                return false;
 
             if (wristAngle <= sortedTipObjects[0].AngleLocation)
             {
@@ -449,7 +452,8 @@ namespace NCLiteCore
             TipObject tip1 = new TipObject(this);
             TipObject tip2 = new TipObject(this);
 
-            GetBracketingTips(wristAngle, ref tip1, ref tip2);
+            if (!GetBracketingTips(wristAngle, ref tip1, ref tip2))
+                return false;
             
             if (wristAngle == tip1.AngleLocation)
             {
@@ -469,7 +473,8 @@ namespace NCLiteCore
                 newTip.AngleLocation = wristAngle;
                 newTip.NominalLength = tip1.NominalLength;
                 newTip.Radius_Nominal = tip1.Radius_Nominal;
-                newTip.Radius_Measured = GetCalibratedTip().Radius_Measured;
+                TipObject calibratedTip = GetCalibratedTip();
+                newTip.Radius_Measured = calibratedTip != null ? calibratedTip.Radius_Measured : tip1.Radius_Measured;
                 newTip.Axial_Error = NCMath.LinearInerpolate(wristAngle, tip1.AngleLocation, tip2.AngleLocation, tip1.Axial_Error, tip2.Axial_Error);
                 newTip.Radial_Error = NCMath.LinearInerpolate(wristAngle, tip1.AngleLocation, tip2.AngleLocation, tip1.Radial_Error, tip2.Radial_Error);
                 newTip.Tangential_Error = NCMath.LinearInerpolate(wristAngle, tip1.AngleLocation, tip2.AngleLocation, tip1.Tangential_Error, tip2.Tangential_Error);
