@@ -573,10 +573,9 @@ namespace NCLiteCore
             m_tipDirectionMeasured[0] = m_artifactCenter[0] - measuredCenter[0];
             m_tipDirectionMeasured[1] = m_artifactCenter[1] - measuredCenter[1];
             m_tipDirectionMeasured[2] = m_artifactCenter[2] - measuredCenter[2];
-            // The one normalized length is stored in three places; assigning through
-            // Measured_Length may flip m_tipDirectionMeasured when the sign changes, so the
-            // direction is only final after this line.
-            m_tipLengthMeasured = m_tipLengthCalibrated = Measured_Length = NCMath.normalize(MathRoutines.NCMath.VectorLength, ref m_tipDirectionMeasured);
+            // The one normalized length is stored in three places; the field is set directly so
+            // the freshly computed direction is not flipped by the Measured_Length setter.
+            m_tipLengthMeasured = m_tipLengthCalibrated = m_MeasuredLength = NCMath.normalize(MathRoutines.NCMath.VectorLength, ref m_tipDirectionMeasured);
 
             measuredCenter.CopyTo(m_actualCenter, 0);
             m_useVectorComp = false;
@@ -655,7 +654,7 @@ namespace NCLiteCore
             m_tipDirectionMeasured[0] = artifactCenter[0] - measuredCenter[0];
             m_tipDirectionMeasured[1] = artifactCenter[1] - measuredCenter[1];
             m_tipDirectionMeasured[2] = artifactCenter[2] - measuredCenter[2];
-            Measured_Length = m_tipLengthMeasured = NCMath.normalize(MathRoutines.NCMath.VectorLength, ref m_tipDirectionMeasured);
+            m_MeasuredLength = m_tipLengthMeasured = NCMath.normalize(MathRoutines.NCMath.VectorLength, ref m_tipDirectionMeasured);
         }
         #endregion
 
@@ -677,7 +676,7 @@ namespace NCLiteCore
             // order to the ring case.
             NCMath.vminus(MathRoutines.NCMath.VectorLength, measuredCenter, m_artifactCenter, ref m_tipDirectionMeasured);
             Bugout.WriteFile(DebugLevels.WriteDebuggingMessages, "ComputeCalibration Offset " + m_tipDirectionMeasured[0].ToString() + " " + m_tipDirectionMeasured[1].ToString() + " " + m_tipDirectionMeasured[2].ToString() + " PR " + m_tipRadiusMeasured.ToString(), false);
-            m_tipLengthMeasured = m_tipLengthCalibrated = Measured_Length = NCMath.normalize(MathRoutines.NCMath.VectorLength, ref m_tipDirectionMeasured);
+            m_tipLengthMeasured = m_tipLengthCalibrated = m_MeasuredLength = NCMath.normalize(MathRoutines.NCMath.VectorLength, ref m_tipDirectionMeasured);
 
             measuredCenter.CopyTo(m_actualCenter, 0);
             m_useVectorComp = false;
