@@ -242,8 +242,8 @@ namespace NCLiteCore.Tolerance
          if ((m_upperTol > m_lowerTol) && (m_totalWidth > 1))
          {
             // The star position scales deviation by the tolerance band and is clamped into
-            // 0..width-1. Negative deviations therefore put it at the start.
-            beforePos = (int) (m_totalWidth * (Deviation / (m_upperTol - m_lowerTol)));
+            // 0..width-1, measured from the lower limit. The lower limit therefore puts it at the start.
+            beforePos = (int) (m_totalWidth * ((Deviation - m_lowerTol) / (m_upperTol - m_lowerTol)));
             if (beforePos < 0)
                beforePos = 0;
 
