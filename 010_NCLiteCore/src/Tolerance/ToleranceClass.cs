@@ -58,9 +58,9 @@ namespace NCLiteCore.Tolerance
          DimensionAxes revServedAxis3 = DimensionAxes.NA;
          if (face == MeasurementFace.XY || face == MeasurementFace.MINUS_XY)
          {
-            axis1 = DimensionAxes.Y;
-            axis2 = DimensionAxes.Z;
-            revServedAxis3 = DimensionAxes.X;
+            axis1 = DimensionAxes.X;
+            axis2 = DimensionAxes.Y;
+            revServedAxis3 = DimensionAxes.Z;
          }
          else if (face == MeasurementFace.ZX || face == MeasurementFace.MINUS_ZX)
          {
