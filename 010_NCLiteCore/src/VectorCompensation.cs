@@ -229,9 +229,10 @@ namespace NCLiteCore
 
         public void SetupErrorMap(System.Collections.Generic.KeyValuePair<double[], double>[] errList)
         {
-            // m_mapSize is left as it was, so DefineError and Save keep using the old size after
+            // m_mapSize follows the new list length, so DefineError and Save use the new size after
             // this call.
             m_vectormap = new VectorError[errList.Length];
+            m_mapSize = errList.Length;
             for (int i = 0; i < errList.Length; i++)
             {
                 VectorError me = new VectorError();
