@@ -83,7 +83,7 @@ namespace Garrolor.Software.NCGage.WPFControls
                 case KeyboardKeys.COSH:
                 case KeyboardKeys.TANH:
                 case KeyboardKeys.LOG:
-                    inputItem = string.Format("{0}(", Key.ToString().Substring(2));
+                    inputItem = string.Format("{0}(", Key.ToString());
                     break;
 
                 case KeyboardKeys.OPEN:
