@@ -59,6 +59,8 @@ namespace Garrolor.Software.NCGage.WPFControls
                             ViewModel.FirstImageOfLastFeature);
                     }
                 }
+                else
+                    ViewModel.Refresh(null, EnableLastDisplayCommand, LastDisplayCommand);
 
             }
         }
@@ -166,6 +168,7 @@ namespace Garrolor.Software.NCGage.WPFControls
                 {
                     _program = program;
                     _aqdefManager = new AqdefManager(program);
+                    _lastDisplayCommand = null;
                 }
                 
                 if (!isLastDisplayCommandEnabled)
@@ -390,7 +393,9 @@ namespace Garrolor.Software.NCGage.WPFControls
                         FetchImages();
 
                     } else if (ea.PropertyName == "LowerWarning"
-                        || ea.PropertyName == "UpperWarning")
+                        || ea.PropertyName == "UpperWarning"
+                        || ea.PropertyName == "UpperTol"
+                        || ea.PropertyName == "LowerTol")
                     {
                         var config = Core.GlobalManager;
                         if (ea.PropertyName == "UpperTol")
