@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
@@ -46,8 +47,8 @@ namespace Garrolor.Software.NCGage.WPFControls
             
             Random rd = new Random();
 
-            var filePath = string.Format(@"D:\Git\ncgage\HelperLib\Resources\Images\AAA_for_test\{0}.png", rd.Next(1, 3));
-            var outimageUri = new Uri(filePath);
+            var filePath = imageUri.IsAbsoluteUri ? imageUri.LocalPath : strUri;
+            var outimageUri = new Uri(filePath, UriKind.RelativeOrAbsolute);
             
             var src = System.Drawing.Image.FromFile(filePath);
 
@@ -67,9 +68,18 @@ namespace Garrolor.Software.NCGage.WPFControls
             InitializeImageSize(sourceImage, out imageWidth, out imageHeight);
 
             var resizedImage = new System.Drawing.Bitmap(sourceImage, imageWidth, imageHeight);
-            var source = Imaging.CreateBitmapSourceFromHBitmap(
-                resizedImage.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-                BitmapSizeOptions.FromEmptyOptions());
+            var hBitmap = resizedImage.GetHbitmap();
+            BitmapSource source;
+            try
+            {
+                source = Imaging.CreateBitmapSourceFromHBitmap(
+                    hBitmap, IntPtr.Zero, Int32Rect.Empty,
+                    BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
             // Frozen before copying into a WriteableBitmap, so the bitmap assigned to Source is a
             // separate object.
             source.Freeze();
@@ -77,6 +87,9 @@ namespace Garrolor.Software.NCGage.WPFControls
             resizedImage.Dispose();
             sourceImage.Dispose();
         }
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         /// <summary>
         /// Keeps the source aspect ratio. An explicit Height takes precedence over Width, and with
