@@ -252,7 +252,7 @@ namespace MathRoutines
             double rval;
             if( in_val < 0) rval = in_val * Math.Pow(10, in_num_decimals) - (0.5);
 	        else rval = in_val * Math.Pow(10, in_num_decimals) + (0.5);
-	        rval = (int)rval;
+	        rval = Math.Truncate(rval);
             rval /= Math.Pow(10, in_num_decimals);
 	        return rval;
         }

@@ -432,13 +432,12 @@ namespace NCLiteCore.MathRoutines
         {
             double val1;
             // Rounds half away from zero. For example, Round(-2.345, 2) gives -234.5 - 0.5 = -235,
-            // then -2.35. The (int) cast truncates toward zero, and overflows for values scaled
-            // past int range.
+            // then -2.35. Math.Truncate cuts toward zero, also for values scaled past int range.
             if (in_val < 0.0)
                 val1 = in_val * Math.Pow(10, in_num_decimals) - 0.5;
             else
                 val1 = in_val * Math.Pow(10, in_num_decimals) + 0.5;
-            val1 = (int)val1;
+            val1 = Math.Truncate(val1);
             val1 /= Math.Pow(10, in_num_decimals);
             return val1;
         }
