@@ -227,9 +227,9 @@ namespace MathRoutines
 					matrix[j, i] = 0.0;
 				}
 			}
-			matrix[1, a2] = 1.0;
-			matrix[2, a3] = 1.0;
-			matrix[3, axis] = 1.0;
+			matrix[a2 + 1, a2] = 1.0;
+			matrix[a3 + 1, a3] = 1.0;
+			matrix[axis + 1, axis] = 1.0;
 
 			e = Math.Sqrt( ii * ii + jj * jj + kk * kk );
 

@@ -243,9 +243,9 @@ namespace NCLiteCore.MathRoutines
                     A[i, col] = 0.0;
                 }
             }
-            A[1, j] = 1.0;
-            A[2, k] = 1.0;
-            A[3, ii] = 1.0;
+            A[j + 1, j] = 1.0;
+            A[k + 1, k] = 1.0;
+            A[ii + 1, ii] = 1.0;
             mag = Math.Sqrt(AI * AI + AJ * AJ + AK * AK);
             // If the seed k-axis is within 0.01 of parallel to ijk, the crosses below would
             // collapse, so the seed is replaced with the third-axis row.
