@@ -13,7 +13,7 @@ namespace Kinematics
         public int AddressOffset { get; set; }
 
         [DefaultValue(-1)]
-        public int ControlAxisIndex { get; set; }
+        public int ControlAxisIndex { get; set; } = -1;
         public double PlusLimit { get; set; }
         public double NegtiveLimit { get; set; }
         public string MacroLock { get; set; }
