@@ -738,15 +738,18 @@ namespace Kinematics
 
 
         /// <summary>
-        /// The table step's result is not checked; if it fails, cord1 keeps the unrotated copy of
-        /// zeroCoords and the wrist step still runs. workOffset is not used by the wrist step.
+        /// If the table step fails, false is returned and the wrist step does not run. workOffset
+        /// is not used by the wrist step.
         /// </summary>
         public bool ConvertZeroToCNCOneTableOneWrist(MachineAxes zeroCoords, MachineAxes workOffset,
             bool isPoint, ref MachineAxes cncCoords)
         {
             MachineAxes cord1 = new MachineAxes();
             zeroCoords.CopyTo(ref cord1);        
-            ConvertZeroToCNCOneTable(zeroCoords, workOffset,isPoint, ref cord1);
+            if (ConvertZeroToCNCOneTable(zeroCoords, workOffset,isPoint, ref cord1) == false)
+            {
+                return false;
+            }
             return ConvertZeroToCNCOneWrist(cord1, workOffset, isPoint, ref cncCoords);
         }
 
