@@ -101,7 +101,7 @@ namespace Garrolor.Software.NCGage.HelperLib
             if (parameter != null && parameter.GetType() == typeof(int))
                 precise = (int)parameter;
 
-            return NCGApplication.GetValueString((double)value, precise);
+            return NCGApplication.GetValueString(System.Convert.ToDouble(value), precise);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
