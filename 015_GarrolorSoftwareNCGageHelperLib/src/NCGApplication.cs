@@ -598,7 +598,10 @@ namespace Garrolor.Software.NCGage.HelperLib
                 foreach (var p in Directory.GetFileSystemEntries(directory))
                 {
                     if (File.Exists(p) == true)
+                    {
+                        File.SetAttributes(p, FileAttributes.Normal);
                         File.Delete(p);
+                    }
                     else
                         DeleteDirectory(p);
                 }
