@@ -144,10 +144,9 @@ namespace Utilities
             {
                 try
                 {
-                    // On the invoking path the text is assigned to SelectedItem directly. The
-                    // direct path below compares ToString of each item instead, so the two paths
-                    // can pick different items.
-                    parent.Invoke(new SetMethodInvoker(() => { myControl.SelectedItem = selectedText; }));
+                    // On the invoking path this method runs again on the UI thread, so both
+                    // paths compare ToString of each item.
+                    parent.Invoke(new SetMethodInvoker(() => { setComboBoxSelectedItem(parent, myControl, selectedText); }));
                 }
                 catch (Exception ex)
                 {
