@@ -289,8 +289,8 @@ namespace Utilities.ExternalFile.QGear
             return returnVal;
         }
         /// <summary>
-        /// Writes back into the features of the first component by position, whatever GearType is
-        /// passed, so gearPathList must hold at least as many entries as that component has
+        /// Writes back into the features of the first component of the given GearType by position,
+        /// so gearPathList must hold at least as many entries as that component has
         /// features.
         /// </summary>
         public bool SavePathObjects(GearType GearType, List<Utilities.ExternalFile.QuindosGear.Gear3DPath> gearPathList, bool SaveMeasured = false)
@@ -299,7 +299,7 @@ namespace Utilities.ExternalFile.QGear
 
             List<MeasurementDefinitionComponentFeature> tmpFeatureList = new List<MeasurementDefinitionComponentFeature>();
             MeasurementDefinitionComponentFeaturePath tmpFeaturePath = null;
-            // GetComponentObjects always reads component[0]; the order of features there must
+            // GetComponentObjects reads the first component of GearType; the order of features there must
             // match the order of gearPathList.
             if (GetComponentObjects(GearType, ref tmpFeatureList) &&
                 tmpFeatureList.Count > 0)
@@ -444,14 +444,15 @@ namespace Utilities.ExternalFile.QGear
         }
 
         /// <summary>
-        /// Always takes component[0], so the GearType argument plays no part in the selection.
+        /// Takes the first component whose type matches GearType.
         /// </summary>
         private bool GetComponentObjects(GearType GearType, ref List<MeasurementDefinitionComponentFeature> featureList)
         {
             bool returnVal = false;
             if (m_GearData != null)
             {
-                MeasurementDefinitionComponent tmpComponent = m_GearData.component[0];
+                MeasurementDefinitionComponent tmpComponent = null;
+                GetComponent(GearType, ref tmpComponent);
                 if (tmpComponent != null)
                 {
                     for (int i = 0; i < tmpComponent.Features.Length; i++)
