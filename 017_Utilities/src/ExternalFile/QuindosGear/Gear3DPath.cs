@@ -222,6 +222,7 @@ namespace Utilities.ExternalFile.QuindosGear
     {
       string readValue1 = string.Empty;
       int readValue2 = 0;
+      double readValue3 = 0.0;
       XmlElement element = xmlParent;
       if (element == null)
         return;
@@ -234,12 +235,12 @@ namespace Utilities.ExternalFile.QuindosGear
       XmlElement xmlNode1 = XMLUtilities.GetElement(xmlDoc, (XmlNode) element, "Setting");
       if (xmlNode1 != null)
       {
-        if (XMLUtilities.GetAttribute(xmlDoc, xmlNode1, "Prehit", out readValue2))
-          this._PrehitDistance = (double) readValue2;
-        if (XMLUtilities.GetAttribute(xmlDoc, xmlNode1, "Search", out readValue2))
-          this._SearchDistance = (double) readValue2;
-        if (XMLUtilities.GetAttribute(xmlDoc, xmlNode1, "Retract", out readValue2))
-          this._RetractDistance = (double) readValue2;
+        if (XMLUtilities.GetAttribute(xmlDoc, xmlNode1, "Prehit", out readValue3))
+          this._PrehitDistance = readValue3;
+        if (XMLUtilities.GetAttribute(xmlDoc, xmlNode1, "Search", out readValue3))
+          this._SearchDistance = readValue3;
+        if (XMLUtilities.GetAttribute(xmlDoc, xmlNode1, "Retract", out readValue3))
+          this._RetractDistance = readValue3;
       }
       XmlElement xmlNode2 = XMLUtilities.GetElement(xmlDoc, (XmlNode) element, "Path");
       if (xmlNode2 == null)
