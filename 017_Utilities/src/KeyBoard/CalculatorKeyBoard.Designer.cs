@@ -419,6 +419,12 @@ namespace KeyBoard
                     DeleteSpecifiedChars(1);
                     return;
                 }
+                index = FindOpenBracket(tbResult.Text);
+                if (index <= 0 || !Regex.IsMatch(tbResult.Text.Substring(0, index), "(atan|asin|acos|tan|cos|sin|abs|ln|mtin|intm|sqrt)$"))
+                {
+                    DeleteSpecifiedChars(1);
+                    return;
+                }
                 CleanMathFunc();
                 return;
             }
@@ -474,6 +480,17 @@ namespace KeyBoard
         {
             var pattern = @"(tan|cos|sin|abs|ln|atan|asin|acos|mtin|intm|sqrt)\((.*?)\)";
             RemoveWholeSymbol(pattern);
+        }
+
+        private int FindOpenBracket(string text)
+        {
+            int depth = 0;
+            for (int i = text.Length - 1; i >= 0; i--)
+            {
+                if (text[i] == ')') depth++;
+                else if (text[i] == '(' && --depth == 0) return i;
+            }
+            return -1;
         }
 
         private void DeleteSpecifiedChars(int num)
@@ -647,6 +664,7 @@ namespace KeyBoard
         {
             if ((tbResult.Text == string.Empty) || (_AnalyzeString == string.Empty))
                 return;
+            cunit = null;
             pa = new PhraseAnalyzer(_AnalyzeString + "#=", ref ps);
             if (!pa.Succeed)
             {
