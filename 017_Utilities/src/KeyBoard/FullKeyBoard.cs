@@ -687,8 +687,8 @@ namespace KeyBoard
             }
             else if (butText=="^")//Caret
             {
-                // The "^" label is sent as the character 一, not as the caret key.
-                butText = "一";
+                // The "^" label is wrapped in braces so SendKeys types a literal caret.
+                butText = "{^}";
             }
             else if (butText == "&&")
             {
