@@ -254,7 +254,7 @@ namespace KeyBoard
             {
                 if (TextEntryMode == EntryMode.Numeric)
                 {
-                    TextBox txtbox = (TextBox)sender;
+                    TextBoxBase txtbox = TextObject;
                     // Evaluated per key: once the text already contains a period, a second period
                     // or decimal key is refused, so "1.5" cannot become "1.5.".
                     NumberEntered = CheckIfNumericKey(e.KeyCode, txtbox.Text.Contains("."));
