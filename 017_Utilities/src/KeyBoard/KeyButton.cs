@@ -408,6 +408,11 @@ namespace KeyBoard
         private GraphicsPath CreateRoundRectangle(Rectangle rect, int cornerRadius)
         {
             GraphicsPath roundedRect = new GraphicsPath();
+            if (cornerRadius <= 0)
+            {
+                roundedRect.AddRectangle(rect);
+                return roundedRect;
+            }
 
             roundedRect.AddArc(rect.X, rect.Y, cornerRadius * 2, cornerRadius * 2, 180, 90);
             roundedRect.AddLine(rect.X + cornerRadius, rect.Y, rect.Right - cornerRadius * 2, rect.Y);
