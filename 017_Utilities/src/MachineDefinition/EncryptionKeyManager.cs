@@ -11,7 +11,7 @@ namespace Utilities.MachineDefinition
         /// </summary>
         public static string GetLORVELIOEncryptionKey()
         {
-            StringBuilder sb = new StringBuilder();
+            StringBuilder sb = new StringBuilder(255);
             string iniPath = NCGUtility.LocalUserPath + ConstantDef.PCD_LORVELIO_INI_FILE_NAME;
             Win32API.GetPrivateProfileString("RemoteAPI", "EncryptionKey", "", sb, 255, iniPath);
             string encryptionKey = sb.ToString();
