@@ -24,10 +24,10 @@ namespace Utilities
         static private List<string> m_AxesString = new List<string>();
         public static AxisDef[] AxesSettings
         {
-            // This appends to m_AxesString without clearing it first, so setting it again
-            // accumulates letters.
+            // This clears m_AxesString first, so setting it again replaces the letters.
             set
             {
+                m_AxesString.Clear();
                 string readAxesType = "XYZUVWABC";
                 int index = 0;
                 int iTipAxesNum = 0;
