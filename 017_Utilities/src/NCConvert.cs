@@ -167,7 +167,8 @@ namespace Utilities
         /// <returns></returns>
         public static double ConvertReportAngleClose(double nominalAngle, double actualAngle)
         {
-            return Math.Abs(nominalAngle - actualAngle) > 180 ? actualAngle - 360.0 : actualAngle;
+            return actualAngle - nominalAngle > 180 ? actualAngle - 360.0
+                : (nominalAngle - actualAngle > 180 ? actualAngle + 360.0 : actualAngle);
         }
     }
 }

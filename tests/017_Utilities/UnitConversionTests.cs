@@ -32,6 +32,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ReportAngleIsMovedToTheNominalsSideOfTheWrap()
+        {
+            Assert.Equal(365.0, NCConvert.ConvertReportAngleClose(350.0, 5.0));
+            Assert.Equal(-10.0, NCConvert.ConvertReportAngleClose(5.0, 350.0));
+            Assert.Equal(40.0, NCConvert.ConvertReportAngleClose(30.0, 40.0));
+        }
+
+        [Fact]
         public void StoredVectorsAndDatesIgnoreTheUsersCulture()
         {
             CultureInfo saved = Thread.CurrentThread.CurrentCulture;
