@@ -75,13 +75,14 @@ namespace Utilities
                 // Use singleuser path because it saved product path on common registry in configured.
                 string rootPath;
                 KeyAccess.GetProductValueData(ConstantKey.ValueNameEnum.ProductFolder, out rootPath);
-                // The warning does not stop the constructor. If rootPath is null, the Substring
-                // call below throws, and the type initializer fails for the rest of the process.
+                // The warning does not stop the constructor. If rootPath is null or empty, the
+                // all users documents folder is used as the product root instead.
                 if (string.IsNullOrEmpty(rootPath))
                 {
                     string msg = string.Format(GlobalResource.StringRes.WARN_REINSTALL_NCG, OEMBehavior.ProductName());
                     string cap = string.Format(GlobalResource.StringRes.MSG_CAP_WARNING, OEMBehavior.ProductName());
                     MessageBox.Show(msg, cap);
+                    rootPath = Win32API.GetAllUsersDocumentsFolderPath();
                 }
 
                 // Adds a trailing backslash only when one is missing, so that "D:\Data" and
