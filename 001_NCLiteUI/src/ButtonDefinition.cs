@@ -27,19 +27,9 @@ namespace NCLiteUI
         }
         private Image GetImageFrom(Bitmap bmp)
         {
-            // The bitmap goes through an HICON so it takes the same resizing path as an icon; the
-            // handle is destroyed once the image is made.
-            System.IntPtr hIcon = bmp.GetHicon();
-            using (Icon ico = System.Drawing.Icon.FromHandle(hIcon))
-            {
-                Image img = GetImageFrom(ico);
-                DestroyIcon(hIcon);
-                return img;
-            }
+            // The bitmap goes through an HICON so it takes the same resizing path as an icon.
+            return Global.ImageFromBitmap(bmp);
         }
-
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        private static extern bool DestroyIcon(System.IntPtr hIcon);
         #endregion
 
         #region public constructors
@@ -107,6 +97,16 @@ namespace NCLiteUI
         /// Write-only. It replaces the button image, resized the same way as in the constructors.
         /// </summary>
         public Icon AddIcon
+        {
+            set
+            {
+                m_Image = GetImageFrom(value);
+            }
+        }
+        /// <summary>
+        /// Write-only. It replaces the button image from a bitmap, resized like AddIcon.
+        /// </summary>
+        public Bitmap AddBitmap
         {
             set
             {

@@ -15,14 +15,7 @@ namespace UserControlLibrary
             // otherwise once the popup has loaded.
             // Detaching looks the window up again.
             AssociatedObject.Loaded += AssociatedObject_Loaded;
-
-            var window = Window.GetWindow(AssociatedObject.PlacementTarget);
-
-            if (window == null)
-                return;
-
-            window.LocationChanged += OnLocationChanged;
-            window.SizeChanged += OnSizeChanged;
+            AssociatedObject_Loaded(AssociatedObject, null);
         }
 
         void AssociatedObject_Loaded(object sender, RoutedEventArgs e)

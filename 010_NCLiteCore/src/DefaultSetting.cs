@@ -753,13 +753,8 @@ namespace NCLiteCore
                     {
                         var nodeImport = xmlDoc.ImportNode(nodeCalSettings, true);
                         spindleElement.AppendChild(nodeImport);
+                        xmlDoc.DocumentElement.RemoveChild(nodeCalSettings);
                     }
-
-
-                    XmlElement parentElement = xmlDoc.DocumentElement;
-                    XmlNode nodeRemove = xmlDoc.SelectSingleNode("DefaultSettings/CalibrationSettings");
-                    if (nodeRemove != null)
-                        parentElement.RemoveChild(nodeRemove);
                 }
 
                 // GetElement is called with true here and at 704, the same flag the save paths use

@@ -2171,22 +2171,18 @@ namespace NCLiteCore
                 aliase.A, aliase.B, aliase.C);
 
             MachineAxes workOffsetOn2Axes = new MachineAxes();
-            // The work offset is taken from curAxisDef only when a rotary-axes definition exists.
-            if (curAxisDef != null)
-            {
-            Core.get_MachineManager().GetMachineWorkOffset(curAxisDef.WorkOffset.gName, ref workOffsetOn2Axes);
-            aliase.A -= workOffsetOn2Axes.A;
-            aliase.B -= workOffsetOn2Axes.B;
-            aliase.C -= workOffsetOn2Axes.C;
-            Bugout.WriteFile(DebugLevels.Verbose, "CheckTableNotUnderCurMoveRotaryAxes WorkOffset Axes {0}  {1} {2}.",
-                curAxisDef.WorkOffset.gAxes.A, curAxisDef.WorkOffset.gAxes.B, curAxisDef.WorkOffset.gAxes.C);
-            }
-
             double[] latestDefRtAxes = new double[3];
             double latestDefFFOtherP = 0;
-            
+            // The work offset and the latest angles are taken from curAxisDef only when a
+            // rotary-axes definition exists.
             if (curAxisDef != null)
             {
+                Core.get_MachineManager().GetMachineWorkOffset(curAxisDef.WorkOffset.gName, ref workOffsetOn2Axes);
+                aliase.A -= workOffsetOn2Axes.A;
+                aliase.B -= workOffsetOn2Axes.B;
+                aliase.C -= workOffsetOn2Axes.C;
+                Bugout.WriteFile(DebugLevels.Verbose, "CheckTableNotUnderCurMoveRotaryAxes WorkOffset Axes {0}  {1} {2}.",
+                    curAxisDef.WorkOffset.gAxes.A, curAxisDef.WorkOffset.gAxes.B, curAxisDef.WorkOffset.gAxes.C);
                 curAxisDef.RotAngles.CopyTo(latestDefRtAxes, 0);
                 latestDefFFOtherP = curAxisDef.StrokeEndPosition;
             }

@@ -328,8 +328,6 @@ namespace NCLiteCore
         //Create the RTF document in the string builder object (rtf member)
         private void BuildTextReport(RTFBuilder rb, RTFFont font, float fontsize, Image logo)
         {
-            // Reset on every build so the count does not add up across repeated report runs.
-            OutOfToleranceFeatureNumbers = 0;
             RTFFont myFont = font;
             float myFontSize = fontsize;
             Program pCurrProgram = ProgramsManager.GetCurrentProgram();
@@ -355,10 +353,6 @@ namespace NCLiteCore
             for (int i = 0; i < iNumCommands; i++)
             {
                 Command pCurrCmd = pCurrProgram.GetCommand(i);
-                if (pCurrCmd.NumTolFailed > 0)
-                {
-                    OutOfToleranceFeatureNumbers++;
-                }
                 LineInfo[] reportText = GenerateCommandText(pCurrCmd, 0);
 
                 AddLine(rb, font, fontsize, reportText);

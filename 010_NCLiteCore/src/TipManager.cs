@@ -330,16 +330,14 @@ namespace NCLiteCore
 					}
 					else
 						CreateVirtualTip(ref tipObj);
-
-					m_CurrentTipObj = tipObj;
                 }
                 else
                 {
                     // be sure we remove the old previous object index that was just calibrated.
                     if (bReplaceExistingTip) m_TipObjects.Remove(m_CurrentTipObj);
                     m_TipObjects.Add(tipObj);
-                    m_CurrentTipObj = tipObj;
                 }
+                m_CurrentTipObj = tipObj;
             }
             catch (Exception ex)
             {

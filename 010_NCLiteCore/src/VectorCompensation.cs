@@ -231,8 +231,7 @@ namespace NCLiteCore
         {
             // m_mapSize follows the new list length, so DefineError and Save use the new size after
             // this call.
-            m_vectormap = new VectorError[errList.Length];
-            m_mapSize = errList.Length;
+            Allocate(errList.Length);
             for (int i = 0; i < errList.Length; i++)
             {
                 VectorError me = new VectorError();

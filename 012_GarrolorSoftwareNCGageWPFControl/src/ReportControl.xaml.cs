@@ -42,11 +42,11 @@ namespace Garrolor.Software.NCGage.WPFControls
             using (new CursorSetter(Cursors.Wait, this.Dispatcher))
             {
 
+                ViewModel.Refresh(ReportSource,
+                    EnableLastDisplayCommand,
+                    LastDisplayCommand);
                 if (ReportSource != null)
                 {
-                    ViewModel.Refresh(ReportSource,
-                        EnableLastDisplayCommand,
-                        LastDisplayCommand);
                     // The list scrolls to the last image, updates layout, then scrolls back. The
                     // first image of the last feature is therefore reached from below.
                     if (LastDisplayCommand != null
@@ -59,8 +59,6 @@ namespace Garrolor.Software.NCGage.WPFControls
                             ViewModel.FirstImageOfLastFeature);
                     }
                 }
-                else
-                    ViewModel.Refresh(null, EnableLastDisplayCommand, LastDisplayCommand);
 
             }
         }

@@ -45,10 +45,7 @@ namespace Garrolor.Software.NCGage.WPFControls
         {
             var imageUri = new Uri(strUri, UriKind.RelativeOrAbsolute);
             
-            Random rd = new Random();
-
             var filePath = imageUri.IsAbsoluteUri ? imageUri.LocalPath : strUri;
-            var outimageUri = new Uri(filePath, UriKind.RelativeOrAbsolute);
             
             var src = System.Drawing.Image.FromFile(filePath);
 

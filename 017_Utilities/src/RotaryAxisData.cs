@@ -35,12 +35,13 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Copies the axis definition, the target and the safe point into a new object given back
-        /// in data; the copy shares no object or array with this one.
+        /// Copies the axis definition, the target and the safe point into data, creating it when
+        /// it is null; the copy shares no array with this one.
         /// </summary>
         public void CopyTo(ref RotaryAxisData data)
         {
-            data = new RotaryAxisData();
+            if (data == null)
+                data = new RotaryAxisData();
             AxisDef def = new AxisDef();
             AxisDef.CopyTo(ref def);
             data.AxisDef = def;

@@ -43,15 +43,15 @@ namespace Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                StringWriter text = new StringWriter();
+                string text;
                 using (StreamWriter fs = new StreamWriter(new MemoryStream()))
                 {
                     fs.ExportTransaction(true, 12.5, 3, new DateTime(2026, 1, 1, 12, 0, 0));
                     fs.Flush();
                     fs.BaseStream.Position = 0;
-                    text.Write(new StreamReader(fs.BaseStream).ReadToEnd());
+                    text = new StreamReader(fs.BaseStream).ReadToEnd();
                 }
-                Assert.StartsWith("K0001/3 12.5" + Environment.NewLine, text.ToString());
+                Assert.StartsWith("K0001/3 12.5" + Environment.NewLine, text);
             }
             finally
             {

@@ -454,7 +454,6 @@ namespace NCLiteUI.Code
 
             //取得Form上的檔名文字方塊的內容
             m_SavedName = m_frm.InputFileName;
-            bool optimizeLine = false;
             //根據m_bOperate是何操作執行
             switch (m_bOperate)
             {
@@ -470,7 +469,6 @@ namespace NCLiteUI.Code
                     {
                         eRetVal = OperationSave();
                         eRetVal |= eEventType.eButtonChanged;
-                        optimizeLine = false;
                     }
                     break;
                 case FileOperationType.Delete:
@@ -484,7 +482,6 @@ namespace NCLiteUI.Code
                     else
                     {
                         eRetVal = OperationDelete();
-                        optimizeLine = false;
                     }
                     break;
                 case FileOperationType.SaveOldAndCreateNew:
@@ -502,8 +499,6 @@ namespace NCLiteUI.Code
                     }
                     break;
             }//end of switch statement
-            if (optimizeLine)
-                GotoGaging();
 
             return eRetVal;
         }
@@ -519,6 +514,8 @@ namespace NCLiteUI.Code
                 //新設檔名
                 progmgr.CreateProgram(GlobalUtility.ReservedProgramName, !m_MachineManager.HasSubSpindle);
 
+                //轉換到料件量測視窗
+                GotoGaging();
                 eRetVal = eEventType.eTitleChanged;
             }
             else if (m_bOperate == FileOperationType.Load)
@@ -570,9 +567,6 @@ namespace NCLiteUI.Code
                 //重新初始化頁面
                 InitializeIcons();
             }
-            //轉換到料件量測視窗
-            if (m_bOperate == FileOperationType.SaveOldAndCreateNew)
-                GotoGaging();
 
             return eRetVal;
         }

@@ -106,17 +106,17 @@ namespace NCLiteUI.Forms
             try
             {
                 string result = ncgReportView.SaveAsFile(out fileName);
-                if (!string.IsNullOrEmpty(result))
-                {
-                    UpdateMachineStatusInfo(result);
-                    b = false;
-                }
                 if (string.IsNullOrEmpty(result))
                 {
                     string msg = StringRes.MSG_REPORT_SAVED_TO + fileName; 
                     UpdateMachineStatusInfo(msg);
                     b = true;
                 }                       
+                else
+                {
+                    UpdateMachineStatusInfo(result);
+                    b = false;
+                }
             }
             catch (Exception e)
             {

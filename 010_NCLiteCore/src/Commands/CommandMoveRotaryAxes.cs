@@ -55,11 +55,11 @@ namespace NCLiteCore.Commands
             m_MoveRotAxesList.Clear();
             
             IEnumerator<RotaryAxisData> rtData = axesList.GetEnumerator();
-            // CopyTo gives back a new object for every entry, so each axis keeps its own target.
-            RotaryAxisData rotData = new RotaryAxisData();
             while (rtData.MoveNext())
             {
                 RotaryAxisData rt = rtData.Current as RotaryAxisData;
+                // CopyTo creates a new object for every entry, so each axis keeps its own target.
+                RotaryAxisData rotData = null;
                 rt.CopyTo(ref rotData);
                 m_MoveRotAxesList.Add(rotData);
             }

@@ -29,7 +29,6 @@ namespace NCLiteCore.Grpc
         private ProgramStatus _programStatus = ProgramStatus.ProgNone;
         private Boolean _isDCM = false;
         private List<MachineAxisItem> _currentMachinePosition = new List<MachineAxisItem>();
-        private volatile bool _isPositionChanged = true;
         private Object _lock = new object();
 
         public MTMServiceImpl()
@@ -823,7 +822,6 @@ namespace NCLiteCore.Grpc
                 lock (_lock)
                 {
                     _currentMachinePosition = positionInfo.Axes.AxesItems.Select(c => new MachineAxisItem() { AxisName = c.Axis.DisplayedName, AxisValue = c.Value }).ToList();
-                    _isPositionChanged = true;
                 }
             }
         }
@@ -847,7 +845,6 @@ namespace NCLiteCore.Grpc
                         response.Axis.Clear();
                         response.Axis.AddRange(_currentMachinePosition);
                         lastSentPosition = _currentMachinePosition;
-                        _isPositionChanged = false;
                         isChanged = true;
                     }
                 }

@@ -413,13 +413,7 @@ namespace KeyBoard
 
             if (LastChar == ")")
             {
-                var index = tbResult.Text.LastIndexOf('(');
-                if (index == -1)
-                {
-                    DeleteSpecifiedChars(1);
-                    return;
-                }
-                index = FindOpenBracket(tbResult.Text);
+                var index = FindOpenBracket(tbResult.Text);
                 if (index <= 0 || !Regex.IsMatch(tbResult.Text.Substring(0, index), "(atan|asin|acos|tan|cos|sin|abs|ln|mtin|intm|sqrt)$"))
                 {
                     DeleteSpecifiedChars(1);

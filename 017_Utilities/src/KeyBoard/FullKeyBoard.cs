@@ -681,14 +681,9 @@ namespace KeyBoard
 
             // SendKeys treats these characters as special, so they are wrapped in braces to be
             // typed literally.
-            if (butText == "%" || butText == "(" || butText == ")" || butText == "{" || butText == "}" || butText == "~" || butText == "+")
+            if (butText == "%" || butText == "^" || butText == "(" || butText == ")" || butText == "{" || butText == "}" || butText == "~" || butText == "+")
             {
                 butText = "{" + butText + "}";
-            }
-            else if (butText=="^")//Caret
-            {
-                // The "^" label is wrapped in braces so SendKeys types a literal caret.
-                butText = "{^}";
             }
             else if (butText == "&&")
             {

@@ -805,42 +805,22 @@ namespace NCLiteUI.Code.Construction
 
             if (m_cmdType == Utility.NC.Metrology.CommandType.eParallelism)
             {
-                (searchButtonBy(eButtonNames.AngleOption.ToString())).AddIcon =
-                    CreateOwnedIcon(ImageResource.IconResource.DIMENSIONPARALLELISM);
+                (searchButtonBy(eButtonNames.AngleOption.ToString())).AddBitmap =
+                    ImageResource.IconResource.DIMENSIONPARALLELISM;
             }
             else if (m_cmdType == Utility.NC.Metrology.CommandType.ePerpendicularity)
             {
-                (searchButtonBy(eButtonNames.AngleOption.ToString())).AddIcon =
-                    CreateOwnedIcon(ImageResource.IconResource.DIMENSIONPERPENDICULARITY);
+                (searchButtonBy(eButtonNames.AngleOption.ToString())).AddBitmap =
+                    ImageResource.IconResource.DIMENSIONPERPENDICULARITY;
             }
             else
             {
-                (searchButtonBy(eButtonNames.AngleOption.ToString())).AddIcon =
-                    CreateOwnedIcon(ImageResource.IconResource.DIMENSIONANGLE);
+                (searchButtonBy(eButtonNames.AngleOption.ToString())).AddBitmap =
+                    ImageResource.IconResource.DIMENSIONANGLE;
             }
 
             (searchButtonBy(eButtonNames.AngleOption.ToString())).Enabled = true;
             RefreshButtonLayout(false);
-        }
-
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        private static extern bool DestroyIcon(IntPtr hIcon);
-
-        // builds an icon that owns its handle and releases the temporary one
-        private static System.Drawing.Icon CreateOwnedIcon(System.Drawing.Bitmap bmp)
-        {
-            IntPtr hIcon = bmp.GetHicon();
-            try
-            {
-                using (System.Drawing.Icon temp = System.Drawing.Icon.FromHandle(hIcon))
-                {
-                    return (System.Drawing.Icon)temp.Clone();
-                }
-            }
-            finally
-            {
-                DestroyIcon(hIcon);
-            }
         }
 
         protected void ShowDefaultFormValues()

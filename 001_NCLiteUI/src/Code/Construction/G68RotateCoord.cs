@@ -442,9 +442,7 @@ namespace NCLiteUI.Code.Construction
 					frm.ZSelected = (commands[2] != null) ? commands[2].DisplayName : string.Empty;
 					frm.YSelected = (commands[1] != null) ? commands[1].DisplayName : string.Empty;
 					frm.XSelected = (commands[0] != null) ? commands[0].DisplayName : string.Empty;
-					// The stored plane replaces the default plane while editing, and the plane
-					// button icon is updated to match.
-					m_Face = cmd.G68WorkPlane;
+					// m_Face already holds the stored plane; the plane button icon is updated to match.
 					UpdateWorkFaceButtonIcon();
 					m_frm.EnableFormLoading(false);
 				}

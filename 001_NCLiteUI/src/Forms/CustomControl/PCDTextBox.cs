@@ -147,11 +147,6 @@ namespace NCLiteUI.Forms.CustomControl
             }
         }
 
-        protected override void OnLeave(EventArgs e)
-        {
-            base.OnLeave(e);
-        }
-
         void CheckInteger(ref KeyPressEventArgs e, bool isPositive)
         {
             string decimalToken = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;

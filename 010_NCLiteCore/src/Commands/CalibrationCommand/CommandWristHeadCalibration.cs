@@ -166,8 +166,8 @@ namespace NCLiteCore.Commands.CalibrationCommand
 					m_actual.Radius = results.RotateRadius;
 
 					List<TipObject> tips = Core.TipManager.GetAllWristTips();
-					// The array is sized to all wrist tips, but only WristHead tips get an entry.
-					// Other slots stay null until the array is compacted after the loop.
+					// GetAllWristTips gives only WristHead tips (Wrist is another name of it), so every
+					// slot gets an entry.
 					m_calData = new TipCalData[tips.Count];
 					for (int i = 0; i < tips.Count; i++)
 					{
@@ -180,7 +180,6 @@ namespace NCLiteCore.Commands.CalibrationCommand
 						m_calData[i].TipAngle = tips[i].AngleLocation;
 						CreateCalibrationDataFromTip(ref m_calData[i], tips[i]);
 					}
-					m_calData = Array.FindAll(m_calData, d => d != null);
 					DataReady = true;
                 }
                 else return false;

@@ -370,12 +370,9 @@ namespace NCLiteCore.Commands.ConstructedFeature
             if (XMLUtilities.GetElementValue(xmlDoc, xmlParent, "SecondFeature", "Name", out name))
                 AddFeature(name);
 
-            if (XMLUtilities.GetElementValue(xmlDoc, xmlParent, "Concentricity", "Value", out name))
-            {
-                double nom;
-                if (double.TryParse(name, out nom))
-                    m_nomConcentricity = nom;
-            }
+            double nom;
+            if (XMLUtilities.GetElementValue(xmlDoc, xmlParent, "Concentricity", "Value", out nom))
+                m_nomConcentricity = nom;
 
             LoadReportParameters(xmlDoc, xmlParent);
         }

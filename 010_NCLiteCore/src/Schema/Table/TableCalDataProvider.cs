@@ -261,7 +261,6 @@ namespace NCLiteCore.Schema.Table
                 || (Math.Abs(Math.Abs(endAngle - startAngle) - 360.0) < 0.001))
             {
                 delta = 360.0 / (double)npos;
-                endAngle = startAngle + (double)(npos - 1) * delta;
             }
             else
                 delta = (endAngle - startAngle) / (double)(npos - 1);
