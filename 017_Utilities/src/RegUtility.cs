@@ -109,10 +109,10 @@ namespace Utilities
         {
             width = height  = 0;
             string path = @"HKEY_CURRENT_USER\Software\Metrology\NC Gage";
-            // A missing key returns null, and this cast throws. A missing value gives -1. Sizes
+            // A missing key or a missing value gives -1. Sizes
             // below 700x500 are rejected.
-            width = (int)Registry.GetValue(path, "Window Width", -1);
-            height = (int)Registry.GetValue(path, "Window Height", -1);
+            width = (int)(Registry.GetValue(path, "Window Width", -1) ?? -1);
+            height = (int)(Registry.GetValue(path, "Window Height", -1) ?? -1);
             if (width < 700 || height < 500)
             {
                 return false;
