@@ -52,6 +52,13 @@ namespace Utilities
             }
 
             ManagementObject userAccountObject = GetUserAccountObject(domain, userName);
+
+            if (userAccountObject == null)
+            {
+                Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "The user account {0}\\{1} does not exist.", domain, userName));
+                return;
+            }
+
             ManagementObject securityIdentifierOfUser = new ManagementObject(string.Format("Win32_SID.SID='{0}'", (string)userAccountObject.Properties["SID"].Value));
             securityIdentifierOfUser.Get();
 
@@ -65,6 +72,19 @@ namespace Utilities
             ManagementBaseObject setSecurityDescriptorInParam = sharedFolderObject.GetMethodParameters("SetSecurityDescriptor");
             setSecurityDescriptorInParam["Descriptor"] = existingSecurityDescriptor;
             ManagementBaseObject setSecurityDescriptorResult = sharedFolderObject.InvokeMethod("SetSecurityDescriptor", setSecurityDescriptorInParam, null);
+
+            if (setSecurityDescriptorResult == null)
+            {
+                Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "Error setting security descriptor of the shared path {0}.", sharedFolderName));
+                return;
+            }
+
+            returnValue = Convert.ToInt32(setSecurityDescriptorResult.Properties["ReturnValue"].Value);
+
+            if (returnValue != 0)
+            {
+                Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "Error setting security descriptor of the shared path {0}. Error Code{1}.", sharedFolderName, returnValue.ToString()));
+            }
         }
 
         private static ManagementObject GetSharedFolderObject(string sharedFolderName)
