@@ -69,6 +69,8 @@ namespace Utilities
 
                 }
                 int pnpDevice = device_IDList.IndexOf(pnpDeviceId);
+                if (pnpDevice == -1)
+                    continue;
                 // Only the first USBSTOR entry at or after the hub's own ID counts; the break
                 // below ends the scan.
                 for(int j= pnpDevice; j<device_IDList.Count;j++)
