@@ -228,6 +228,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                     {
                         if (value == rotaryAxes[axis])
                         {
+                            _DominantIndex = axis;
                             break;
                         }
                     }
