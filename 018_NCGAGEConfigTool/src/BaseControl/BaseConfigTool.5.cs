@@ -46,6 +46,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                     {
                         CrossThreadUtil.statusStripControl(ss_statusBar, tslbl_status, StringRes.MSG_FAILED);
                         MessageBox.Show(StringRes.CONFIG_TOOL_INVALID_CONTROL_TYPE, StringRes.CAP_CONFIG_TOOL);
+                        UpdateCommButtons(true, false);
                         return;
                     }
                 }
@@ -439,11 +440,12 @@ namespace NCGAGE_ConfigTool.BaseControl
             {
                 string cbbType = CrossThreadUtil.returnComboText(cbb_ControllerType);
                 // An empty combo returns here before the final UpdateCommButtons call, so the
-                // buttons stay as they were set at the start.
+                // buttons are re-enabled here first.
                 if (cbbType.Equals(string.Empty))
                 {
                     Bugout.WriteFile(DebugLevels.Default, string.Format("ConfigTool.UploadProgram Error. The controller type is Empty"), false);
                     CrossThreadUtil.statusStripControl(ss_statusBar, tslbl_status, StringRes.MSG_FAILED);
+                    UpdateCommButtons(true, bAreMacrosGenerated);
                     return;
                 }
 
