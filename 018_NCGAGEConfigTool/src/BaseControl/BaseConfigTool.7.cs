@@ -175,8 +175,7 @@ namespace NCGAGE_ConfigTool.BaseControl
         {
             // The share name is the last path segment, and the same name is used for both
             // permission grants below. A path ending in a separator gives an empty name, so
-            // callers pass folders without the trailing backslash (see GetDirectoryName above) or
-            // as typed.
+            // callers pass folders without the trailing backslash.
             var status = WindowsShare.Create(dir, Path.GetFileName(dir), "PCDMIS NC Collect", null);
             // The status text is looked up from the result code returned by Create, so every
             // possible status needs an entry in ReturnDetails.
@@ -205,26 +204,28 @@ namespace NCGAGE_ConfigTool.BaseControl
                     // path's length down to 0 and keeps prefixes both paths start with, so First()
                     // is the longest. Length 0 always matches, so Any() is true whenever this
                     // branch runs.
-                    var common = Enumerable.Range(0, Files.Min(s => s.Length)).Reverse().Select(len => new { len, possibleMatch = Files.First().Substring(0, len) })
+                    var common = Enumerable.Range(0, Files.Min(s => s.Length) + 1).Reverse().Select(len => new { len, possibleMatch = Files.First().Substring(0, len) })
                                              .Where(p => Files.All(s => s.StartsWith(p.possibleMatch))).Select(ag => ag.possibleMatch);
-                    // If GetDirectoryName returns null or empty (for example when the only shared
-                    // prefix is empty), the failure surfaces in the catch below as a status
-                    // message.
+                    // If there is no named common folder (for example when the only shared
+                    // prefix is empty or a drive root), each folder is shared on its own below.
                     if (common.Any())
                     {
                         // GetDirectoryName trims the prefix back to its last separator, so a
                         // shared prefix that stops mid-name still yields a real folder. Example:
                         // "D:\Data\Journal\" and "D:\Data\Request\" share "D:\Data\", which gives
                         // "D:\Data".
-                        string dir = Path.GetDirectoryName(common.First());
-                        if (!Directory.Exists(dir))
+                        string dir = common.First().Length > 0 ? Path.GetDirectoryName(common.First()) : null;
+                        if (!string.IsNullOrEmpty(dir) && !string.IsNullOrEmpty(Path.GetFileName(dir)))
                         {
-                            Directory.CreateDirectory(dir);
-                        }
-                        share(dir);
+                            if (!Directory.Exists(dir))
+                            {
+                                Directory.CreateDirectory(dir);
+                            }
+                            share(dir);
 
-                        // One share covers both folders, so the separate shares below are skipped.
-                        return;
+                            // One share covers both folders, so the separate shares below are skipped.
+                            return;
+                        }
                     }
                 }
                 if (!string.IsNullOrWhiteSpace(journalFile))
@@ -233,7 +234,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                     {
                         Directory.CreateDirectory(journalFile);
                     }
-                    share(journalFile);
+                    share(journalFile.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
                 }
                 if (!string.IsNullOrWhiteSpace(requestFile))
                 {
@@ -241,7 +242,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                     {
                         Directory.CreateDirectory(requestFile);
                     }
-                    share(requestFile);
+                    share(requestFile.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
                 }
             }
             catch (Exception ex)
