@@ -141,7 +141,7 @@ namespace NCGAGE_ConfigTool
                     otool.Show();
                     break;
                 case eControlModel.eNumeric:
-                    break;
+                    return;
                 case eControlModel.eMitsubishi:
                     MitsubishiControl.MitsubishiConfigTool mitottool = new MitsubishiControl.MitsubishiConfigTool();
                     mitottool.Show();
@@ -155,11 +155,11 @@ namespace NCGAGE_ConfigTool
                     makconfigtool.Show();
                     break;
                 default:
-                    break;
+                    return;
             }
             // The form is hidden rather than closed because closing the form passed to
-            // Application.Run ends the message loop and every window. It is hidden even for
-            // eNumeric, which opens no window.
+            // Application.Run ends the message loop and every window. Models that open no
+            // window, such as eNumeric, return above and keep this form shown.
             this.Hide();
         }
 
