@@ -246,9 +246,9 @@ namespace NCGAGE_ConfigTool.LorvelioControl
 
         protected override void SetLoadProbeMacro()
         {
-            // These string tests depend on the enum member names. The Multus check is
-            // case-sensitive, so Lorvelio_MULTUS ("MULTUS") does not contain "Multus". Renaming an
-            // enum member changes which macro branch runs.
+            // These string tests depend on the enum member names. ToString gives each value's own
+            // name, not an alias (Lorvelio_MULTUS gives "lorvelioMultusOSP"), so the Multus and
+            // "lorvelio" tests match it. Renaming an enum member changes which macro branch runs.
             if (ControllerType.ToString().Contains("Multus") || ControllerType.ToString().Contains("VTM"))
             {
                 // This template is concatenated, not formatted, so the braces in it are not
