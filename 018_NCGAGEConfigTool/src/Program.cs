@@ -46,7 +46,7 @@ namespace NCGAGE_ConfigTool
                 // The current process is also returned by GetProcessesByName and must be skipped.
                 if (process.Id != current.Id)
                 {
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "//") == current.MainModule.FileName)
+                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "//") == process.MainModule.FileName)
                     {
                         return process;
                     }
