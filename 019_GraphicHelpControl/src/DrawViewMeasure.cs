@@ -354,6 +354,7 @@ namespace GraphicHelpControl
             {
                 m_bHasStemInfoInFindCenter = bHasStemInfoInFindCenter;
                 InitPointList(m_type);
+                m_bForceRedraw = true;
                 Invalidate();
             }
         }
