@@ -174,8 +174,9 @@ namespace NCGAGE_ConfigTool.BaseControl
         private void share(string dir)
         {
             // The share name is the last path segment, and the same name is used for both
-            // permission grants below. A path ending in a separator gives an empty name, so
-            // callers pass folders without the trailing backslash.
+            // permission grants below. A path ending in a separator gives an empty name, so the
+            // trailing backslash that the folder picker adds is trimmed first.
+            dir = dir.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             var status = WindowsShare.Create(dir, Path.GetFileName(dir), "PCDMIS NC Collect", null);
             // The status text is looked up from the result code returned by Create, so every
             // possible status needs an entry in ReturnDetails.
@@ -234,7 +235,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                     {
                         Directory.CreateDirectory(journalFile);
                     }
-                    share(journalFile.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
+                    share(journalFile);
                 }
                 if (!string.IsNullOrWhiteSpace(requestFile))
                 {
@@ -242,7 +243,7 @@ namespace NCGAGE_ConfigTool.BaseControl
                     {
                         Directory.CreateDirectory(requestFile);
                     }
-                    share(requestFile.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
+                    share(requestFile);
                 }
             }
             catch (Exception ex)
