@@ -159,7 +159,6 @@ namespace NCLiteUI.Forms
             ///
             /// prevent two same widget onece on the form and crash program
             /// and this bug happens on the form edit program only
-            /// details is FMVMIXCHSWEN-7405
             /// 
             if (m_ShownCmd != null && cmd.DisplayName == m_ShownCmd.DisplayName)
                 return;

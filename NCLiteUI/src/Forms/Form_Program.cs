@@ -240,7 +240,6 @@ namespace NCLiteUI.Forms
                 // panel_Info.Controls.Clear below only detaches it.
                 m_cmdInfo = new SetupInfo(pointprg);
                 m_cmdInfo.Show();
-                // NC-10374
                 // Set the style for the new control
                 NCStyleVisitor nvs = new NCStyleVisitor();
                 nvs.Apply(m_cmdInfo);
@@ -482,7 +481,6 @@ namespace NCLiteUI.Forms
                     panel_Info.Padding = new Padding(0);
                     m_cmdInfo.Show();
 
-                    // NC-10374
                     // Set the style for the new control
                     NCStyleVisitor nvs = new NCStyleVisitor();
                     nvs.Apply(m_cmdInfo);

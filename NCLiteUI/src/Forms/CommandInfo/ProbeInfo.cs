@@ -106,7 +106,7 @@ namespace NCLiteUI.Forms.CommandInfo
                     this.lbl_tx.Text = globalManager.FormatValue(tip.Probe_Offset_Nominal[0], false, Utilities.ConvertType.General);
                     this.lbl_ty.Text = globalManager.FormatValue(tip.Probe_Offset_Nominal[1], false, Utilities.ConvertType.General);
                     this.lbl_tz.Text = globalManager.FormatValue(tip.Probe_Offset_Nominal[2], false, Utilities.ConvertType.General);
-                    // Populate more info required for "Auto Probe Select" (AP-17)
+                    // Populate more info required for "Auto Probe Select"
                     this.lbl_pocketNumber.Text = cmd.ProbeObject.PocketNumber.ToString();
 
                     this.rtb_instructions.Text = cmd.ProbeObject.ProbeInstruction;

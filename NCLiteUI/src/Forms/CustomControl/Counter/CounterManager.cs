@@ -529,7 +529,6 @@ namespace NCLiteUI.Forms.CustomControl.Counter
 
         private void HidePositionInitially(GlobalManager gMgr)
         {
-            //ISSUE 7978
             if (string.IsNullOrEmpty(m_userWko))
             {
                 structCounterView csv = gMgr.get_CounterView(m_view);
@@ -637,8 +636,6 @@ namespace NCLiteUI.Forms.CustomControl.Counter
         /// </summary>
         private bool GetCounterAxis(out List<AxisDef> counterAxis)
         {
-            //ISSUE 94342
-            //ISSUE 98903
             //No need to use the m_axesNumber to decide the values,
             //because the m_axesNumber was initialized in OnLoad method,
             //and at this moment, the kinematic machine maybe not created completely.
@@ -732,8 +729,7 @@ namespace NCLiteUI.Forms.CustomControl.Counter
                 case eCoordinateType.Pos:
                     {
                         GetPosition(eCoordinateType.WKO, eDisp, out pos);
-                        //ISSUE 96946
-                        //Hide Part Coordinate counter values on MX machines: FDM3708
+                        //Hide Part Coordinate counter values on MX machines
                         if (global::Utility.NC.Metrology.eOEMType.TSG == NCGUtility.OEM)
                         {
                             if (null != m_posValues)
@@ -750,7 +746,7 @@ namespace NCLiteUI.Forms.CustomControl.Counter
                     {
                         // Buffer and remaining values are shown only for TSG. Other machines show
                         // zeros.
-                        pos = get_ZeroCoordinate(); //ISSUE 62174
+                        pos = get_ZeroCoordinate();
                         if (global::Utility.NC.Metrology.eOEMType.TSG == NCGUtility.OEM)
                         {
                             if (null != m_bufferValues)
@@ -761,7 +757,7 @@ namespace NCLiteUI.Forms.CustomControl.Counter
                     }
                 case eCoordinateType.Rem:
                     {
-                        pos = get_ZeroCoordinate(); //ISSUE 62174
+                        pos = get_ZeroCoordinate();
                         if (global::Utility.NC.Metrology.eOEMType.TSG == NCGUtility.OEM)
                         {
                             if (null != m_remainValues)
@@ -988,7 +984,6 @@ namespace NCLiteUI.Forms.CustomControl.Counter
                     }
                     else
                     {
-                        //ISSUE 81170
                         m_Counter.WindowType = eCounterWindow.MachineOnly;
                     }
                     break;
