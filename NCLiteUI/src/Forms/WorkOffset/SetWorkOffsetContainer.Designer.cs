@@ -1,6 +1,0 @@
-namespace NCLiteUI.Forms.WorkOffset
-{
-    partial class SetWorkOffsetContainer
-    {
-    }
-}
