@@ -238,7 +238,7 @@ namespace NCLiteUI.Forms
                 gb_showcmd.Visible = true;
                 ShowFeatureInfo(defaultnode.NCCommand);
 
-                selectedNode = (NCGTreeNode)defaultnode;
+                selectedNode = defaultnode;
                 return fsuccess;
             }
 
@@ -468,11 +468,11 @@ namespace NCLiteUI.Forms
                             continue;
                         }
 
-                        NCLiteCore.Commands.Command preCmd = program.SearchEffectiveClearancePlane(((NCLiteCore.Commands.Command)effectiveClearencePlane).PrevCommand);
+                        NCLiteCore.Commands.Command preCmd = program.SearchEffectiveClearancePlane(effectiveClearencePlane.PrevCommand);
 
                         // if target is in selected collection and the predecents is empty
                         // later nodes are set to invalid status
-                        if (EditProgramRule.IsTargetInCollection((NCLiteCore.Commands.Command)effectiveClearencePlane, cmdlist) && preCmd == null)
+                        if (EditProgramRule.IsTargetInCollection(effectiveClearencePlane, cmdlist) && preCmd == null)
                         {
                             enumeratorNode.Valid = false;
                             isFollow = true;
@@ -588,8 +588,8 @@ namespace NCLiteUI.Forms
                     // and last selected indices are compared so the buffer is always filled in
                     // program order. For example, selecting indices 7, 6, 5 gives start 7 and end
                     // 5, so the nodes are added in reverse as 5, 6, 7.
-                    int nStartIndex = pcdTreeView.Nodes.IndexOf(pcdTreeView.SelectedNodes[0] as TreeNode);
-                    int nEndIndex = pcdTreeView.Nodes.IndexOf(pcdTreeView.SelectedNodes[pcdTreeView.SelectedNodes.Count - 1] as TreeNode);
+                    int nStartIndex = pcdTreeView.Nodes.IndexOf(pcdTreeView.SelectedNodes[0]);
+                    int nEndIndex = pcdTreeView.Nodes.IndexOf(pcdTreeView.SelectedNodes[pcdTreeView.SelectedNodes.Count - 1]);
                     if (nStartIndex > nEndIndex)
                         IsSeletedNodesFromUpToDown = false;
 

@@ -212,7 +212,7 @@ namespace NCLiteUI.Forms.Calibration
             get
             {
                 CreateParams cp = base.CreateParams;
-                cp.Style = (int)0x44000000;
+                cp.Style = 0x44000000;
                 cp.Height = Global.FrameHeight;
                 cp.Width = Global.FrameWidth;
                 cp.X = 0;

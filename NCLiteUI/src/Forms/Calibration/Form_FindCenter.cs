@@ -59,7 +59,7 @@ namespace NCLiteUI.Forms.Calibration
 
         protected void AddCounter(Control ctrlContainer)
         {
-            CounterManager cm = Global.CounterManager as CounterManager;
+            CounterManager cm = Global.CounterManager;
             if (cm != null)
             {
                 // The counter view shares the part-coordinate-definition view id, and the flag
@@ -91,7 +91,7 @@ namespace NCLiteUI.Forms.Calibration
                 CreateParams param = base.CreateParams;
                 // The form is created as a child window clipped against its siblings, filling the
                 // main frame at its origin, rather than as a separate top-level window.
-                param.Style = unchecked((int)(WS_CHILD | WS_CLIPSIBLINGS));
+                param.Style = WS_CHILD | WS_CLIPSIBLINGS;
 
                 param.Height = Global.FrameHeight;
                 param.Width = Global.FrameWidth;

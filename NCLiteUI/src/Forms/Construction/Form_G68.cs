@@ -78,7 +78,7 @@ namespace NCLiteUI.Forms.Construction
                 cp.Width = Global.SubFormWidth;
                 cp.X = Global.SubFormLocation.X;
                 cp.Y = Global.SubFormLocation.Y;
-                cp.Parent = (IntPtr)Global.FeatureHandle;
+                cp.Parent = Global.FeatureHandle;
                 return cp;
             }
 

@@ -233,7 +233,7 @@ namespace NCLiteUI.Forms.CustomControl
         {
             // This returns true when the rule passes, that is, when the tool is not attached to
             // the probe. Both parameters are ignored and the number is read from the box.
-            return (!Global.IsToolNumberAttachedToProbe((int)GetToolPocket()));
+            return (!Global.IsToolNumberAttachedToProbe(GetToolPocket()));
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace NCLiteUI.Forms.CustomControl
         /// </summary>
         public bool ValidateIsToolNumberAttachedToProbe()
         {
-            return Global.IsToolNumberAttachedToProbe((int)GetToolPocket());
+            return Global.IsToolNumberAttachedToProbe(GetToolPocket());
         }
 
         /// <summary>

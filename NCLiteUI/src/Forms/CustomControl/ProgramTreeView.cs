@@ -634,7 +634,7 @@ namespace NCLiteUI.Forms.CustomControl
 
                 if (nodes.Count > 0 && !node.Text.Contains(StringRes.PCD_MOVE_ROTARY_AXES) && !probe)
                 {
-                    parentObj = (NCGTreeNode)nodes[nodes.Count - 1];
+                    parentObj = nodes[nodes.Count - 1];
                     parentObj.Nodes.Add(node);
                 }
                 else
@@ -680,7 +680,7 @@ namespace NCLiteUI.Forms.CustomControl
 
                 if (foundNodes.Count > 0)
                 {
-                    IEnumerator enumerator = (foundNodes as List<NCGTreeNode>).GetEnumerator();
+                    IEnumerator enumerator = foundNodes.GetEnumerator();
                     while (enumerator.MoveNext())
                     {
                         NCGTreeNode nd = enumerator.Current as NCGTreeNode;

@@ -77,8 +77,8 @@ namespace NCLiteUI.Forms.Move
                 // FeatureHandle, the window sits at the shared sub-form position and size.
                 cp.Style = 0x44000000;
                 
-                cp.Height = (int)Global.SubFormHeight;
-                cp.Width = (int)Global.SubFormWidth;
+                cp.Height = Global.SubFormHeight;
+                cp.Width = Global.SubFormWidth;
                 cp.X = Global.SubFormLocation.X;
                 cp.Y = Global.SubFormLocation.Y;
                 cp.Parent = Global.FeatureHandle;

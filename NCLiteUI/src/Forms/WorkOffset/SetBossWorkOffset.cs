@@ -274,9 +274,9 @@ namespace NCLiteUI.Forms.WorkOffset
             }
             set
             {
-                textControl(tb_offsetx, this.globalManager.FormatValue((double)value[0], false, ConvertType.InchToInch));
-                textControl(tb_offsety, this.globalManager.FormatValue((double)value[1], false, ConvertType.InchToInch));
-                textControl(tb_offsetz, this.globalManager.FormatValue((double)value[2], false, ConvertType.InchToInch));
+                textControl(tb_offsetx, this.globalManager.FormatValue(value[0], false, ConvertType.InchToInch));
+                textControl(tb_offsety, this.globalManager.FormatValue(value[1], false, ConvertType.InchToInch));
+                textControl(tb_offsetz, this.globalManager.FormatValue(value[2], false, ConvertType.InchToInch));
             }
         }
 

@@ -36,7 +36,7 @@ namespace NCLiteUI.Forms.WorkOffset
                 cp.Width = Global.FrameWidth;
                 cp.X = 0;
                 cp.Y = 0;
-                cp.Parent = (System.IntPtr)Global.MainHandle;
+                cp.Parent = Global.MainHandle;
                 return cp;
             }
         }

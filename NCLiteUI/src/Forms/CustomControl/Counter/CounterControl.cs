@@ -185,7 +185,7 @@ namespace NCLiteUI.Forms.CustomControl.Counter
             }
 
             TableLayoutPanel tlp = new TableLayoutPanel();
-            ChangeBackColor(tlp as TableLayoutPanel);
+            ChangeBackColor(tlp);
             tlp.AutoSize = true;
             this.Controls.Add(tlp);
             tlp.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -325,7 +325,7 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView
 
             // Child nodes are built before the final display name is assigned; they do not hold
             // the parent's name.
-            NCGTreeNode newNode = CreateSingleNode(cmd.DisplayName, Global.get_CommandImageKey(cmd.Type),cmd as Command);
+            NCGTreeNode newNode = CreateSingleNode(cmd.DisplayName, Global.get_CommandImageKey(cmd.Type),cmd);
 
             if (bf != null)
                 CommandTreeNodeCreator.InsertSubNodes(cmd, this, newNode);
@@ -394,7 +394,7 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView
                     if (prevNode != null)
                     {
                         int cmdindex = prg.GetCommandIndex(prevNode.NCCommand) + 1 ;
-                        NCGTreeNode newNode = CreateSingleNode(newcmd.DisplayName, Global.get_CommandImageKey(newcmd.Type), newcmd as Command);
+                        NCGTreeNode newNode = CreateSingleNode(newcmd.DisplayName, Global.get_CommandImageKey(newcmd.Type), newcmd);
                         if (newNode != null && prg.AddCommand(cmdindex, newcmd))
                         {
                             tv_prg.InsertAfterNode(newNode, prevNode);

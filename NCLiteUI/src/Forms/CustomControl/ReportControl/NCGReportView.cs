@@ -639,7 +639,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
 			int lnPerPage = marginBounds.Height / ComputeFontHeight(g);
 			// Integer division drops the final partial page, and a margin shorter than one line
 			// throws on division by zero.
-			iPages = (int)(LineCount / lnPerPage);
+			iPages = LineCount / lnPerPage;
 			return iPages;
 		}
 

@@ -235,7 +235,7 @@ namespace NCLiteUI.Forms.Measure.Features
             get
             {
                 CreateParams Param = base.CreateParams;
-                Param.Style = ((int)(WS_CHILD | WS_CLIPSIBLINGS)); ;
+                Param.Style = WS_CHILD | WS_CLIPSIBLINGS; ;
                 Param.Height = Global.get_SubFormHeight();
                 Param.Width = Global.get_SubFormWidth();
                 Param.X = Global.get_SubFormLocation().X;

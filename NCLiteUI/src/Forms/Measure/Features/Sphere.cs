@@ -608,7 +608,7 @@ namespace NCLiteUI.Forms.Measure.Features
                 CreateParams cp = base.CreateParams;
                 // This assigns the style outright instead of adding to base.CreateParams.Style, so
                 // any style bits set by the base class are dropped.
-                cp.Style = (int)0x40000000 | (int)0x04000000;
+                cp.Style = 0x40000000 | 0x04000000;
                 cp.Height = Global.SubFormHeight;
                 cp.Width = Global.SubFormWidth;
                 cp.X = Global.SubFormLocation.X;
