@@ -19,8 +19,7 @@ namespace NCLiteUI.Forms
         public static NCGTreeNode CreateNCGNode(Command cmd, string imgKey)
         {
             int cmdIcon = Global.CommandImageList.Images.IndexOfKey(imgKey);
-            NCGTreeNode tn = new NCGTreeNode(cmd.DisplayName, cmdIcon, cmd);
-            return tn;
+            return new NCGTreeNode(cmd.DisplayName, cmdIcon, cmd);
 
         }
 

@@ -266,8 +266,7 @@ namespace NCLiteUI.Forms
             get
             {
                 // Returns an empty string when nothing is selected, never null.
-                string filename = (this.lb_probeFile.SelectedItem == null) ? "" : this.lb_probeFile.SelectedItem.ToString();
-                return filename;
+                return (this.lb_probeFile.SelectedItem == null) ? "" : this.lb_probeFile.SelectedItem.ToString();
             }
             set
             {

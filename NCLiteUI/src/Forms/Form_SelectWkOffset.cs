@@ -141,8 +141,7 @@ namespace NCLiteUI.Forms
             get
             {
                 // Returns an empty string when nothing is selected, so callers never receive null.
-                string s = (cb_workoffset.SelectedItem == null) ? "" : cb_workoffset.SelectedItem.ToString();
-                return s;
+                return (cb_workoffset.SelectedItem == null) ? "" : cb_workoffset.SelectedItem.ToString();
             }
             set
             {

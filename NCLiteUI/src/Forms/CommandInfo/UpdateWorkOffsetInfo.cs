@@ -96,8 +96,7 @@ namespace NCLiteUI.Forms.CommandInfo
         /// </summary>
         private Command GetFeature(CommandUpdateWorkOffset cmd, int i)
         {
-            Command result = cmd.Features[i];
-            return result;
+            return cmd.Features[i];
         }
 
         private void UpdateWorkOffset_Load(object sender, EventArgs e)

@@ -405,9 +405,7 @@ namespace NCLiteUI.Forms.CustomControl
         /// </summary>
         private bool RuleForToolNumber(Control ctrlobj, string textValue)
         {
-            bool isToolNumberAttachedToProbe = !Global.IsToolNumberAttachedToProbe(GetToolPocket());
-
-            return isToolNumberAttachedToProbe;
+            return !Global.IsToolNumberAttachedToProbe(GetToolPocket());
         }
 
         /// <summary>
@@ -416,9 +414,7 @@ namespace NCLiteUI.Forms.CustomControl
         /// </summary>
         public bool ValidateIsToolNumberAttachedToProbe()
         {
-            bool isToolNumberAttachedToProbe = Global.IsToolNumberAttachedToProbe(GetToolPocket());
-
-            return isToolNumberAttachedToProbe;
+            return Global.IsToolNumberAttachedToProbe(GetToolPocket());
         }
 
         public void SetTargetTurret(int index)

@@ -144,8 +144,7 @@ namespace NCLiteUI.Forms.Setup
         {
             get
             {
-                MeasurementFace ret = (MeasurementFace)Enum.Parse(typeof(MeasurementFace), cb_stackOrder.SelectedItem.ToString());
-                return ret;
+                return (MeasurementFace)Enum.Parse(typeof(MeasurementFace), cb_stackOrder.SelectedItem.ToString());
             }
             set
             {

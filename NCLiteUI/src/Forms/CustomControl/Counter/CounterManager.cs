@@ -841,8 +841,7 @@ namespace NCLiteUI.Forms.CustomControl.Counter
 
             // A work offset named like GlobalConstParameters.ConstCounter yields an empty title,
             // which makes callers draw that slot as having no value.
-            string coordName = string.Compare(gMgr.ActiveWorkOffset.gName, GlobalConstParameters.ConstCounter) == 0 ? string.Empty : gMgr.ActiveWorkOffset.gName;
-            return coordName;
+            return string.Compare(gMgr.ActiveWorkOffset.gName, GlobalConstParameters.ConstCounter) == 0 ? string.Empty : gMgr.ActiveWorkOffset.gName;
         }
 
         public Control get_CounterControl()

@@ -261,9 +261,7 @@ namespace NCLiteUI.Forms.CustomControl.ProgramView
         {            
             int index = Global.get_CommandImageList().Images.IndexOfKey(imgKey);
 
-            NCGTreeNode newNode = new NCGTreeNode(name, index,cmd);
-          
-            return newNode;
+            return new NCGTreeNode(name, index,cmd);
         }
 
         public void AddProperty(TreeNode parent, string name, string value, string imgKey)

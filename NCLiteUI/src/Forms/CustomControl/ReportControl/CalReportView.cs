@@ -126,8 +126,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
 
         Rectangle SetRectangle(Rectangle area)
         {
-            Rectangle rtnrect = area;
-            return rtnrect;
+            return area;
         }
 
         /// <summary>

@@ -578,8 +578,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
 		private Rectangle GetActualRect(Rectangle area)
 		{
 			Padding margin = new Padding(area.Width / 10, 0, area.Width / 10, 0);
-			Rectangle rectangle = new Rectangle(area.Left + margin.Left, area.Top + margin.Top, area.Width - margin.Horizontal, area.Height - margin.Vertical);
-			return rectangle;
+			return new Rectangle(area.Left + margin.Left, area.Top + margin.Top, area.Width - margin.Horizontal, area.Height - margin.Vertical);
 		}
 
 		/// <summary>
@@ -592,8 +591,7 @@ namespace NCLiteUI.Forms.CustomControl.ReportControl
 			SizeF tHeight = g.MeasureString("A", m_Font);
 			// Line height is 1.5 times the measured height of "A", truncated before scaling; e.g.
 			// 13.6 gives 13 * 3 / 2 = 19.
-			int fontHeight = ((int)tHeight.Height) * 3 / 2;
-			return fontHeight;
+			return ((int)tHeight.Height) * 3 / 2;
 		}
 		/// <summary>
 		/// Display data collection's total numbers of line
