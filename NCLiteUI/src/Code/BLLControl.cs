@@ -230,7 +230,7 @@ namespace NCLiteUI.Code
 
                     if (this.m_command != null)
                         ((Command)this.m_command).CloseCommand();
-                    // AAOX-1224 - If a Exception occured, WindowsTimer can not be enabled to false. 
+                    // If a Exception occured, WindowsTimer can not be enabled to false. 
                     // So probe spin will not spin. Also MTMConnectionTimer too.
                     this.WindowsTimer.Enabled = false;
                     Core.DefaultSetting.SaveDefaultSpindle(m_frm.SelectedSpindleType);

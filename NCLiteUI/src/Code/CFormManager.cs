@@ -100,7 +100,6 @@ namespace NCLiteUI.Code
         {
             try
             {
-                //[2022 SMOOTH]
                 Mediator.Instance.Register(StatusNotificationKeys.onNavigation, OnNavigation);
                 Mediator.Instance.Register(StatusNotificationKeys.onStatistics, OnStatistics);
 
@@ -129,7 +128,6 @@ namespace NCLiteUI.Code
             }
         }
 
-        //[2022 SMOOTH]
         public void TurnToDefault()
         {
             if (m_CurrentForm == Global.gDefaultUI)
@@ -409,7 +407,6 @@ namespace NCLiteUI.Code
 
         #endregion Form Type Information
 
-        //[2022 SMOOTH]
         private void OnNavigation(object e)
         {
             eNavigations screen;
@@ -422,14 +419,12 @@ namespace NCLiteUI.Code
             }
         }
 
-        //[2022 SMOOTH]
         private void OnStatistics(object e)
         {
             if (m_CurrentForm != null)
                 m_CurrentForm.OnStatistics(e == null ? null : e.ToString());
         }
 
-        //[2022 SMOOTH]
         private bool OnTtitleBarNavigation(eNavigations screen)
         {
             if (screen == eNavigations.Minimize)

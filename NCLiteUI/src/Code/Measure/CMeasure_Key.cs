@@ -194,7 +194,7 @@ namespace NCLiteUI.Code.Measure
 			m_frm.NeedUpdateUI = true;
 			
 			DoAfterLearnOrExecute();
-			// fix bug 17582, level up, fix the issue that should not enable UI controls when not in simulation mode.
+			// level up, fix the issue that should not enable UI controls when not in simulation mode.
 			EnableUIControls(true);
 		}
 
