@@ -261,7 +261,7 @@ namespace NCLiteUI.Code
         /// <returns>true if XXXX, false otherwise</returns>
         public virtual bool Learn()
         {
-            return StartMeasuring(this, (m_command as CommandFeature));
+            return StartMeasuring(this, m_command);
         }
 
         /// <summary>

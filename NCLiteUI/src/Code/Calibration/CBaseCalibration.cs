@@ -657,7 +657,7 @@ namespace NCLiteUI.Code.Calibration
         /// </summary>
         protected override void TriggerUI()
         {
-            var cmdFeature = m_command as CommandFeature;
+            var cmdFeature = m_command;
             if (cmdFeature == null || m_frm == null || !m_frm.IsHandleCreated)
                 return;
 

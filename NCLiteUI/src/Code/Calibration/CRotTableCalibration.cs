@@ -477,7 +477,7 @@ namespace NCLiteUI.Code.Calibration
         protected override void BacktoOriginal()
         {
             if (m_command != null) 
-                ((CommandFeature)m_command).ClearManualSteps();
+                m_command.ClearManualSteps();
             m_frm.m_bLearnCompleted = false;
             m_frm.CheckNominalAvailable();
         }
@@ -635,7 +635,7 @@ namespace NCLiteUI.Code.Calibration
         protected override void AfterLearnCompleted()
         {
             /// 1. respond to "Program.AddCommand()", and check if still in current program
-            CommandFeature pCommand = (CommandFeature)m_command;
+            CommandFeature pCommand = m_command;
             Program pProgram = ProgramsManager.GetCurrentProgram();
             if (pProgram.IsCommandInList(pCommand))
             {
@@ -651,7 +651,7 @@ namespace NCLiteUI.Code.Calibration
         /// </summary>
         protected override void TriggerUI()
         {
-            CommandFeature pCommand = (CommandFeature)m_command;
+            CommandFeature pCommand = m_command;
             if (pCommand == null || m_frm == null || (m_frm != null && !m_frm.IsHandleCreated)) return;
 
             /// for hide SphereTool during probe movement only

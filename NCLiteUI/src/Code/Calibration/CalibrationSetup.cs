@@ -55,7 +55,7 @@ namespace NCLiteUI.Code.Calibration
                 xmldoc.AppendChild(RDataNode);
 
                 // Create RData.CalibrationTestSetting Node and append settings.
-                XmlElement nodeSniffSettings = (XmlElement)xmldoc.CreateElement("Settings");
+                XmlElement nodeSniffSettings = xmldoc.CreateElement("Settings");
                 RDataNode.AppendChild(nodeSniffSettings);
                 XMLUtilities.AddAttribute(xmldoc, nodeSniffSettings, "FileVersion", m_fileVersion, true);
 

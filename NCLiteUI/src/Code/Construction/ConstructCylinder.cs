@@ -71,7 +71,7 @@ namespace NCLiteUI.Code.Construction
             CommandConstructCylinder cmd = m_command as CommandConstructCylinder;
             if (cmd != null)
             {
-                List<string> list = (m_frm as Form_ConstructCylinder).FeatureList1 as List<string>;
+                List<string> list = (m_frm as Form_ConstructCylinder).FeatureList1;
                 bool bCompare = false;
 
                 // bCompare is true when there is no earlier selection, the count changed, or any

@@ -225,7 +225,7 @@ namespace NCLiteUI.Code.Construction
 		{
             // The row index is used for the form and the feature list, while obj.Axis keys the
             // value lookup and the per-axis map.
-            int index = (int)obj.ColumnIndex;
+            int index = obj.ColumnIndex;
 		    CommandUpdateWorkOffset cmd = m_command as CommandUpdateWorkOffset;
             Form_UpdateWorkOffset frm = m_frm as Form_UpdateWorkOffset;
 			string cmdName = string.Empty;
@@ -246,10 +246,10 @@ namespace NCLiteUI.Code.Construction
             }
             // The entry is replaced when the axis already has one, so each axis keeps only its
             // latest feature, which may be null.
-            if(!m_axisFeature.ContainsKey((MachineAxesEnum)obj.Axis))
-                m_axisFeature.Add((MachineAxesEnum)obj.Axis, feature);
+            if(!m_axisFeature.ContainsKey(obj.Axis))
+                m_axisFeature.Add(obj.Axis, feature);
             else
-                m_axisFeature[(MachineAxesEnum)obj.Axis] = feature;
+                m_axisFeature[obj.Axis] = feature;
             cmd.m_axisFeature=m_axisFeature;
 			TriggerUI();//it will update command and parameters;
 		}

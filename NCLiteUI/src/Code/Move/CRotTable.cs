@@ -307,7 +307,7 @@ namespace NCLiteUI.Code.Move
 
         protected override void BacktoOriginal()
         {
-            CommandFeature cmd = m_command as CommandFeature;
+            CommandFeature cmd = m_command;
             if (cmd != null)
             {
                 cmd.ClearManualSteps();

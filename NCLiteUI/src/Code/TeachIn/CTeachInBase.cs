@@ -193,7 +193,7 @@ namespace NCLiteUI.Code.TeachIn
                 // probing, so its tooltip changes to match.
                 if (comm != null && comm.IsLearnCompleted)
                 {
-                    searchButtonBy(eButtonNames.StartMeasure.ToString()).ToolTip = (string)StringRes.PCD_CONFIRM_UPDATE_WORKOFFSET;
+                    searchButtonBy(eButtonNames.StartMeasure.ToString()).ToolTip = StringRes.PCD_CONFIRM_UPDATE_WORKOFFSET;
                 }
                 else
                 {
@@ -499,7 +499,7 @@ namespace NCLiteUI.Code.TeachIn
             {
                 if (m_frm != null)
                 {
-                    ((NCLiteUI.Forms.TeachTransform.TeachInBase)m_frm).EnableControls(bEnabled);
+                    m_frm.EnableControls(bEnabled);
                 }
             }
 

@@ -106,7 +106,7 @@ namespace NCLiteUI.Code.TeachIn
                 // probing, so its tooltip changes to match.
                 if (comm != null && comm.IsLearnCompleted)
                 {
-                    searchButtonBy(eButtonNames.StartMeasure.ToString()).ToolTip = (string)StringRes.PCD_CONFIRM_UPDATE_WORKOFFSET;
+                    searchButtonBy(eButtonNames.StartMeasure.ToString()).ToolTip = StringRes.PCD_CONFIRM_UPDATE_WORKOFFSET;
                 }
                 else
                 {

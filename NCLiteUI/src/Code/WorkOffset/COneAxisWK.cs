@@ -33,7 +33,7 @@ namespace NCLiteUI.Code.WorkOffset
         /// </summary>
         public override bool EnableWorkFace()
         {
-            var cmd = m_command as CommandFeature;
+            var cmd = m_command;
             return cmd.CurrentLearnPoint == 0;
         }
 

@@ -66,7 +66,7 @@ namespace NCLiteUI.Code.WorkOffset.ChildPage
             var rotaryList = new List<string>();
             foreach (var axe in axes)
             {
-                if (axe.AxisEnabled && axe.KinematicsType == AxisType.ROTARY) { rotaryList.Add(((MachineAxesEnum)axe.MaptoNCGAxisID).ToString()); }
+                if (axe.AxisEnabled && axe.KinematicsType == AxisType.ROTARY) { rotaryList.Add(axe.MaptoNCGAxisID.ToString()); }
             }
             var format = "{0} " + GlobalResource.StringRes.PCD_AXIS;
             if (rotaryList.Count > 1)
