@@ -67,9 +67,9 @@ namespace NCLiteUI
                             // ElementHost subscribes a private handler of this name to the child's
                             // SizeChanged; it is bound here by name and unhooked so that the WPF
                             // child no longer points back at the host.
-                            SizeChangedEventHandler orintor = (SizeChangedEventHandler)(Delegate.CreateDelegate(typeof(SizeChangedEventHandler),
+                            SizeChangedEventHandler sizeChangedHandler = (SizeChangedEventHandler)(Delegate.CreateDelegate(typeof(SizeChangedEventHandler),
                                 host, "childFrameworkElement_SizeChanged"));
-                            element.SizeChanged -= orintor;
+                            element.SizeChanged -= sizeChangedHandler;
                         }
                         // The child is detached from every host before base.Dispose runs, so the
                         // WPF tree is no longer hosted when the form's controls are disposed.

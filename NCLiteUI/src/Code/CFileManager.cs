@@ -897,7 +897,7 @@ namespace NCLiteUI.Code
             int cpuCores = Environment.ProcessorCount;
             int fileCount = m_FileList.Length;
             int averageFile = fileCount / cpuCores;
-            int log5Begin = fileCount % cpuCores;
+            int remainder = fileCount % cpuCores;
             var threadArr = new System.Threading.Thread[cpuCores];
             FileProcessor[] fileProcessorGroup = new FileProcessor[cpuCores];
             for (int i = 0; i < cpuCores; i++)
@@ -906,7 +906,7 @@ namespace NCLiteUI.Code
                 int end = begin + averageFile - 1;
                 if (i == (cpuCores - 1))
                 {
-                    end += log5Begin;
+                    end += remainder;
                 }
                 FileProcessor fileProcessor = new FileProcessor(fileList, begin, end);
                 fileProcessorGroup[i] = fileProcessor;

@@ -454,7 +454,7 @@ namespace NCLiteUI.Code
                         m_frm.ProbePocket = m_SelectedProbe.PocketNumber;
                         m_frm.Instructions = m_SelectedProbe.ProbeInstruction;
 
-                        String induceVeload = String.Empty;
+                        String vectorCompNote = String.Empty;
                         // Calibration details come from the calibrated tip, which can differ from
                         // the orientation 0.0 tip above. With no calibrated tip the probe is shown
                         // as not calibrated.
@@ -462,8 +462,8 @@ namespace NCLiteUI.Code
                         if (tempTip != null)
                         {
                             if (tempTip.UseVectorComp)
-                                induceVeload = ".\n" + StringRes.MSG_TIP_VECTOR_COMP;
-                            m_frm.CalibratedDate = StringRes.MSG_CALIBRATE_ON +" "+ GlobalEnumToString.CalTypeToString[tempTip.TipCalType] + ", "+tempTip.CalibrationTime+ induceVeload;
+                                vectorCompNote = ".\n" + StringRes.MSG_TIP_VECTOR_COMP;
+                            m_frm.CalibratedDate = StringRes.MSG_CALIBRATE_ON +" "+ GlobalEnumToString.CalTypeToString[tempTip.TipCalType] + ", "+tempTip.CalibrationTime+ vectorCompNote;
                         }
                         else
                             m_frm.CalibratedDate = StringRes.MSG_PROBE_NOT_CAL;

@@ -55,12 +55,12 @@ namespace NCLiteUI.Code.Calibration
                 xmldoc.AppendChild(RDataNode);
 
                 // Create RData.CalibrationTestSetting Node and append settings.
-                XmlElement nodeSniffSettings = xmldoc.CreateElement("Settings");
-                RDataNode.AppendChild(nodeSniffSettings);
-                XMLUtilities.AddAttribute(xmldoc, nodeSniffSettings, "FileVersion", m_fileVersion, true);
+                XmlElement settingsNode = xmldoc.CreateElement("Settings");
+                RDataNode.AppendChild(settingsNode);
+                XMLUtilities.AddAttribute(xmldoc, settingsNode, "FileVersion", m_fileVersion, true);
 
                 // Create RData.CalibrationTestSetting.Diameter Node and append settings.
-                XmlElement nodeSubSubSettings = XMLUtilities.AddElement(xmldoc, nodeSniffSettings, "Diameter");
+                XmlElement nodeSubSubSettings = XMLUtilities.AddElement(xmldoc, settingsNode, "Diameter");
                 // The attribute names "Norminal" and "Tolerance" are the on-disk format and must
                 // match the strings LoadFile reads. Correcting the spelling here alone would break
                 // files that are already stored.
@@ -68,14 +68,14 @@ namespace NCLiteUI.Code.Calibration
                 XMLUtilities.AddAttribute(xmldoc, nodeSubSubSettings, "Tolerance", m_DiameterTorlerance, true);
 
                 // Create RData.CalibrationTestSetting.TipOffset Node and append settings.
-                nodeSubSubSettings = XMLUtilities.AddElement(xmldoc, nodeSniffSettings, "TipOffset");
+                nodeSubSubSettings = XMLUtilities.AddElement(xmldoc, settingsNode, "TipOffset");
                 // The trailing 3 is the element count for each XYZ array. LoadFile reads the
                 // arrays back with that same count.
                 XMLUtilities.AddAttribute(xmldoc, nodeSubSubSettings, "Nominal"  , m_TipOffsetNominal  , true, 3);
                 XMLUtilities.AddAttribute(xmldoc, nodeSubSubSettings, "Tolerance", m_TipOffsetTolerance, true, 3);
 
                 // Create RData.CalibrationTestSetting.FormError Node and append settings.
-                nodeSubSubSettings = XMLUtilities.AddElement(xmldoc, nodeSniffSettings, "FormError");
+                nodeSubSubSettings = XMLUtilities.AddElement(xmldoc, settingsNode, "FormError");
                 XMLUtilities.AddAttribute(xmldoc, nodeSubSubSettings, "Norminal"  , m_FormErrorNorminal, true);
                 XMLUtilities.AddAttribute(xmldoc, nodeSubSubSettings, "Tolerance", m_FormErrorTolerance, true);
 
@@ -113,39 +113,39 @@ namespace NCLiteUI.Code.Calibration
                 xmldoc.Load(fs);
 
                 // Takes the first "Settings" element in document order. If none exists,
-                // nodeSniffSettings stays null, and the behaviour then depends on how XMLUtilities
+                // settingsNode stays null, and the behaviour then depends on how XMLUtilities
                 // handles null.
                 XmlNodeList list = xmldoc.GetElementsByTagName("Settings");
                 XmlElement element;
-                XmlElement nodeSniffSettings = null;
+                XmlElement settingsNode = null;
                 foreach(XmlNode n in list)
                 {
                     element = (XmlElement)n;
                     if(element.Name == "Settings")
                     {
-                        nodeSniffSettings = element;
+                        settingsNode = element;
                         break;
                     }
                 }
                 // A missing FileVersion reads as 0. The version is read but no branch here uses
                 // it.
-                if(!XMLUtilities.GetAttribute(xmldoc, nodeSniffSettings, "FileVersion", out nVersion))
+                if(!XMLUtilities.GetAttribute(xmldoc, settingsNode, "FileVersion", out nVersion))
                     nVersion = 0;
 
                 // read the diameter
-                element = XMLUtilities.GetElement(xmldoc, nodeSniffSettings, "Diameter");
+                element = XMLUtilities.GetElement(xmldoc, settingsNode, "Diameter");
                 // Read results are not checked, so a missing attribute leaves whatever value the
                 // helper assigns to the out field.
                 XMLUtilities.GetAttribute(xmldoc, element, "Norminal", out m_DiameterNominal);
                 XMLUtilities.GetAttribute(xmldoc, element, "Tolerance", out m_DiameterTorlerance);
 
                 // read the FormERROR
-                element = XMLUtilities.GetElement(xmldoc, nodeSniffSettings, "FormError");
+                element = XMLUtilities.GetElement(xmldoc, settingsNode, "FormError");
                 XMLUtilities.GetAttribute(xmldoc, element, "Norminal", out m_FormErrorNorminal);
                 XMLUtilities.GetAttribute(xmldoc, element, "Tolerance", out m_FormErrorTolerance);
 
                 // read the code for CalibrationTestSettings.TipOffset
-                element = XMLUtilities.GetElement(xmldoc, nodeSniffSettings, "TipOffset");
+                element = XMLUtilities.GetElement(xmldoc, settingsNode, "TipOffset");
                 // The arrays are replaced through out, so this relies on the helper returning
                 // arrays of length 3. The getters copy exactly three elements.
                 XMLUtilities.GetAttribute(xmldoc, element, "Nominal", out  m_TipOffsetNominal, 3);

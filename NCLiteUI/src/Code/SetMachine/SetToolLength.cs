@@ -333,9 +333,9 @@ namespace NCLiteUI.Code.SetMachine
             Core.Clear();
             getCommand().CloseCommand();
             Destroy();
-            baseCode parentastub = GetParentForm();
-            parentastub.ShowForm(null);
-            returnForm = parentastub;
+            baseCode parentForm = GetParentForm();
+            parentForm.ShowForm(null);
+            returnForm = parentForm;
             return returnForm;
         }
 

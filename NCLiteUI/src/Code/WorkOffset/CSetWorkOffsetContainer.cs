@@ -396,19 +396,19 @@ namespace NCLiteUI.Code.WorkOffset
             if (_childPage == null) return;
 
             NCLiteCore.Program part = ProgramsManager.GetCurrentProgram();
-            var elegent = _childPage.m_command;
-            if (elegent == null) return;
+            var childCommand = _childPage.m_command;
+            if (childCommand == null) return;
 
-            ProcessIssuesWhenStartLearn(elegent.ShowCancelButton);
+            ProcessIssuesWhenStartLearn(childCommand.ShowCancelButton);
 
-            elegent.UpdateLearningMessages();
+            childCommand.UpdateLearningMessages();
 
             if (searchButtonBy(eButtonNames.WorkFace.ToString()) != null) searchButtonBy(eButtonNames.WorkFace.ToString()).Enabled = this.EnableWorkFace();
-            searchButtonBy(eButtonNames.RemovePoint.ToString()).Enabled = elegent.ShowRemoveButton;
-            searchButtonBy(eButtonNames.ReadPoint.ToString()).Enabled = IsCLPOK() && elegent.ShowTriggerButton;
-            searchButtonBy(eButtonNames.Cancel.ToString()).Enabled = elegent.ShowCancelButton;
+            searchButtonBy(eButtonNames.RemovePoint.ToString()).Enabled = childCommand.ShowRemoveButton;
+            searchButtonBy(eButtonNames.ReadPoint.ToString()).Enabled = IsCLPOK() && childCommand.ShowTriggerButton;
+            searchButtonBy(eButtonNames.Cancel.ToString()).Enabled = childCommand.ShowCancelButton;
 
-            if (elegent.ShowStartMeasureButton)
+            if (childCommand.ShowStartMeasureButton)
             {
                 searchButtonBy(eButtonNames.StartMeasure.ToString()).Enabled = IsCLPOK();
                 EnableButton(eButtonNames.Return.ToString(), false);
@@ -416,7 +416,7 @@ namespace NCLiteUI.Code.WorkOffset
             else
             {
                 // After learning, the start button turns into Confirm, which applies the result.
-                if (elegent.IsLearnCompleted)
+                if (childCommand.IsLearnCompleted)
                 {
                     searchButtonBy(eButtonNames.StartMeasure.ToString()).Enabled = IsCLPOK();
                     EnableButton(eButtonNames.Return.ToString(), false);
@@ -433,7 +433,7 @@ namespace NCLiteUI.Code.WorkOffset
             }
 
             // Once the probe starts moving, reset the button enabled flags
-            if (elegent.IsProbeMoving || _childPage.IsMonitorStart || _childPage.WaitForMonitorStart)
+            if (childCommand.IsProbeMoving || _childPage.IsMonitorStart || _childPage.WaitForMonitorStart)
             {
                 if (searchButtonBy(eButtonNames.WorkFace.ToString()) != null) searchButtonBy(eButtonNames.WorkFace.ToString()).Enabled = false;
                 searchButtonBy(eButtonNames.RemovePoint.ToString()).Enabled = false;
@@ -443,7 +443,7 @@ namespace NCLiteUI.Code.WorkOffset
                 EnableButton(eButtonNames.Return.ToString(), false);
             }
 
-            if (elegent != null && elegent.Status == CommandStatus.IN_PROCESS)
+            if (childCommand != null && childCommand.Status == CommandStatus.IN_PROCESS)
             {
                 if (searchButtonBy(eButtonNames.WorkFace.ToString()) != null) searchButtonBy(eButtonNames.WorkFace.ToString()).Enabled = false;
                 searchButtonBy(eButtonNames.RemovePoint.ToString()).Enabled = false;
@@ -454,8 +454,8 @@ namespace NCLiteUI.Code.WorkOffset
 
             // The command's guidance is shown only while points are still being learned. The
             // checks below can replace it.
-            if (!elegent.IsLearnCompleted && elegent.Status != CommandStatus.IN_PROCESS)
-                GuideInfo = elegent.GuideMessage;
+            if (!childCommand.IsLearnCompleted && childCommand.Status != CommandStatus.IN_PROCESS)
+                GuideInfo = childCommand.GuideMessage;
 
             if (!IsValidateWorkOffset())
             {
@@ -463,7 +463,7 @@ namespace NCLiteUI.Code.WorkOffset
                 GuideInfo = StringRes.MSG_SELECT_WORKOFFSET;
             }
             var programsManager = Core.ProgramsManager;
-            if (!programsManager.CommandOKToLearn(FormCommandType, ((Command)elegent).Tip, null) && !(Core.GlobalManager.OfflineMode))
+            if (!programsManager.CommandOKToLearn(FormCommandType, ((Command)childCommand).Tip, null) && !(Core.GlobalManager.OfflineMode))
             {
                 if (searchButtonBy(eButtonNames.WorkFace.ToString()) != null) searchButtonBy(eButtonNames.WorkFace.ToString()).Enabled = false;
                 searchButtonBy(eButtonNames.RemovePoint.ToString()).Enabled = false;
@@ -475,7 +475,7 @@ namespace NCLiteUI.Code.WorkOffset
                 string msg = StringRes.MSG_CALIBRATED_PROBE_REQUIRED;
                 // When the tip itself is calibrated but the wrist is not, the message names the
                 // wrist requirement instead.
-                if (elegent.Tip != null && elegent.Tip.IsCalibrated && !Core.TipManager.isWristCalibrated)
+                if (childCommand.Tip != null && childCommand.Tip.IsCalibrated && !Core.TipManager.isWristCalibrated)
                 {
                     msg = StringRes.MSG_WRIST_CALIBRATED_PROBE_REQUIRED;
                 }
