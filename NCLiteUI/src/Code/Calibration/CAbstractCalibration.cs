@@ -192,8 +192,7 @@ namespace NCLiteUI.Code.Calibration
 
         protected override void MinimizeNcGage()
         {
-            FormEventArgs evtArgs = new FormEventArgs(this, EventType.Minimize);
-            NotifyFrameWithEvent(evtArgs);
+            NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
         }
     }
 }

@@ -714,8 +714,7 @@ namespace NCLiteUI.Code.Calibration
         }
         protected override void MinimizeNcGage()
         {
-            var Args = new FormEventArgs(this, EventType.Minimize);
-            NotifyFrameWithEvent(Args);
+            NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
         }
         #endregion 
 

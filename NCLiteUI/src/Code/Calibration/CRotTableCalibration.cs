@@ -977,8 +977,7 @@ namespace NCLiteUI.Code.Calibration
 
         protected override void MinimizeNcGage()
         {
-            FormEventArgs frmE = new FormEventArgs(this, EventType.Minimize);
-            NotifyFrameWithEvent(frmE);
+            NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
         }
 
         /// <summary>

@@ -857,8 +857,7 @@ namespace NCLiteUI.Code.Calibration
     
     protected override void MinimizeNcGage()
     {
-       FormEventArgs e = new FormEventArgs(this, EventType.Minimize);
-       NotifyFrameWithEvent(e);
+       NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
     }
 
     public bool IsCancelEnabled()

@@ -628,8 +628,7 @@ namespace NCLiteUI.Code.SetMachine
 
         protected override void MinimizeNcGage()
         {
-            FormEventArgs evtArgs = new FormEventArgs(this, EventType.Minimize);
-            NotifyFrameWithEvent(evtArgs);
+            NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
         }
     }
 }

@@ -576,8 +576,7 @@ namespace NCLiteUI.Code.TeachIn
         #region Message Interface 
             protected override void MinimizeNcGage()
             {
-                FormEventArgs e = new FormEventArgs(this, EventType.Minimize);
-                NotifyFrameWithEvent(e);
+                NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
             }
         #endregion
 

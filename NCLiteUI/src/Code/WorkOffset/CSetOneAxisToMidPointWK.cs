@@ -186,8 +186,7 @@ namespace NCLiteUI.Code.WorkOffset
         /// </summary>
         protected override void AfterLearnCompleted()
         {
-            CommandFeature cmd = m_command;
-            m_preCommand = cmd;
+            m_preCommand = m_command;
 
             FeatureLearnStart();
         }

@@ -118,8 +118,7 @@ namespace NCLiteUI.Code.WorkOffset
 
         protected override void AfterLearnCompleted()
         {
-            CommandFeature cmd = m_command;
-            m_preCommand = cmd;
+            m_preCommand = m_command;
 
             FeatureLearnStart();
         }

@@ -769,8 +769,7 @@ namespace NCLiteUI.Code.WorkOffset
         /// </summary>
         override protected void MinimizeNcGage()
         {
-            FormEventArgs eata = new FormEventArgs(this, EventType.Minimize);
-            NotifyFrameWithEvent(eata);
+            NotifyFrameWithEvent(new FormEventArgs(this, EventType.Minimize));
         }
 
         /// <summary>
