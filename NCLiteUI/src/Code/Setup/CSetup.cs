@@ -460,7 +460,7 @@ namespace NCLiteUI.Code.Setup
             bool settingsNotChanged = true;
             // Values closer than 1e-6 count as equal, so 1.0 against 1.0000005 is not a change,
             // while 1.0 against 1.000002 is.
-            if (Math.Abs(des - target) >= 0.000001)
+            if (Math.Abs(des - target) >= Core.doubleEqualResolution)
             {
                 settingsNotChanged = false;
             }
