@@ -98,11 +98,11 @@ namespace NCLiteCore.Commands.CalibrationCommand
                     {
                         if (!CheckStartJogOKInZ(feature_nose) || !CheckStartJogOKInXY(feature_nose))
                         {
-                            //Bug 82883 - should not start calibration if we cannot start jogging.  
+                            //should not start calibration if we cannot start jogging.  
                             return false;
                         }
                     }
-                    feature_nose.CopyTo(safePosition, 0);//bug 82381  begin----
+                    feature_nose.CopyTo(safePosition, 0);
                     // For a calibrated tip the current orientation's direction offset is
                     // normalised and used as both the measured and nominal direction before the
                     // prehit is built.
@@ -117,7 +117,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
                     }
                     double[] pn = m_tip.NormalVector;
                     MachineToPart(false, pn, ref pn);
-                    m_clearancePlane.SetClearancePlane(false, feature_nose, pn);//bug 82381 154 end---
+                    m_clearancePlane.SetClearancePlane(false, feature_nose, pn);
                     m_tip.GetTipPosition(safePosition, ref safePosition);
                     double searchDistance = GetSearchDistanceForOnProbingEstimation();
                     NCMath.delta(safePosition, searchDistance, m_tip.TipDirection, ref tipPosition);
@@ -220,7 +220,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
                         m_learningStep = 98;
                         LearnSphereCenterInEquator(false, false);
                         break;
-                    case 98: // Find center - bug 38206 optimization
+                    case 98: // Find center
                         m_pointBuffer.TransferBuffer3D(false);
                         double radius, formerror;
                         double[] center = new double[3];
@@ -387,14 +387,12 @@ namespace NCLiteCore.Commands.CalibrationCommand
             double nominalRadius = m_nominal.Radius;
             double nosePointPoint = nominalRadius + m_motion.m_prehit + tipDirectionE;
             double tipPointPoint = nominalRadius - m_motion.m_prehit;
-            //bug 38280  begin
             double[] currentPosition = new double[3];
             double[] currentToolDir = new double[3];
             GetCurrentPosition(ref currentPosition, ref currentToolDir);
             clearancePlane.GetClearanceMovePoint(currentPosition, ref currentPosition);
             // frst move to come to the clearance pane join the sphre level
             tagStart = CreateMoveRequest(currentPosition);
-            //bug 38280 end
             for (int i = 0; i < numPointsToMeasure; i++)
             {
                 direction[0] = NCMath.DCos(curAngle);
@@ -425,16 +423,12 @@ namespace NCLiteCore.Commands.CalibrationCommand
             double tipRadiusE = m_tip.TipRadius;
             double nominalRadius = m_nominal.Radius;
             NCMath.vcopy(3, m_learnCenter, ref center);
-            //bug 38280 
             m_tip.Radius_Measured = m_tip.Radius_Nominal;//before learn tip measured with spindle setting(from currentsetting.xml), the second time learn setting(form learnsetting.xml) ,it is guided by currentsetting. But m_tip in memory need to be reset. 
-            //bug 38280 
             int tag_start = 0;
             int tag_end = 0;
 
-            //bug 38280 begin
                     
             m_clearancePlane.ShiftClearancePlane(m_tip.NominalLength, true);//In MeasureOneLevelInSphereEquator,the starting touch need smallnumbers of clearanceplane.
-            //bug 38280 end
 
             MeasureOneLevelInSphereEquator(center, m_clearancePlane, 4, spindleOrientation,  ref tag_start);
             
@@ -586,7 +580,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
                 double y = (nosePointPoint - tipRadius) * NCMath.DSin(safeDown[pointsAccountedFor]);
 
                 //If y is < radius, there will be a major circle inside major circle
-                if (y < (m_nominal.Radius - 0.01))///cross bug 84022, m_nominal.Radius-0.01 is used for definition of major circle 
+                if (y < (m_nominal.Radius - 0.01))///m_nominal.Radius-0.01 is used for definition of major circle 
                 {
                     double x = (nosePointPoint - tipRadius) * NCMath.DCos(safeDown[pointsAccountedFor]);
                     double z = Math.Sqrt(m_nominal.Radius * m_nominal.Radius - y * y);
@@ -715,7 +709,6 @@ namespace NCLiteCore.Commands.CalibrationCommand
           
             return BuildExecutionQueue(suspend, false);
         }
-        //bug 38280  begin
 
         private bool Fit2DFindSphereCenter(ref double[] xyz)
         {
@@ -737,7 +730,6 @@ namespace NCLiteCore.Commands.CalibrationCommand
             
             return true;
         }
-        //bug 38280  end
         private bool ComputeFindSphereCenter()
         {
             double[] machTop = new double[3];
@@ -868,7 +860,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
             double retval = featZeroRes[2] + GetSafeHeight();
             return retval;
         }
-        //Bug 54726, when clearane plane is set from center of the sphere (move-center count as a calibration arctpoint) 
+        //When clearane plane is set from center of the sphere (move-center count as a calibration arctpoint) 
         //Clearance to Top is added in this height
         public override double GetSafeHeight()
         {
