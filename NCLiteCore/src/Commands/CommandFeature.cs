@@ -73,7 +73,7 @@ namespace NCLiteCore.Commands
         protected double[] m_widthVector = new double[3];
         protected bool m_isClockwise = true;
 
-        // NCG-8449-Find Center & Find Core checkbox
+        // Find Center & Find Core checkbox
         protected bool m_findCenter = false;
         public bool FindCenter
         {
@@ -295,7 +295,6 @@ namespace NCLiteCore.Commands
         /// </summary>
         protected CommandTestFailure TestWristPosition()
         {
-            // NCAXE-99
             CommandTestFailure ret = CommandTestFailure.kNone;
             double actualWristAngle = 0;
             MachineManager machMan = Core.MachineManager;
@@ -466,7 +465,6 @@ namespace NCLiteCore.Commands
         {
             m_executeList.ClearQueue();
             m_learningStep = 0;
-            // NCAXE-25
             this.FeatureClean();
 
             m_report = null;
@@ -555,7 +553,6 @@ namespace NCLiteCore.Commands
                                 m_status = CommandStatus.Error;
                         }
                     }
-            //NCAX-293
             if (m_status == CommandStatus.Error && !ProgramsManager.GetCurrentProgram().Executing)
             {
                 TriggerUI();
@@ -672,11 +669,11 @@ namespace NCLiteCore.Commands
                     // which the UI reads as ready to measure.
                     if (m_status == CommandStatus.Learning)
                     {
-                        // NCAX-499 : Need to check while using traceability user select punch retract, changed wrist angle
+                        // Need to check while using traceability user select punch retract, changed wrist angle
                         // Adding m_totalLearnPoin != 0 condition for safety reason 
                         if (m_currentLearnPoint >= 0 && m_totalLearnPoints > 0)
                         {
-                            // Check to see if more points are needed. NCAXC-97
+                            // Check to see if more points are needed.
                             m_currentLearnPoint++;
                             if (m_currentLearnPoint < m_totalLearnPoints)
                             {
@@ -843,7 +840,7 @@ namespace NCLiteCore.Commands
         /// </summary>
         public double GetSafeRotationTipHeight()
         {
-            double safeHeight = 0.0; // NCAX-498-If it reach here , should be in work plane and clearance plane has been deleted
+            double safeHeight = 0.0; // If it reach here , should be in work plane and clearance plane has been deleted
 
             m_tip = Core.TipManager.GetCurrentOrientationTip();
             double[] here = new double[3];
@@ -859,10 +856,10 @@ namespace NCLiteCore.Commands
         /// </summary>
         public double GetSafeRotationPivotHeight()
         {
-            double safeHeight = 0.0; // NCAX-498-If it reach here , should be in work plane and clearance plane has been deleted
+            double safeHeight = 0.0; // If it reach here , should be in work plane and clearance plane has been deleted
             double[] curPos = new double[3];
             double[] curUVW = new double[3];
-            GetCurrentPosition(true, ref curPos, ref curUVW); // NCAX-321
+            GetCurrentPosition(true, ref curPos, ref curUVW);
 
             safeHeight = curPos[(int)m_third];
 
@@ -992,7 +989,6 @@ namespace NCLiteCore.Commands
             }
             else
             {
-                //NCAX-605
                 tag_start = CreateMoveRequest(safePoint);
             }
         }
@@ -1191,7 +1187,6 @@ namespace NCLiteCore.Commands
             double startAngle = m_sweeps[level % 2];
             double endAngle = m_sweeps[(level + 1) % 2];
 
-            //AERO-190    
             if (Math.Abs(endAngle - startAngle) < 0.001 || Math.Abs(Math.Abs(endAngle - startAngle) - 360.0) < 0.001)
             {
                 alphStep = 360.0 / numPointsToMeasure;
@@ -1212,7 +1207,7 @@ namespace NCLiteCore.Commands
             double fixedRadius = m_motion.m_prehit - prbRadius;
 
             if (finding)
-                fixedRadius = SearchDistance; // NCAX-457 / NCAX-691
+                fixedRadius = SearchDistance;
 
             double targetRadius = m_nominal.Radius + m_motion.m_prehit + prbRadius;
 
@@ -1309,7 +1304,6 @@ namespace NCLiteCore.Commands
                 if (m_status == CommandStatus.Measured || m_status == CommandStatus.Measuring || m_status == CommandStatus.Pending || m_status == CommandStatus.Error)
                     m_status = CommandStatus.Idle;
                 
-                //NCAXC-1
                 Console.WriteLine ( m_status.ToString ( ) );
                 Console.WriteLine ( DisplayName );
             }
@@ -1488,7 +1482,7 @@ namespace NCLiteCore.Commands
             
              if (learning)
             {
-                // NCAX-551,Must save this information, active ABC can be change !!, Must save part coordinate not feature coordinate!
+                // Must save this information, active ABC can be change !!, Must save part coordinate not feature coordinate!
                  FeatureToPart(false, ld1, ref m_firstLineDir);
                  FeatureToPart(false, ld2, ref m_secondLineDir);
                  FeatureToPart(false, normal1, ref m_firstLineNormal);
@@ -1540,7 +1534,7 @@ namespace NCLiteCore.Commands
             PartToFeature(false, m_secondLineDir, ref linedir2);
             PartToFeature(false, m_firstLineNormal, ref linenormal1);
             PartToFeature(false, m_secondLineNormal, ref linenormal2);
-            PartToFeature(true, m_nominal.Position, ref midpoint); // NCAX-386-In feature frame, z is the axis of projection
+            PartToFeature(true, m_nominal.Position, ref midpoint); // In feature frame, z is the axis of projection
 
             double off1 = m_offset[0,0];
             double off2 = m_offset[0,1];
@@ -1562,7 +1556,7 @@ namespace NCLiteCore.Commands
                 double dist = NCMath.ProjectedDistance2D(2, tmpOrigin, linedir1, midpoint, ref tmpInt);
                 double dist2 = NCMath.ProjectedDistance2D(2, tmpOrigin, linedir2, midpoint, ref tmpInt);
 
-                // NCAX-386 .In projection 2D, should be off1 = off1 - dist, off2 = off2 - dist , not off1 = off1 + dist, off2 = off1 + dist!
+                // In projection 2D, should be off1 = off1 - dist, off2 = off2 - dist , not off1 = off1 + dist, off2 = off1 + dist!
                 off1 -= dist;
                 off2 -= dist;
                 off3 -= dist2;
@@ -1577,7 +1571,7 @@ namespace NCLiteCore.Commands
             // lies at least 0.01 from the corner in XY, and is on the side given by the
             // cross-product sign check. The probe then moves first to the level of the higher of
             // the two points, then to a point 3 tip radii back from the corner along both edges.
-            if (avoidCorner) // FA-341-Avoid going through Location directly
+            if (avoidCorner) // Avoid going through Location directly
             {
                 // step 1, get current position first and convert to feature coordinate
                 double[] newcenter1 = new double[3];
@@ -1587,7 +1581,7 @@ namespace NCLiteCore.Commands
                 MachineManager mm = Core.MachineManager;
                 if (mm.IsConnected())
                 {
-                    GetCurrentPosition(ref safePoint, ref tmppos); // NCAX-237-Still use machine coordinate
+                    GetCurrentPosition(ref safePoint, ref tmppos); // Still use machine coordinate
                 }
                 else
                     bDoneSafe = false;
@@ -1608,7 +1602,6 @@ namespace NCLiteCore.Commands
                             sign = -1.0;
                         NCMath.cross(linedir1, newSafePoint, ref dist);
 
-                        // NCAX-333
                         if (sign * dist[(int)CoordinateSystem.Z] < 0.0)
                         {
                             bDoneSafe = false;
@@ -1648,7 +1641,7 @@ namespace NCLiteCore.Commands
             // heights first. Otherwise it uses StartMove.
             if (!bDoneSafe && tmppos[2] != safePoint[2])
             {
-                if (!m_useClearancePlane && safePoint[2] > -1E+10) // NCAX-431
+                if (!m_useClearancePlane && safePoint[2] > -1E+10)
                 {
                     double[] tmppos3 = new double[3];
                     if (safePoint[2] > tmppos[2])
@@ -1676,7 +1669,7 @@ namespace NCLiteCore.Commands
             NCMath.delta(tmppos2, off2 - off1, linedir1, ref tmppos2);
 
             int dummyTag = 0;
-            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);  //NCAX-147
+            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);
 
             // Without a local clearance plane it moves between edges through the intersection of
             // the two offset lines, going around the corner outside the part.
@@ -1695,7 +1688,7 @@ namespace NCLiteCore.Commands
             NCMath.delta(midpoint, off3, linedir2, ref tmppos);
             NCMath.delta(tmppos, m_motion.m_prehit + prbRadius, linenormal2, ref tmppos);
             NCMath.delta(tmppos, -searchDist, linenormal2, ref tmppos2);
-            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);  //NCAX-147
+            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);
 
             NCMath.delta(tmppos, off4 - off3, linedir2, ref tmppos);
             NCMath.delta(tmppos2, off4 - off3, linedir2, ref tmppos2);
@@ -1751,7 +1744,7 @@ namespace NCLiteCore.Commands
             PartToFeature(false, m_secondLineDir, ref linedir2);
             PartToFeature(false, m_firstLineNormal, ref linenormal1);
             PartToFeature(false, m_secondLineNormal, ref linenormal2);
-            PartToFeature(true, m_nominal.Position, ref midpoint); // NCAX-386-In feature frame, z is the axis of projection
+            PartToFeature(true, m_nominal.Position, ref midpoint); // In feature frame, z is the axis of projection
 
             double off1 = m_offset[0,0];
             double off2 = m_offset[0,1];
@@ -1772,7 +1765,7 @@ namespace NCLiteCore.Commands
                 double dist = NCMath.ProjectedDistance2D(2, tmpOrigin, linedir1, midpoint, ref tmpInt);
                 double dist2 = NCMath.ProjectedDistance2D(2, tmpOrigin, linedir2, midpoint, ref tmpInt);
 
-                // NCAX-386 .In projection 2D, should be off1 = off1 - dist, off2 = off2 - dist , not off1 = off1 + dist, off2 = off1 + dist!
+                // In projection 2D, should be off1 = off1 - dist, off2 = off2 - dist , not off1 = off1 + dist, off2 = off1 + dist!
                 off1 -= dist;
                 off2 -= dist;
                 off3 -= dist2;
@@ -1789,12 +1782,11 @@ namespace NCLiteCore.Commands
 
             if (!this.m_useClearancePlane)
             {
-                // NCAX-237
                 double[] safePoint = new double[3] {-1E20, 0.0, 0.0};
                 MachineManager mm = Core.MachineManager;
                 if (!mm.IsConnected())
                 {
-                    this.AddError ( ErrorLevel.Critical, FailureReason.TraverseFail ); // FA-328
+                    this.AddError ( ErrorLevel.Critical, FailureReason.TraverseFail );
                     return ( false );
                 }
 
@@ -1818,7 +1810,6 @@ namespace NCLiteCore.Commands
             else
                 StartMove(tmppos, ref tagStart);
             
-            // FA-310
             NCMath.delta(tmppos, -searchDist - prbRadius, linenormal1, ref tmppos2);
             CreatePrehitMeasureRequest(tmppos, tmppos2, false);
 
@@ -1826,17 +1817,17 @@ namespace NCLiteCore.Commands
             NCMath.delta(tmppos2, off2 - off1, linedir1, ref tmppos2);
             
             int dummyTag = 0;
-            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);  //NCAX-147
+            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);
 
             //*****Second segment*****
             NCMath.delta(midpoint, off3, linedir2, ref tmppos);
             NCMath.delta(tmppos, m_motion.m_prehit + prbRadius, linenormal2, ref tmppos);
             NCMath.delta(tmppos, -searchDist - prbRadius, linenormal2, ref tmppos2);
-            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);  //NCAX-147
+            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);
 
             NCMath.delta(tmppos, off4 - off3, linedir2, ref tmppos);
             NCMath.delta(tmppos2, off4 - off3, linedir2, ref tmppos2);
-            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);  //NCAX-147
+            MoveToPrehitAndMeasure(tmppos, tmppos2, ref dummyTag, ref tagEnd, false);
 
             if (this.m_useClearancePlane)
             {//follow the expected path of warnings.
@@ -2804,7 +2795,7 @@ namespace NCLiteCore.Commands
             MachineAxes machAxes = new MachineAxes();
             mman.GetCounters(ref machAxes);
             
-            // NCAX-488 - GetCounters only read X , Y, Z. Not A , B , C. They are from last command value 
+            // GetCounters only read X , Y, Z. Not A , B , C. They are from last command value 
             //
             here[(int)CoordinateSystem.X] = machAxes.X;
             here[(int)CoordinateSystem.Y] = machAxes.Y;
@@ -2999,12 +2990,12 @@ namespace NCLiteCore.Commands
             return tagNum;
         }
 
-        protected int CreateMeasureRotaryRequest(MachineAxesEnum axis, double target, bool bSearch = false) //NCAX-111 // FA-400 , move back forth to let it start from the same direction of each time
+        protected int CreateMeasureRotaryRequest(MachineAxesEnum axis, double target, bool bSearch = false) // move back forth to let it start from the same direction of each time
         {
             return CreateMeasureRotaryRequest(axis, target, m_motion.m_RotaryMeasureSpeed, bSearch);
         }
 
-        protected int CreateMeasureRotaryRequest(MachineAxesEnum axis, double target, double speed,bool bSearch = false) //NCAX-111
+        protected int CreateMeasureRotaryRequest(MachineAxesEnum axis, double target, double speed,bool bSearch = false)
         {
             MeasureRotaryInterfaceObject p;
             int tagNum = m_executeManager.CreateMeasureRotaryRequest(axis, target, bSearch, speed, out p, m_tip, m_workOffset, m_transform);
@@ -3722,7 +3713,6 @@ namespace NCLiteCore.Commands
                     XMLUtilities.AddAttribute(xmlDoc, elemTemp, "EnterValue", m_AxisEnterValue, true);
             }
 
-            //NCAX-146
             if (m_tip != null)
                 elemTemp = XMLUtilities.CreateElement(xmlDoc, xmlParent, "Tip", "Value", m_tip.AngleLocation);
 
