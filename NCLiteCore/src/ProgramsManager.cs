@@ -887,7 +887,7 @@ namespace NCLiteCore
                         commandRet.IDOD = DiameterType.OD;
                         break;
                     }
-                //!61835: A new OD circle feature, same as CircleOD, rename this feature to "Shaft"
+                //A new OD circle feature, same as CircleOD, rename this feature to "Shaft"
                 case CommandType.TaoCircle:
                     {
                         commandRet = new CommandShaft(ref em, m_currentID, CommandType.TaoCircle, tip);
@@ -1026,7 +1026,7 @@ namespace NCLiteCore
                         commandRet.IDOD = DiameterType.OD;
                         break;
                     }
-                case CommandType.CylinderID: //41879: Add Cylinder Command to NCG (planned for 3.0)
+                case CommandType.CylinderID: //Add Cylinder Command to NCG (planned for 3.0)
                     {
                         commandRet = new CommandCylinder(ref em, m_currentID, CommandType.CylinderID, tip);
                         commandRet.IDOD = DiameterType.ID;
@@ -1043,12 +1043,12 @@ namespace NCLiteCore
                         commandRet = new CommandMovePoint(ref em, m_currentID, CommandType.MovePoint, tip);
                         break;
                     }
-                case CommandType.GoToClearancePlane://40052:Clearance plane command 3.16
+                case CommandType.GoToClearancePlane://Clearance plane command 3.16
                     {
                         commandRet = new CommandClearancePlane(ref em, m_currentID, CommandType.GoToClearancePlane, tip);
                         break;
                     }
-                case CommandType.GoToCylinderClearancePlane://40052:Clearance plane command 3.16
+                case CommandType.GoToCylinderClearancePlane://Clearance plane command 3.16
                     {
                         commandRet = new CommandCylinderClearancePlane(ref em, m_currentID, CommandType.GoToCylinderClearancePlane, tip);
                         break;
@@ -1294,14 +1294,14 @@ namespace NCLiteCore
             switch (eType)
             {
                 case CommandType.CircleID:
-                case CommandType.CircleOD://40052:Clearance plane command 3.16
-                case CommandType.Plane://40052:Clearance plane command 3.16                        
-                case CommandType.Point://40052:Clearance plane command 3.16                        
-                case CommandType.Line://40052:Clearance plane command 3.16                        
-                case CommandType.CylinderID://40052:Clearance plane command 3.16                        
-                case CommandType.CylinderOD://40052:Clearance plane command 3.16                        
-                case CommandType.PostOD://40052:Clearance plane command 3.16                        
-                case CommandType.PocketID://41921, Add Pocket ID Command. This is a 3.0 feature.
+                case CommandType.CircleOD://Clearance plane command 3.16
+                case CommandType.Plane://Clearance plane command 3.16                        
+                case CommandType.Point://Clearance plane command 3.16                        
+                case CommandType.Line://Clearance plane command 3.16                        
+                case CommandType.CylinderID://Clearance plane command 3.16                        
+                case CommandType.CylinderOD://Clearance plane command 3.16                        
+                case CommandType.PostOD://Clearance plane command 3.16                        
+                case CommandType.PocketID://Add Pocket ID Command. This is a 3.0 feature.
                 case CommandType.CornerID:
                 case CommandType.ThreeDMeasurement:
                 case CommandType.CornerOD:
@@ -1309,7 +1309,7 @@ namespace NCLiteCore
                 case CommandType.Keyway:
                 case CommandType.Key:
                 case CommandType.Flat:
-                case CommandType.TaoCircle: //!61835: Rename this feature to "Shaft", rename the feature in final version
+                case CommandType.TaoCircle: //Rename this feature to "Shaft", rename the feature in final version
                     {
                         ret = bHasSelectedProbe && bWristCalibrated && bHasClearancePlane && bHasWorkOffset;
                         break;
@@ -1326,7 +1326,7 @@ namespace NCLiteCore
                             bHasWorkOffset;
                         break;
                     }
-                //40052: All code for clearance plane should be in CommandFlow.
+                //All code for clearance plane should be in CommandFlow.
                 case CommandType.MovePoint:
                 case CommandType.CommandMoveRotaryAxes:
                     {
@@ -1345,7 +1345,7 @@ namespace NCLiteCore
 
                         break;
                     }
-                case CommandType.CalibrateSphereDown://40052:Clearance plane command 3.16
+                case CommandType.CalibrateSphereDown://Clearance plane command 3.16
                 case CommandType.CalibrateSphereUp:
                 case CommandType.CalibrateRingDown:
                 case CommandType.CalibrateRingUp:
