@@ -71,7 +71,7 @@ namespace NCLiteCore
         {
             get
             {
-                var machine = Core.MachineManager as MachineManager;
+                var machine = Core.MachineManager;
 
                 if (machine.IsAxesMoreThan3Machine)
                 {
@@ -93,9 +93,9 @@ namespace NCLiteCore
                 Bugout.LogThread("[ProgramsManager]ProgramLoop");
                 Bugout.WriteFile(DebugLevels.DEBUGLEVEL_L1, "##### ProgramsManager.ProgramLoop Thread Started " + Thread.CurrentThread.ManagedThreadId.ToString() + " " + Thread.CurrentThread.Name, false);
 
-                GlobalManager gm = Core.GlobalManager as GlobalManager;
-                ExecuteManagerClass em = Core.ExecuteManager as ExecuteManagerClass;
-                MachineManager mgr = Core.MachineManager as MachineManager;
+                GlobalManager gm = Core.GlobalManager;
+                ExecuteManagerClass em = Core.ExecuteManager;
+                MachineManager mgr = Core.MachineManager;
 
                 DateTime lastCheckTime2 = DateTime.Now;
 
@@ -120,7 +120,7 @@ namespace NCLiteCore
                             m_CurrentProgram.Abort();
                             if (em == null)
                             {
-                                em = Core.ExecuteManager as ExecuteManagerClass;
+                                em = Core.ExecuteManager;
                             }
                             em.Abort();
                         }
@@ -180,7 +180,7 @@ namespace NCLiteCore
                 }
                 // The machine manager is fetched again before the thread ends, and the error event
                 // is released only if a handler is still attached.
-                mgr = Core.MachineManager as MachineManager;
+                mgr = Core.MachineManager;
                 mgr.EndExecutionThread();
 
                 if (this.MachineErrorReport_Prg != null)
@@ -214,8 +214,8 @@ namespace NCLiteCore
         {
             var currenttTime = DateTime.Now;
             var runLoopdelaySS = currenttTime - startTime;
-            MachineManager machineManager = Core.MachineManager as MachineManager;
-            GlobalManager globalManager = Core.GlobalManager as GlobalManager;
+            MachineManager machineManager = Core.MachineManager;
+            GlobalManager globalManager = Core.GlobalManager;
             if (runLoopdelaySS.TotalSeconds > 15)
             {
                 WorkOffsets preWorkerOffsetInfo = new WorkOffsets();
@@ -267,7 +267,7 @@ namespace NCLiteCore
             // for spindle 1 and the probe is added afterwards. The order matters because
             // AddDefaultProbe reads the current program, which must already be the new one.
             m_CurrentProgram = _instance.CreateProgram(GlobalUtility.ReservedProgramName, false);
-            (Core.DefaultSetting as DefaultSetting).LoadProbeFileInfo(eSpindleType.Spindle1);
+            Core.DefaultSetting.LoadProbeFileInfo(eSpindleType.Spindle1);
             AddDefaultProbe();
         }
 
@@ -317,7 +317,7 @@ namespace NCLiteCore
             // probe in a different pocket leaves the program unchanged.
             if (last != null && last.ProbeObject.PocketNumber == i_NewProbe.PocketNumber)
 
-                last.ProbeObject = i_NewProbe as TipManager;
+                last.ProbeObject = i_NewProbe;
         }
 
         private int m_numberOutofTolerance = 0;
@@ -493,11 +493,11 @@ namespace NCLiteCore
         private bool LoadProgramInDetail(string fullPath)
         {
             bool result = false;
-            ErrorManager em = Core.ErrorManager as ErrorManager;
+            ErrorManager em = Core.ErrorManager;
 
             try
             {
-                GlobalManager gm = Core.GlobalManager as GlobalManager;
+                GlobalManager gm = Core.GlobalManager;
 
                 if (!System.IO.File.Exists(fullPath))
                 {
@@ -585,7 +585,7 @@ namespace NCLiteCore
 
         private bool CheckProgramOK(Program prg)
         {
-            MachineManager mm = Core.MachineManager as MachineManager;
+            MachineManager mm = Core.MachineManager;
             if (!mm.IsAxesMoreThan3Machine && prg.HasRotaryAxes)
             {
                 return false;
@@ -679,7 +679,7 @@ namespace NCLiteCore
             bool bRet = Core.DefaultSetting.ReadDefaultRoot(out defaultSettingDoc, out defaultSettingRoot, out defaultVersion);
 
 
-            MachineManager mm = Core.MachineManager as MachineManager;
+            MachineManager mm = Core.MachineManager;
             // The default probe is added only when requested and when the default settings version
             // is 6 or higher.
             if (defaultVersion >= 6 && isAddDefaultProbe)
@@ -694,12 +694,12 @@ namespace NCLiteCore
 
         public bool AddDefaultProbe()
         {
-            TipManager tMgr = Core.TipManager as TipManager;
+            TipManager tMgr = Core.TipManager;
             DefaultSetting defaultSetting = new DefaultSetting();
             TipObject defaultTip = tMgr.GetDefaultTip();
 
-            MachineManager mm = Core.MachineManager as MachineManager;
-            GlobalManager gm = Core.GlobalManager as GlobalManager;
+            MachineManager mm = Core.MachineManager;
+            GlobalManager gm = Core.GlobalManager;
             var program = ProgramsManager.GetCurrentProgram();
             // A spindle-select command goes first only on a machine with more than 3 axes that has
             // a sub-spindle, and only when the program has no spindle command yet. Spindle 2 is
@@ -738,7 +738,7 @@ namespace NCLiteCore
                     if (tMgr.LoadProbeFile(name))
                     {
                         CommandSelectProbe selectProbeCmd = CreateCommand(CommandType.SelectProbe, false, false, defaultTip) as CommandSelectProbe;
-                        selectProbeCmd.ProbeObject = tMgr as TipManager;
+                        selectProbeCmd.ProbeObject = tMgr;
                         m_CurrentProgram.AddCommand(selectProbeCmd);
                         Core.GlobalManager._isDirty = false;
                         NCGUtility.InfoManager.AddBasicInformation(StringRes.MSG_PROBE_CALI_DATETIME_TYPE, new object[]{tMgr.GetDefaultTip().CalibrationTime,
@@ -870,9 +870,9 @@ namespace NCLiteCore
             ++m_currentID;
             Command commandRet = null;
 
-            ExecuteManagerClass em = Core.ExecuteManager as ExecuteManagerClass;
-            GlobalManager gm = Core.GlobalManager as GlobalManager;
-            MachineManager mgr = Core.MachineManager as MachineManager;
+            ExecuteManagerClass em = Core.ExecuteManager;
+            GlobalManager gm = Core.GlobalManager;
+            MachineManager mgr = Core.MachineManager;
             switch (eType)
             {
                 case CommandType.CircleID:
@@ -1271,7 +1271,7 @@ namespace NCLiteCore
             bool bWristCalibrated = true;
             bool bTipCalibrated = true;
 
-            MachineManager machine = Core.MachineManager as MachineManager;
+            MachineManager machine = Core.MachineManager;
 
             bTipCalibrated = bHasSelectedProbe == true && tip.TipCalType != CalType.OVER_TIME_CALIBRATION ? true : false;
             if (machine.NumWrists > 0)

@@ -108,7 +108,7 @@ namespace NCLiteCore
                strGraph += "#";
             }
             else if (DOUBLE_DIM_LE(dim_percentage, (i + 1) * interval) &&
-               DOUBLE_DIM_GT(dim_percentage, (int) i * interval))
+               DOUBLE_DIM_GT(dim_percentage, i * interval))
             {
                strGraph += "#";
             }

@@ -35,7 +35,7 @@ namespace NCLiteCore
       /// </summary>
       public void Set(int i, double e)
       {
-         m_vector[3] = (int) i + 0.1;
+         m_vector[3] = i + 0.1;
          m_vector[4] = e;
       }
 

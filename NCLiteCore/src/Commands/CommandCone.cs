@@ -305,7 +305,7 @@ namespace NCLiteCore.Commands
 			}
 			topPoint = topPoint + m_tip.Diameter_Measured + m_motion.m_prehit;
 			FeaturePlane cp = new FeaturePlane();
-			ProgramsManager pgrm = (ProgramsManager)Core.ProgramsManager;
+			ProgramsManager pgrm = Core.ProgramsManager;
 			pgrm.ClearancePlaneForCommand(this, ref cp);
 			if(topPoint > cp.Height) 
 			{
@@ -320,7 +320,7 @@ namespace NCLiteCore.Commands
 		public override void	SetLearnClearancePlane()
 		{
 			// Setup clearance plane height
-			ProgramsManager pgrm = (ProgramsManager)Core.ProgramsManager;
+			ProgramsManager pgrm = Core.ProgramsManager;
 			pgrm.ClearancePlaneForCommand(this, ref m_clearancePlane);
 			// A height set by the user is kept; only without one is the plane derived from the
 			// learned top, three prehits above a hole center or one above a boss top.
@@ -1141,7 +1141,7 @@ namespace NCLiteCore.Commands
 		//----------------------------------------------------
 		public override Command Clone() 
 		{
-			ProgramsManager pgrm = (ProgramsManager)Core.ProgramsManager;
+			ProgramsManager pgrm = Core.ProgramsManager;
 			CommandFeature newCommand = (pgrm.CreateCommand(Type, false, false, m_tip) as CommandFeature);
 			CloneCommand(newCommand);
 			newCommand.IDOD = IDOD;

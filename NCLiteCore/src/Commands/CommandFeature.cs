@@ -845,7 +845,7 @@ namespace NCLiteCore.Commands
             m_tip = Core.TipManager.GetCurrentOrientationTip();
             double[] here = new double[3];
             GetCurrentTipCenterPosition(ref here);
-            safeHeight = here[(int)m_third];
+            safeHeight = here[m_third];
 
             return safeHeight;
         }
@@ -861,7 +861,7 @@ namespace NCLiteCore.Commands
             double[] curUVW = new double[3];
             GetCurrentPosition(true, ref curPos, ref curUVW);
 
-            safeHeight = curPos[(int)m_third];
+            safeHeight = curPos[m_third];
 
             return safeHeight;
         }
@@ -949,7 +949,7 @@ namespace NCLiteCore.Commands
             PartToFeature(true, tmppos, ref offset);
 
             // Make sure clearance height is above the feature.
-            double moveHeight = m_clearancePlane.Height + offset[(int)CoordinateSystem.Z];
+            double moveHeight = m_clearancePlane.Height + offset[CoordinateSystem.Z];
 
             return moveHeight;
         }
@@ -971,19 +971,19 @@ namespace NCLiteCore.Commands
                 GetCurrentPosition(ref here, ref mypos2);
                 // Never descends to reach the clearance height: a probe already above it stays at
                 // its own height.
-                double curheight = here[(int)CoordinateSystem.Z];
+                double curheight = here[CoordinateSystem.Z];
                 if (curheight > clearHeight)
                     clearHeight = curheight;
 
                 here.CopyTo(ptsafeclr, 0);
-                ptsafeclr[(int)CoordinateSystem.Z] = clearHeight;
+                ptsafeclr[CoordinateSystem.Z] = clearHeight;
 
                 NCMath.vcopy(CoordinateSystem.N_DIM, safePoint, ref gotosafept);
                 if(this.Type == CommandType.kCalibrateTip)
                     DebugTransform();
                 tag_start = CreateMoveRequest(ptsafeclr);
 
-                gotosafept[(int)CoordinateSystem.Z] = clearHeight;
+                gotosafept[CoordinateSystem.Z] = clearHeight;
                 CreateMoveRequest(gotosafept);
                 CreateMoveRequest(safePoint);
             }
@@ -1005,7 +1005,7 @@ namespace NCLiteCore.Commands
             {
                 CreateMoveRequest(point);
                 double clearHeight = GetClearanceHeightInFeatureCoord();
-                point[(int)CoordinateSystem.Z] = clearHeight;
+                point[CoordinateSystem.Z] = clearHeight;
                 tag_end = CreateMoveRequest(point);
             }
             else
@@ -1141,9 +1141,9 @@ namespace NCLiteCore.Commands
             //from the start angle
             for (int i = 0; i < numPointsToMeasure; ++i)
             {
-                normal[(int)CoordinateSystem.X] = NCMath.DCos(startAngle);
-                normal[(int)CoordinateSystem.Y] = NCMath.DSin(startAngle);
-                normal[(int)CoordinateSystem.Z] = 0.0;
+                normal[CoordinateSystem.X] = NCMath.DCos(startAngle);
+                normal[CoordinateSystem.Y] = NCMath.DSin(startAngle);
+                normal[CoordinateSystem.Z] = 0.0;
                 startAngle += alphStep;
 
                 NCMath.delta(center, prehitRadius, normal, ref ptPrehit);
@@ -1233,9 +1233,9 @@ namespace NCLiteCore.Commands
             //from the start angle
             for (int i = 0; i < numPointsToMeasure; ++i)
             {
-                normal[(int)CoordinateSystem.X] = NCMath.DCos(startAngle);
-                normal[(int)CoordinateSystem.Y] = NCMath.DSin(startAngle);
-                normal[(int)CoordinateSystem.Z] = 0.0;
+                normal[CoordinateSystem.X] = NCMath.DCos(startAngle);
+                normal[CoordinateSystem.Y] = NCMath.DSin(startAngle);
+                normal[CoordinateSystem.Z] = 0.0;
                 NCMath.delta(center, targetRadius, normal, ref movePt);
                 NCMath.delta(center, target_wire_radius, normal, ref ptPrehit);
                 if (i == 0 && level == 0)
@@ -1265,9 +1265,9 @@ namespace NCLiteCore.Commands
                         for (int j = 0; j < addCount; ++j)
                         {
                             double tmpAlph = startAngle + (j + 1) * step;
-                            normal[(int)CoordinateSystem.X] = NCMath.DCos(tmpAlph);
-                            normal[(int)CoordinateSystem.Y] = NCMath.DSin(tmpAlph);
-                            normal[(int)CoordinateSystem.Z] = 0.0;
+                            normal[CoordinateSystem.X] = NCMath.DCos(tmpAlph);
+                            normal[CoordinateSystem.Y] = NCMath.DSin(tmpAlph);
+                            normal[CoordinateSystem.Z] = 0.0;
                             NCMath.delta(center, targetRadius, normal, ref movePt);
                             tagEnd = CreateMoveRequest(movePt);
                         }
@@ -1402,7 +1402,7 @@ namespace NCLiteCore.Commands
             ld2[2] = 0.0;            
             NCMath.normalize(3, ref ld2);
             NCMath.LineLineIntersect2D(2, p1, ld1, p3, ld2, ref tmp1);
-            tmp1[(int)CoordinateSystem.Z] = p1[(int)CoordinateSystem.Z];
+            tmp1[CoordinateSystem.Z] = p1[CoordinateSystem.Z];
             // Orients each edge direction to point from the corner toward the farther of its two
             // points, so offsets along it are positive.
             if (NCMath.PointPointDistance2D(2, tmp1, p1) > NCMath.PointPointDistance2D(2, tmp1, p2))
@@ -1474,7 +1474,7 @@ namespace NCLiteCore.Commands
             // directions. Compensation shifts points along the normals, so the directions still
             // hold.
             NCMath.LineLineIntersect2D(2, p1, ld1, p3, ld2, ref tmp1);
-            tmp1[(int)CoordinateSystem.Z] = p1[(int)CoordinateSystem.Z];
+            tmp1[CoordinateSystem.Z] = p1[CoordinateSystem.Z];
             FeatureToPart(true, tmp1, ref ref_vector);
             m_actual.Position = ref_vector;
             m_actual.Axis = ld1;
@@ -1590,7 +1590,7 @@ namespace NCLiteCore.Commands
                     double[] newSafePoint = new double[3];
                     double[] dist = new double[3];
                     NCMath.vminus(CoordinateSystem.N_DIM, midpoint, safePoint, ref newSafePoint);
-                    newSafePoint[(int)CoordinateSystem.Z] = 0.0;
+                    newSafePoint[CoordinateSystem.Z] = 0.0;
                     double dist_value = (double)NCMath.normalize(CoordinateSystem.N_DIM, ref newSafePoint);
                     if (dist_value < 0.01)
                         bDoneSafe = false;
@@ -1598,11 +1598,11 @@ namespace NCLiteCore.Commands
                     {
                         NCMath.cross(linedir1, linedir2, ref dist);
                         double sign = 1.0;
-                        if (dist[(int)CoordinateSystem.Z] < 0.0)
+                        if (dist[CoordinateSystem.Z] < 0.0)
                             sign = -1.0;
                         NCMath.cross(linedir1, newSafePoint, ref dist);
 
-                        if (sign * dist[(int)CoordinateSystem.Z] < 0.0)
+                        if (sign * dist[CoordinateSystem.Z] < 0.0)
                         {
                             bDoneSafe = false;
                         }
@@ -1954,21 +1954,21 @@ namespace NCLiteCore.Commands
                     tmp[0] = tmpPhiLst[k];
                     tmp[1] = tmpAlphPhiLst[k];
                     ConvertAnglesTo3DVectorZAxis(tmp, ref normal);
-                    movePt[(int)CoordinateSystem.X] = radiusToUse * normal[(int)CoordinateSystem.X];
-                    movePt[(int)CoordinateSystem.Y] = radiusToUse * normal[(int)CoordinateSystem.Y];
-                    movePt[(int)CoordinateSystem.Z] = radiusToUse * normal[(int)CoordinateSystem.Z];
+                    movePt[CoordinateSystem.X] = radiusToUse * normal[CoordinateSystem.X];
+                    movePt[CoordinateSystem.Y] = radiusToUse * normal[CoordinateSystem.Y];
+                    movePt[CoordinateSystem.Z] = radiusToUse * normal[CoordinateSystem.Z];
 
-                    target2[(int)CoordinateSystem.X] = radiusToUsePost * normal[(int)CoordinateSystem.X];
-                    target2[(int)CoordinateSystem.Y] = radiusToUsePost * normal[(int)CoordinateSystem.Y];
-                    target2[(int)CoordinateSystem.Z] = radiusToUsePost * normal[(int)CoordinateSystem.Z];
+                    target2[CoordinateSystem.X] = radiusToUsePost * normal[CoordinateSystem.X];
+                    target2[CoordinateSystem.Y] = radiusToUsePost * normal[CoordinateSystem.Y];
+                    target2[CoordinateSystem.Z] = radiusToUsePost * normal[CoordinateSystem.Z];
 
                     stemAlignedTransform.aaback(true, movePt, ref adjustedPosition);
                     stemAlignedTransform.aaback(true, target2, ref target);
                     if (i == 0 && j == 0)
                     {
-                        target2[(int)CoordinateSystem.X] = (radiusToUse + sphereTool.Radius * 0.5) * normal[(int)CoordinateSystem.X];
-                        target2[(int)CoordinateSystem.Y] = (radiusToUse + sphereTool.Radius * 0.5) * normal[(int)CoordinateSystem.Y];
-                        target2[(int)CoordinateSystem.Z] = radiusToUse;
+                        target2[CoordinateSystem.X] = (radiusToUse + sphereTool.Radius * 0.5) * normal[CoordinateSystem.X];
+                        target2[CoordinateSystem.Y] = (radiusToUse + sphereTool.Radius * 0.5) * normal[CoordinateSystem.Y];
+                        target2[CoordinateSystem.Z] = radiusToUse;
                         stemAlignedTransform.aaback(true, target2, ref prehitPositionInCounter);
 
                         double[] safe = new double[3];
@@ -1988,9 +1988,9 @@ namespace NCLiteCore.Commands
                             double tmpAlpha = alph1 + (tmpCount + 1) * alphStep;
                             tmp[1] = tmpAlpha;
                             ConvertAnglesTo3DVectorZAxis(tmp, ref normal);
-                            movePt[(int)CoordinateSystem.X] = radiusToUse * normal[(int)CoordinateSystem.X];
-                            movePt[(int)CoordinateSystem.Y] = radiusToUse * normal[(int)CoordinateSystem.Y];
-                            movePt[(int)CoordinateSystem.Z] = radiusToUse * normal[(int)CoordinateSystem.Z];
+                            movePt[CoordinateSystem.X] = radiusToUse * normal[CoordinateSystem.X];
+                            movePt[CoordinateSystem.Y] = radiusToUse * normal[CoordinateSystem.Y];
+                            movePt[CoordinateSystem.Z] = radiusToUse * normal[CoordinateSystem.Z];
                             stemAlignedTransform.aaback(true, movePt, ref adjustedPosition);
                             CreateMoveRequest(adjustedPosition);
                         }
@@ -1998,19 +1998,19 @@ namespace NCLiteCore.Commands
                     k++;
                 }
             }
-            movePt[(int)CoordinateSystem.Z] = radiusToUse;
+            movePt[CoordinateSystem.Z] = radiusToUse;
             stemAlignedTransform.aaback(true, movePt, ref adjustedPosition);
             CreateMoveRequest(adjustedPosition);
-            movePt[(int)CoordinateSystem.X] = 0.0;
+            movePt[CoordinateSystem.X] = 0.0;
             stemAlignedTransform.aaback(true, movePt, ref adjustedPosition);
             CreateMoveRequest(adjustedPosition);
-            movePt[(int)CoordinateSystem.Y] = 0.0;
+            movePt[CoordinateSystem.Y] = 0.0;
             stemAlignedTransform.aaback(true, movePt, ref adjustedPosition);
             if (Math.Abs(90.0 - spanOfTheSphere) < 0.01)
             {
-                target2[(int)CoordinateSystem.X] = 0.0;
-                target2[(int)CoordinateSystem.Y] = 0.0;
-                target2[(int)CoordinateSystem.Z] = radiusToUsePost;
+                target2[CoordinateSystem.X] = 0.0;
+                target2[CoordinateSystem.Y] = 0.0;
+                target2[CoordinateSystem.Z] = radiusToUsePost;
                 stemAlignedTransform.aaback(true, target2, ref target);
                 CreatePrehitMeasureRequest(adjustedPosition, target, isTipOffsetOff);
             }
@@ -2061,7 +2061,7 @@ namespace NCLiteCore.Commands
                 this.m_localClearancePlane = true;
                 // Local clearance height is one prehit above the sphere top along the third axis,
                 // with the sign taken from m_thirdSign.
-                m_localClearanceHeight = center[(int)m_third] + (sphereRadius + prbRadius + m_motion.m_prehit) * (double)m_thirdSign;
+                m_localClearanceHeight = center[m_third] + (sphereRadius + prbRadius + m_motion.m_prehit) * (double)m_thirdSign;
             }
 
             //Initialize all the points.
@@ -2797,9 +2797,9 @@ namespace NCLiteCore.Commands
             
             // GetCounters only read X , Y, Z. Not A , B , C. They are from last command value 
             //
-            here[(int)CoordinateSystem.X] = machAxes.X;
-            here[(int)CoordinateSystem.Y] = machAxes.Y;
-            here[(int)CoordinateSystem.Z] = machAxes.Z;
+            here[CoordinateSystem.X] = machAxes.X;
+            here[CoordinateSystem.Y] = machAxes.Y;
+            here[CoordinateSystem.Z] = machAxes.Z;
             TipObject tip = m_tip;
             if (applyTipOffset && tip != null)
             {
@@ -2807,9 +2807,9 @@ namespace NCLiteCore.Commands
             }
             if (applyWorkOff && m_workOffset != null)
             {
-                here[(int)CoordinateSystem.X] -= m_workOffset.gAxes.X;
-                here[(int)CoordinateSystem.Y] -= m_workOffset.gAxes.Y;
-                here[(int)CoordinateSystem.Z] -= m_workOffset.gAxes.Z;
+                here[CoordinateSystem.X] -= m_workOffset.gAxes.X;
+                here[CoordinateSystem.Y] -= m_workOffset.gAxes.Y;
+                here[CoordinateSystem.Z] -= m_workOffset.gAxes.Z;
             }
             return true;
         }
@@ -3413,7 +3413,7 @@ namespace NCLiteCore.Commands
             get { return m_levels; }
             set
             {
-                double[] v = (double[])value;
+                double[] v = value;
                 m_levels[0] = v[0];
                 m_levels[1] = v[1];
             }
@@ -3424,7 +3424,7 @@ namespace NCLiteCore.Commands
             get { return m_sweeps; }
             set
             {
-                double[] v = (double[])value;
+                double[] v = value;
                 m_sweeps[0] = v[0];
                 m_sweeps[1] = v[1];
             }

@@ -57,7 +57,7 @@ namespace NCLiteCore.Commands
             IEnumerator<RotaryAxisData> rtData = axesList.GetEnumerator();
             while (rtData.MoveNext())
             {
-                RotaryAxisData rt = rtData.Current as RotaryAxisData;
+                RotaryAxisData rt = rtData.Current;
                 // CopyTo creates a new object for every entry, so each axis keeps its own target.
                 RotaryAxisData rotData = null;
                 rt.CopyTo(ref rotData);
@@ -86,7 +86,7 @@ namespace NCLiteCore.Commands
                     IEnumerator<RotaryAxisData> rtData = m_MoveRotAxesList.GetEnumerator();
                     while (rtData.MoveNext())
                     {
-                        RotaryAxisData rt = rtData.Current as RotaryAxisData;
+                        RotaryAxisData rt = rtData.Current;
 
                         // Assumes A, B and C are consecutive enum values; an axis outside A..C
                         // would index past the three-element array.
@@ -644,7 +644,7 @@ namespace NCLiteCore.Commands
                 IEnumerator<RotaryAxisData> rtData = m_MoveRotAxesList.GetEnumerator();
                 while (rtData.MoveNext())
                 {
-                    RotaryAxisData rt = rtData.Current as RotaryAxisData;
+                    RotaryAxisData rt = rtData.Current;
                     // Rotary axis IDs are taken to start at 6, so A maps to index 0 of abc.
                     int axis = (int)(rt.AxisDef.MaptoNCGAxisID) - 6;
 
@@ -749,7 +749,7 @@ namespace NCLiteCore.Commands
                 int index = 0;
                 while (rtData.MoveNext())
                 {
-                    RotaryAxisData rt = rtData.Current as RotaryAxisData;
+                    RotaryAxisData rt = rtData.Current;
                     XmlElement axes = XMLUtilities.CreateElement(xmlDoc, rtParent, String.Format("Axis_{0}", index++));
                     XMLUtilities.AddAttribute(xmlDoc, axes, "Type", rt.AxisDef.KinematicsType.ToString(), true);
                     XMLUtilities.AddAttribute(xmlDoc, axes, "Name", rt.AxisName.ToString(), true);

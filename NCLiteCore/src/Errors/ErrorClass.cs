@@ -223,7 +223,7 @@ namespace NCLiteCore.Errors
             NCLiteError el = null;
             // An index out of range, including a negative one, returns null rather than throwing.
             if (index < m_errorList.Count && index >= 0)
-                el = (NCLiteError)m_errorList[index];
+                el = m_errorList[index];
             return el;
         }
 
@@ -234,7 +234,7 @@ namespace NCLiteCore.Errors
             NCLiteError ret = new NCLiteError(ErrorLevel.None, FailureReason.None_Indexed_Spindle_Spped_Warning, string.Empty);
             if (index < m_errorList.Count && index >= 0)
             {
-                NCLiteError current = (NCLiteError)m_errorList[index];
+                NCLiteError current = m_errorList[index];
                 // The levels are tested as bit flags, so type may combine levels: Error | Failure
                 // matches either one. A stored level of None matches nothing.
                 if ((current.m_level & type) != 0)
@@ -276,7 +276,7 @@ namespace NCLiteCore.Errors
                     // The message sent to the handler comes from BuildString, so it has no [E]/[F]
                     // prefix.
                     args.errmsg = newError.BuildString();
-                    err_mgr_passingerrorhandler((ErrorReportArgs)args);
+                    err_mgr_passingerrorhandler(args);
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace NCLiteCore.Errors
             if (ret == null && count > 0)
             {
                 // Returns the most recently added error, or null when the list is empty.
-                ret = (NCLiteError)m_errorList[count - 1];
+                ret = m_errorList[count - 1];
             }
             return ret;
         }

@@ -230,7 +230,7 @@ namespace NCLiteCore.MathRoutines
             reg = (short)third;
             if (reg > 2) reg -= 3;
 
-            ii = (short)reg;
+            ii = reg;
             // j and k are the next two axes in cyclic order, so for third 2 (Z) they are 0 (X) and
             // 1 (Y).
             j = (reg + 1) % 3;

@@ -331,7 +331,7 @@ namespace NCLiteCore.ReportAxesManager
                 IEnumerator<ReportAxisObject> objEnum = _objList.GetEnumerator();
                 while (objEnum.MoveNext())
                 {
-                    axisObj = objEnum.Current as ReportAxisObject;
+                    axisObj = objEnum.Current;
                     if (axisObj.featureType == cmdType)
                         return true;
                 }
@@ -378,7 +378,7 @@ namespace NCLiteCore.ReportAxesManager
                 int indexFeature = 0;
                 while (objEnum.MoveNext())
                 {
-                    ReportAxisObject aObj = objEnum.Current as ReportAxisObject;
+                    ReportAxisObject aObj = objEnum.Current;
                     // Element names carry the position rather than the type, because the type goes
                     // in the Type attribute. For example, LINE is the third entry, so it is
                     // written as FeatureType_2 with AxesCount 6.
@@ -401,7 +401,7 @@ namespace NCLiteCore.ReportAxesManager
                         // element.
                         strFeatureName = string.Format("Axis_{0}", indexAxis); indexAxis++;
 
-                        ReportAxis axis = axesEnum.Current as ReportAxis;
+                        ReportAxis axis = axesEnum.Current;
                         // Type
                         XmlElement axisNameElement = xmlDoc.CreateElement(strFeatureName);
                         XMLUtilities.AddAttribute(xmlDoc, axisNameElement, "Name", axis.AxisName.ToString(), true);

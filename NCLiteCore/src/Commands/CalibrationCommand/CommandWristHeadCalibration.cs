@@ -974,7 +974,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
             foreach (double angle in WristAngleList)
             {
                 tip = tipMgr.GetSpecificOrientationTip(angle);
-                double testPlane = ClaPlaneHeight + (tipDirection * Math.Abs(tip.Probe_Offset[(int)m_third]));
+                double testPlane = ClaPlaneHeight + (tipDirection * Math.Abs(tip.Probe_Offset[m_third]));
                 bool violation = (tipDirection > 0 ? ClearancePlaneHeight < testPlane : ClearancePlaneHeight > testPlane);
                 if (violation)
                 {

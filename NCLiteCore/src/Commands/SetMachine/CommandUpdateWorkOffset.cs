@@ -481,7 +481,7 @@ namespace NCLiteCore.Commands.SetMachine
             // Used, keep this marker when they are sent.
             double[] offset = { -1e+20, -1e+20, -1e+20, -1e+20, -1e+20 };
 
-            for (int i = 0; i < (int)wof.Length; i++)
+            for (int i = 0; i < wof.Length; i++)
                 if (wof[i].Used)
                     offset[i] = wof[i].Val;
 
