@@ -281,8 +281,7 @@ namespace NCLiteCore
         {
             get
             {
-                string fullpath = ProgramsManager.ProgramFolder + m_name;
-                return fullpath;
+                return ProgramsManager.ProgramFolder + m_name;
             }
         }
 

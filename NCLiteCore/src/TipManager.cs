@@ -364,8 +364,7 @@ namespace NCLiteCore
                     return -1;
             }
 
-            int result = y.AngleLocation.CompareTo(x.AngleLocation);
-            return result;
+            return y.AngleLocation.CompareTo(x.AngleLocation);
         }
         // ************
         // COUNTER PROBE
@@ -804,8 +803,7 @@ namespace NCLiteCore
             if (!Core.MachineManager.isMillTurn())
                 return GetDefaultTip();
 
-            TipObject tipObj = GetTip(angle, true);
-            return tipObj;
+            return GetTip(angle, true);
         }
         // ************
         // COUNTER PROBE

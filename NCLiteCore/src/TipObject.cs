@@ -534,8 +534,7 @@ namespace NCLiteCore
                 // Calibration state is inferred from the timestamp alone: any time in a year after
                 // 2010 counts as calibrated, so the default initial time must fall at or before
                 // 2010 for a new tip to read as uncalibrated.
-                bool bCalibrated = m_dtCalTime.Year > 2010;
-                return bCalibrated;
+                return m_dtCalTime.Year > 2010;
             }
         }
         

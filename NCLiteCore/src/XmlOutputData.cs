@@ -206,8 +206,7 @@ namespace NCLiteCore
       private string GetXSLLocation()
       {
          string exeDir = GetCurrentDir();
-         string xslFile = exeDir + "\\XSLT\\" + ConstantDef.PCD_CSV_XSLT;
-         return xslFile;
+         return exeDir + "\\XSLT\\" + ConstantDef.PCD_CSV_XSLT;
       }
 
       private string GetCurrentDir()

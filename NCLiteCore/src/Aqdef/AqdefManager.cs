@@ -31,8 +31,7 @@ namespace NCLiteCore.Aqdef
         public bool IsLastCommand(string commandName)
         {
             // This also returns false when there are no commands, unless the name passed is null.
-            var result = AqdefCommands.LastOrDefault()?.Command.DisplayName == commandName;
-            return result;
+            return AqdefCommands.LastOrDefault()?.Command.DisplayName == commandName;
         }
 
         #endregion

@@ -286,8 +286,7 @@ namespace NCLiteCore.Commands
         public override double GetSafeHeight()
         {
             double[] vZ = m_tip.NormalVector; MachineToPart(false, vZ, ref vZ);
-            double ss = MathRoutines.NCMath.dot(3, vZ, m_nominal.Position) + m_tip.Diameter_Measured + m_motion.m_prehit;
-            return ss;
+            return MathRoutines.NCMath.dot(3, vZ, m_nominal.Position) + m_tip.Diameter_Measured + m_motion.m_prehit;
         }
 
         /// <summary>

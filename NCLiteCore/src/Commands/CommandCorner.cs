@@ -219,8 +219,7 @@ namespace NCLiteCore.Commands
             // The safe height is the corner position projected on the tip normal, plus the tip
             // diameter and the prehit distance. For example, a projection of 10, a diameter of 4
             // and a prehit of 2 give 16.
-            double temp = NCMath.dot(3, normal, m_nominal.Position) + m_tip.Diameter_Measured + m_motion.m_prehit;
-            return temp;
+            return NCMath.dot(3, normal, m_nominal.Position) + m_tip.Diameter_Measured + m_motion.m_prehit;
         }
         public override bool ClearanceHeightOkay(bool learning)
         {
@@ -719,8 +718,7 @@ namespace NCLiteCore.Commands
                 double[] dir = new double[3];
                 PartToFeature(false, m_firstLineDir, ref dir);
                 // The start angle is the first side's direction expressed in feature coordinates.
-                double angle = Convert2DVectorToAngle(dir);
-                return angle;
+                return Convert2DVectorToAngle(dir);
             }
             set
             {
@@ -743,8 +741,7 @@ namespace NCLiteCore.Commands
                 // The end angle comes from the second side direction in the same way as the start
                 // angle.
                 PartToFeature(false, m_secondLineDir, ref dir);
-                double angle = Convert2DVectorToAngle(dir);
-                return angle;
+                return Convert2DVectorToAngle(dir);
             }
             set
             {

@@ -173,8 +173,7 @@ namespace NCLiteCore.Commands
         //     A value in TestParameterFailure.
         public override Utilities.CommandTestFailure TestParameters(Utilities.CommandTestStage stage)
         {
-            Utilities.CommandTestFailure ret = Utilities.CommandTestFailure.None;
-            return ret;
+            return Utilities.CommandTestFailure.None;
         }
         //
         // Summary:

@@ -48,8 +48,7 @@ namespace NCLiteCore.Commands
         {
             // Inverse of the include angle formula: 11.48 degrees at distance 50 gives back a
             // width of about 10.
-            double width = System.Math.Abs(2 * m_distanceTip2TableCenter * NCMath.DSin(includeAngle / 2.0));
-            return width;
+            return System.Math.Abs(2 * m_distanceTip2TableCenter * NCMath.DSin(includeAngle / 2.0));
         }
 
         public override void SetLearnClearancePlane()

@@ -197,8 +197,7 @@ namespace NCLiteCore.Commands
         {
             // The inverse of CaculateIncludeAngle: the probe chord minus one tip radius on each
             // side.
-            double width = System.Math.Abs(2.0 * (this.m_distanceTip2TableCenter * NCMath.DSin(includeAngle / 2.0) - this.m_tip.Radius_Measured));
-            return width;
+            return System.Math.Abs(2.0 * (this.m_distanceTip2TableCenter * NCMath.DSin(includeAngle / 2.0) - this.m_tip.Radius_Measured));
         }
 
         protected void CaculateWidthAndStartPosition(double[] jogPoint)

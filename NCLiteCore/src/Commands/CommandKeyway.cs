@@ -63,8 +63,7 @@ namespace NCLiteCore.Commands
             // m_distanceTip2TableCenter.
             double distanceTip2TableCenter = getDistanceToTableCenter();
 
-            double width = System.Math.Abs(2.0 * (distanceTip2TableCenter * NCMath.DSin(includeAngle / 2.0) + this.m_tip.Radius_Measured));
-            return width;
+            return System.Math.Abs(2.0 * (distanceTip2TableCenter * NCMath.DSin(includeAngle / 2.0) + this.m_tip.Radius_Measured));
         }
 
         public override bool ClearanceHeightOkay(bool learning)

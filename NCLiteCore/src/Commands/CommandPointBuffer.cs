@@ -606,8 +606,7 @@ namespace NCLiteCore.Commands
 		public bool CheckPointValid(int index)
 		{
 			// An A angle of 9999.0 marks an invalid hit; an index out of range throws.
-			bool retValue = (m_pointList[index].ABC[0] != 9999.0) ? true : false;
-			return retValue;
+			return (m_pointList[index].ABC[0] != 9999.0) ? true : false;
 		}
 	}
 }

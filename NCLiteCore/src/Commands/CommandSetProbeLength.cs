@@ -133,8 +133,7 @@ namespace NCLiteCore.Commands
         //     A value indicates whether the test are sucess, if not, which reason it doesnt fit.
         public override Utilities.CommandTestFailure TestParameters(Utilities.CommandTestStage stage)
         {
-            Utilities.CommandTestFailure ret = Utilities.CommandTestFailure.None;
-            return ret;
+            return Utilities.CommandTestFailure.None;
         }
         //
         // Summary:

@@ -172,8 +172,7 @@ namespace NCLiteCore.InterfaceObject
 		/// </summary>
 		public virtual ErrorCode Execute()
 		{
-			ErrorCode ecd = ErrorCode.Success;
-			return ecd;
+			return ErrorCode.Success;
 		}
 			
 		/// <summary>

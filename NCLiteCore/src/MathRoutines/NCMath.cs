@@ -568,8 +568,7 @@ namespace NCLiteCore.MathRoutines
         //----------------------------------------------------------------------
         public static double norm(int n, double[] dx)
         {
-            double dn = Math.Sqrt(dot(n, dx, dx));
-            return dn;
+            return Math.Sqrt(dot(n, dx, dx));
         }
 
         //----------------------------------------------------------------------

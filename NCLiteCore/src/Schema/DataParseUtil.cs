@@ -41,8 +41,7 @@ namespace NCLiteCore.Schema
             // "1 2 3 4" gives {1, 2, 3}. Fewer than three parts, or a doubled space, makes this
             // throw.
             string[] sArray = txt.Split(' ');
-            double[] pt = new double[] {double.Parse(sArray[0],format),double.Parse(sArray[1],format), double.Parse(sArray[2],format) };
-            return pt;
+            return new double[] {double.Parse(sArray[0],format),double.Parse(sArray[1],format), double.Parse(sArray[2],format) };
         }
 
         /// <summary>

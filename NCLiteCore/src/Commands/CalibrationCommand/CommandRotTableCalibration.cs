@@ -944,8 +944,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
         public override Command Clone()
         {
             ProgramsManager programsManager = Core.get_ProgramsManager();
-            Command aCommand = programsManager.CreateCommand(this.Type, false, false, m_tip);
-            return aCommand;
+            return programsManager.CreateCommand(this.Type, false, false, m_tip);
         }
 
         public Double[] SphereToolCenter

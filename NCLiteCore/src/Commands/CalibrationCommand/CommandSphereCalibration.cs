@@ -129,8 +129,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
         }
         protected virtual double GetSearchDistanceForOnProbingEstimation()
         {
-            double distance = m_nominal.Radius;
-            return distance;
+            return m_nominal.Radius;
         }
         private bool CheckStartJogOKInXY(double[] nosePos)
         {
@@ -857,8 +856,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
             // start position is sphere center
             
             PartToFeature(true, featZero, ref featZeroRes);
-            double retval = featZeroRes[2] + GetSafeHeight();
-            return retval;
+            return featZeroRes[2] + GetSafeHeight();
         }
         //When clearane plane is set from center of the sphere (move-center count as a calibration arctpoint) 
         //Clearance to Top is added in this height

@@ -1008,8 +1008,7 @@ namespace NCLiteCore.Commands.CalibrationCommand
         public override Command Clone()
         {
             ProgramsManager programsManager = NCLiteCore.Core.ProgramsManager;
-            Command clone = programsManager.CreateCommand(Type, false, false, m_tip);
-            return clone;
+            return programsManager.CreateCommand(Type, false, false, m_tip);
         }
     }
 

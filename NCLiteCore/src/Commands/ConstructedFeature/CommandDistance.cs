@@ -535,8 +535,7 @@ namespace NCLiteCore.Commands.ConstructedFeature
 
         protected override bool ReportDefaultAxisAvailable(Kinematics.MachineAxesEnum axis)
         {
-            bool bRet = false;
-            return bRet;
+            return false;
         }
 
 

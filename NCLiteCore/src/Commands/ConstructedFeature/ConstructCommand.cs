@@ -176,8 +176,7 @@ namespace NCLiteCore.Commands.ConstructedFeature
         }
         protected override bool ReportDefaultAxisAvailable(MachineAxesEnum axis)
         {
-            bool result = true;
-            return result;
+            return true;
         }
         /// <summary>
         /// Load the command from the file

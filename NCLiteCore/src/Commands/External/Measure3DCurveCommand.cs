@@ -278,8 +278,7 @@ namespace NCLiteCore.Commands.External
         /// </summary>
         private double ConvertToShortestRotary(double targetAngle)
         {
-            double workAngle  = NCMath.MapAngle0To360(360.0 - targetAngle );
-            return workAngle;
+            return NCMath.MapAngle0To360(360.0 - targetAngle );
         }
 
         /// <summary>

@@ -75,8 +75,7 @@ namespace NCLiteCore.Commands.Move
 
         public override CommandTestFailure TestParameters(CommandTestStage stage)
         {
-            CommandTestFailure fail = CommandTestFailure.PASSED;
-            return fail;
+            return CommandTestFailure.PASSED;
         }
 
         public override void SetLearnClearancePlane()

@@ -688,8 +688,7 @@ namespace NCLiteCore.Commands.SetMachine
 
         public override bool Execute(bool suspendAfter)
         {
-            bool retCode = Construct(false);
-            return retCode;
+            return Construct(false);
         }
 
         protected ErrorCode ExecuteUpdateWorkOffset(string gcode, WorkOffsets axesOffsets)

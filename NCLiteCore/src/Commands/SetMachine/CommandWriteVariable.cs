@@ -355,8 +355,7 @@ namespace NCLiteCore.Commands.SetMachine
         /// <returns></returns>
         public override CommandTestFailure TestParameters(CommandTestStage stage)
         {
-            CommandTestFailure failure = CommandTestFailure.Ok;
-            return failure;
+            return CommandTestFailure.Ok;
         }
         /// <summary>
         /// Read variable clone function

@@ -659,8 +659,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
                 offset[1] = (m_axisToSet == MachineAxesEnum.Y) ? wof[1] : v;
                 offset[2] = (m_axisToSet == MachineAxesEnum.Z) ? wof[2] : v;
 
-                bool r = UpdateWorkOffsetAction(gName, offset);
-                return r;
+                return UpdateWorkOffsetAction(gName, offset);
             }
             return false;
         }
@@ -899,8 +898,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
 
         protected override double GetClearanceHeightInFeatureCoord()
         {
-            double clear = m_clearancePlane.Height;
-            return clear;
+            return m_clearancePlane.Height;
         }
 
         public override string FinalGuideMessage

@@ -84,8 +84,7 @@ namespace NCLiteCore.Commands.SetWorkOffsetCommand
 
         public override Utilities.CommandTestFailure TestParameters(Utilities.CommandTestStage stage)
         {
-            CommandTestFailure test = CommandTestFailure.None;
-            return test;
+            return CommandTestFailure.None;
         }
         public override void Trigger()
         {
