@@ -99,11 +99,11 @@ namespace NCLiteCore.Commands.ConstructedFeature
                 m_report.Clone(report);
                 EvaluationStruct evalAngle = report.getAngle();
                 m_NominalangleBetween = evalAngle.m_nominal;
-                ReportAxesManager.ReportAxesManager self = Core.ReportAxesManager;
+                ReportAxesManager.ReportAxesManager reportAxesManager = Core.ReportAxesManager;
                 ReportAxisObject REPORTAXIS_ANGLE;
                 // The axis object is looked up by this command's type, so every angle command
                 // shares the same default report-axis settings.
-                self.getAxisObjectByType(m_commandType,out REPORTAXIS_ANGLE);
+                reportAxesManager.getAxisObjectByType(m_commandType,out REPORTAXIS_ANGLE);
                 ReportAxisListClass temp = report.ReportAxis;
                 REPORTAXIS_ANGLE.UpdateAxesDefault(ref temp);
             }

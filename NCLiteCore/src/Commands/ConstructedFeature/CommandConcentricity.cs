@@ -274,9 +274,9 @@ namespace NCLiteCore.Commands.ConstructedFeature
                 m_report.Clone(report);
                 EvaluationStruct evalConcentricity = report.getConcentricity();
                 m_nomConcentricity = evalConcentricity.m_nominal;
-                ReportAxesManager.ReportAxesManager self = Core.ReportAxesManager;
+                ReportAxesManager.ReportAxesManager reportAxesManager = Core.ReportAxesManager;
                 ReportAxisObject REPORTAXIS_SLOT;
-                self.getAxisObjectByType(m_commandType, out REPORTAXIS_SLOT);
+                reportAxesManager.getAxisObjectByType(m_commandType, out REPORTAXIS_SLOT);
                 ReportAxisListClass temp = report.ReportAxis;
                 REPORTAXIS_SLOT.UpdateAxesDefault(ref temp);
             }
