@@ -221,7 +221,7 @@ namespace NCLiteCore.Commands
                 m_pointBuffer.GetUncompedPoint(1, ref xyz2);
                 // Points that agree within 1e-6 on every axis count as the same, because they
                 // would give no usable approach direction.
-                if (Math.Abs(xyz1[0] - xyz2[0]) < 0.000001 && Math.Abs(xyz1[1] - xyz2[1]) < 0.000001 && Math.Abs(xyz1[2] - xyz2[2]) < 0.000001)
+                if (Math.Abs(xyz1[0] - xyz2[0]) < Core.doubleEqualResolution && Math.Abs(xyz1[1] - xyz2[1]) < Core.doubleEqualResolution && Math.Abs(xyz1[2] - xyz2[2]) < Core.doubleEqualResolution)
                 {
                     return CommandTestFailure.SamePoints;
                 }
