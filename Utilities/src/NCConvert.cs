@@ -33,7 +33,7 @@ namespace Utilities
         public static double StringToDouble(string s, out bool okay)
         {
             double d = 0;
-            okay = Double.TryParse(s as string, NumberStyles.Number,
+            okay = Double.TryParse(s, NumberStyles.Number,
                       System.Globalization.CultureInfo.CurrentCulture.NumberFormat, out d);
 
             return d;
@@ -42,7 +42,7 @@ namespace Utilities
         public static double StringToDouble(string s, CultureInfo info, out bool okay)
         {
             double d = 0;
-            okay = Double.TryParse(s as string, NumberStyles.Number,
+            okay = Double.TryParse(s, NumberStyles.Number,
                       info.NumberFormat, out d);
 
             return d;
@@ -51,7 +51,7 @@ namespace Utilities
         public static Int16 StringToShort(string s, out bool okay)
         {
             Int16 d = 0;
-            okay = Int16.TryParse(s as string, NumberStyles.Integer,
+            okay = Int16.TryParse(s, NumberStyles.Integer,
                       System.Globalization.CultureInfo.CurrentCulture.NumberFormat, out d);
 
             return d;
@@ -63,7 +63,7 @@ namespace Utilities
         public static Int16 HexStringToShort(string s, out bool okay)
         {
             Int16 d = 0;
-            okay = Int16.TryParse(s as string, NumberStyles.HexNumber,
+            okay = Int16.TryParse(s, NumberStyles.HexNumber,
                       System.Globalization.CultureInfo.CurrentCulture.NumberFormat, out d);
 
             return d;
@@ -77,7 +77,7 @@ namespace Utilities
         public static int StringToInt(string s, out bool okay)
         {
             int d = 0;
-            okay = int.TryParse(s as string, NumberStyles.Integer,
+            okay = int.TryParse(s, NumberStyles.Integer,
                       System.Globalization.CultureInfo.CurrentCulture.NumberFormat, out d);
 
             return d;

@@ -86,7 +86,7 @@ namespace Utilities
                             foreach (string name in GetDiskNames(pnpDeviceId))
                             {
                                 Console.WriteLine(name);
-                                usbList.Add(new USBData() { DriveName = name as string, PnPDeviceID = pnpDeviceId, Port = port });
+                                usbList.Add(new USBData() { DriveName = name, PnPDeviceID = pnpDeviceId, Port = port });
                             }
                         }
                         break;

@@ -137,7 +137,7 @@ namespace KeyBoard
         /// Marks mouse messages synthesized from touch or pen input; only the upper bits are
         /// compared, the low byte varies.
         /// </summary>
-        const UInt32 MOUSEEVENT_FROMTOUCH = (UInt32)0xFF515700;
+        const UInt32 MOUSEEVENT_FROMTOUCH = 0xFF515700;
 
         // true if it's a touch event, false if it's regular mouse input
         private bool IsFromTouch()
