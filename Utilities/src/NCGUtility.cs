@@ -539,8 +539,7 @@ namespace Utilities
                 {
                     PrivateFontCollection fonts = new PrivateFontCollection();
                     string _fontFile = AppInstalledFolder + ConstantDef.PCD_MEIYRO_UI_FONT;
-                    bool dddd = File.Exists(_fontFile);
-                    if (dddd)
+                    if (File.Exists(_fontFile))
                     {
                         fonts.AddFontFile(_fontFile);
                         _meiyroUI = fonts.Families[0];

@@ -40,19 +40,17 @@ namespace KeyBoard.IME
                 {
                     textBoxKey.ImeMode = characterMode.Mode;
 
-                    var textBoxKeyKeyBoardUserControl = textBoxKey as KeyBoardUserControl;
+                    var keyBoardUserControl = textBoxKey as KeyBoardUserControl;
 
-                    var hogeEditText = textBoxKeyKeyBoardUserControl;
-
-                    if (hogeEditText != null)
+                    if (keyBoardUserControl != null)
                     {
                         // The inner text object gets the same ImeMode, so the wrapper control and
                         // its text object agree.
-                        var hogeEditTextTextObject = hogeEditText.TextObject;
+                        var textObject = keyBoardUserControl.TextObject;
 
-                        if (hogeEditTextTextObject != null)
+                        if (textObject != null)
                         {
-                            hogeEditTextTextObject.ImeMode = characterMode.Mode;
+                            textObject.ImeMode = characterMode.Mode;
                         }
                     }
                 }
