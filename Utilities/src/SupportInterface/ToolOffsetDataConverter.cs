@@ -72,7 +72,7 @@ namespace Utilities.SupportInterface
                 return;
             }
 
-            data = data * 25.4;
+            data = data * NCGApplication.INCHTOMM;
         }
 
         private void InchToMM(ref ToolOffsetTypeA data)
