@@ -1,5 +1,5 @@
 using System;
-using hModule = Garrolor.Software.NCGage.HelperLib;
+using NCGageHelperLib = Garrolor.Software.NCGage.HelperLib;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -30,8 +30,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
-                    hModule.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
                 }
             }
             else
@@ -55,8 +55,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
@@ -78,8 +78,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                     retText = string.Empty;
                 }
             }
@@ -103,8 +103,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                     retVal = string.Empty;
                 }
             }
@@ -127,8 +127,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                     retVal = string.Empty;
                 }
             }
@@ -150,8 +150,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }//end
             else
@@ -190,8 +190,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
@@ -209,8 +209,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
@@ -233,8 +233,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
@@ -257,8 +257,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
@@ -282,8 +282,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                     // Reads as unchecked when the call fails.
                     bRetVal = false;
                 }
@@ -309,8 +309,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
@@ -335,8 +335,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                     bRetVal = false;
                 }
             }
@@ -373,8 +373,8 @@ namespace Utilities
                 }
                 catch (Exception ex)
                 {
-                    hModule.Bugout.CreateException(ex);
-                    hModule.Bugout.WriteFile(hModule.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
+                    NCGageHelperLib.Bugout.CreateException(ex);
+                    NCGageHelperLib.Bugout.WriteFile(NCGageHelperLib.DebugLevels.Exception, "Annoying exception was caught: {0}", ex.Message);
                 }
             }
             else
