@@ -1131,12 +1131,10 @@ M99
 
         #endregion
 
-        #region XP:198539
         protected void EnableHPPStatus(bool status)
         {
             this.ck_hpp.Visible = status;
             this.ck_auto.Visible = status;
         }
-        #endregion
     }
 }
