@@ -945,8 +945,7 @@ namespace NCGAGE_ConfigTool.BaseControl
         {
             get
             {
-                string name = cb_axisName.SelectedItem == null ? "" : cb_axisName.SelectedItem.ToString();
-                return name;
+                return cb_axisName.SelectedItem == null ? "" : cb_axisName.SelectedItem.ToString();
             }
 
             set
@@ -963,8 +962,7 @@ namespace NCGAGE_ConfigTool.BaseControl
         {
             get
             {
-                cboDataList value = cb_axisName.SelectedItem == null ? null : (cboDataList)cb_axisName.SelectedItem;
-                return value;
+                return cb_axisName.SelectedItem == null ? null : (cboDataList)cb_axisName.SelectedItem;
             }
 
             set

@@ -210,13 +210,11 @@ namespace NCGAGE_ConfigTool.LorvelioControl
         }
         protected override string GetEnableProbeString()
         {
-            string strOut = "CALL OO18\nM130(IGNORE*SPINDLE*ROTATING)\nRTS\n";
-            return strOut;
+            return "CALL OO18\nM130(IGNORE*SPINDLE*ROTATING)\nRTS\n";
         }
         protected override string GetDisableProbeString()
         {
-            string strOut = "CALL OO19\nRTS\n";
-            return strOut;
+            return "CALL OO19\nRTS\n";
         }
 
         protected override void SetCoordinateRotationMacro()

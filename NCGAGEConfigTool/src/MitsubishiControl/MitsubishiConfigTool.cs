@@ -181,8 +181,7 @@ namespace NCGAGE_ConfigTool.MitsubishiControl
 
         protected override bool CheckToolNumberAddr(string toolNumberAddr)
         {
-            bool isGoodAddress = true;
-            return isGoodAddress; 
+            return true;
         }
     }
 }
