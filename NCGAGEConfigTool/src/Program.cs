@@ -9,7 +9,7 @@ namespace NCGAGE_ConfigTool
 
     static class Program
     {
-        private const int WS_SHOWNORMAL = 1;
+        private const int SW_SHOWNORMAL = 1;
 
         [DllImport("User32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int cmdShow);
@@ -59,7 +59,7 @@ namespace NCGAGE_ConfigTool
         { 
             // SW_SHOWNORMAL restores a minimized window, which must happen before it can usefully
             // be brought to the foreground.
-            ShowWindowAsync(instance.MainWindowHandle, WS_SHOWNORMAL); 
+            ShowWindowAsync(instance.MainWindowHandle, SW_SHOWNORMAL); 
             SetForegroundWindow(instance.MainWindowHandle); 
         }
     }

@@ -89,10 +89,10 @@ namespace NCGAGE_ConfigTool
             GCHandle pinnedUtf8Array = GCHandle.Alloc(ByteArray, GCHandleType.Pinned);
             // Returns the Tcl completion code, not a length; the result text comes from
             // tclGetStringResult.
-            int resLenPins = TclAPI.Tcl_Eval(interp, ByteArray);
+            int resultCode = TclAPI.Tcl_Eval(interp, ByteArray);
             pinnedUtf8Array.Free();
 
-            return resLenPins;
+            return resultCode;
         }
     }
 
