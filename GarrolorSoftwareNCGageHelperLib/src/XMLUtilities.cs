@@ -560,8 +560,7 @@ namespace Garrolor.Software.NCGage.HelperLib
                 {
                     xmlAttr.Value = strValue;
                 
-                    XmlNamedNodeMap xmlNodeMap = xmlElem.Attributes;
-                    retNode = xmlNodeMap.SetNamedItem(xmlAttr);
+                    retNode = xmlElem.Attributes.SetNamedItem(xmlAttr);
                 }
             }
 

@@ -52,8 +52,7 @@ namespace Kinematics
         {
             AxisDef token = new AxisDef();
             this.Axis.CopyTo(ref token);
-            AxesItem cloned = new AxesItem(token, this.Value);
-            return cloned;
+            return new AxesItem(token, this.Value);
         }
     }
 

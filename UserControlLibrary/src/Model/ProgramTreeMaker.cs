@@ -35,8 +35,7 @@ namespace UserControlLibrary.Model
 
             // Root order is fixed: program node first, setup node second, then the command nodes
             // in program order.
-            var pro = CreateProgramNode();
-            rootNodes.Add(pro);
+            rootNodes.Add(CreateProgramNode());
 
             rootNodes.Add(_gm.CreateStepupNode());
 

@@ -328,8 +328,7 @@ namespace ReportControl
                 {
                     if (ss != null)
                     {
-                        var s = ss[i];
-                        g.DrawString(s, m_Font, m_brush, area.Left, area.Top + (i - num) * m_itemHeight);
+                        g.DrawString(ss[i], m_Font, m_brush, area.Left, area.Top + (i - num) * m_itemHeight);
                     }
                     else
                     {
@@ -416,8 +415,7 @@ namespace ReportControl
             int x = r.X;
             while (seg < rl.SegCount)
             {
-                string ss = rl.Segment(seg);
-                g.DrawString(ss, txtFont, txtBrush, x, r.Y);
+                g.DrawString(rl.Segment(seg), txtFont, txtBrush, x, r.Y);
                 x += (seg == 0) ? segw * 2 : segw;
                 seg++;
             }
@@ -475,8 +473,7 @@ namespace ReportControl
             // Leaves a tenth of the width blank on each side: 800 px gives 80 px margins and a 640
             // px text column.
             Padding p = new Padding(area.Width / 10, 0, area.Width / 10, 0);
-            Rectangle r = new Rectangle(area.Left + p.Left, area.Top + p.Top, area.Width - p.Horizontal, area.Height - p.Vertical);
-            return r;
+            return new Rectangle(area.Left + p.Left, area.Top + p.Top, area.Width - p.Horizontal, area.Height - p.Vertical);
         }
 
         private int ComputeFontHeight(Graphics g)

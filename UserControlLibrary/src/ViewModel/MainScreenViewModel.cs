@@ -698,8 +698,7 @@ namespace UserControlLibrary.ViewModel
                 if (nResult == (int)eResult.Yes)
                 {
                     MainViewVisibility = Visibility.Visible;
-                    MachineManager macMgr = Core.MachineManager;
-                    macMgr.WriteSentryToMonitor();
+                    Core.MachineManager.WriteSentryToMonitor();
                 }
                 else
                 {

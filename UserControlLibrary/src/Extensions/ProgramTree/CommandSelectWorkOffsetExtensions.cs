@@ -53,8 +53,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
             if (mgr.IsRotaryAxisEnabled(MachineAxesEnum.C))
             {
                 // The C row is labelled with the rotary table's display name, not "C".
-                MachineManager machine = Core.MachineManager;
-                groupNode.AddProperty(machine.GetRTDisplayName(), (wko.gAxes.C - settingShifts.C).ToString(ConvertType.Value2), IMGKeyResource.IMG_KEY_MEASURED_VALUE);
+                groupNode.AddProperty(Core.MachineManager.GetRTDisplayName(), (wko.gAxes.C - settingShifts.C).ToString(ConvertType.Value2), IMGKeyResource.IMG_KEY_MEASURED_VALUE);
             }
 
             return cmdNode;
