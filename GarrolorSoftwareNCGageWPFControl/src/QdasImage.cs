@@ -40,7 +40,7 @@ namespace Garrolor.Software.NCGage.WPFControls
         /// do nothing while it is negative.
         /// </summary>
         public static DependencyProperty VariableIndexProperty = DependencyProperty.Register("VariableIndex", typeof(int), typeof(QdasImage),
-            new FrameworkPropertyMetadata((int)-1, new PropertyChangedCallback(OnVariableIndexChanged)));
+            new FrameworkPropertyMetadata(-1, new PropertyChangedCallback(OnVariableIndexChanged)));
         public int VariableIndex
         {
             get { return (int)GetValue(VariableIndexProperty); }
@@ -52,7 +52,7 @@ namespace Garrolor.Software.NCGage.WPFControls
         /// VariableIndex.
         /// </summary>
         public static DependencyProperty VariableIndex1Property = DependencyProperty.Register("VariableIndex1", typeof(int), typeof(QdasImage),
-            new FrameworkPropertyMetadata((int)-1, new PropertyChangedCallback(OnVariableIndexChanged)));
+            new FrameworkPropertyMetadata(-1, new PropertyChangedCallback(OnVariableIndexChanged)));
         public int VariableIndex1
         {
             get { return (int)GetValue(VariableIndex1Property); }

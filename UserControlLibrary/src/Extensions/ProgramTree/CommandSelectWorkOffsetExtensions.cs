@@ -23,7 +23,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
         {
             CommandTreeNode cmdNode = new CommandTreeNode(cmd.DisplayName, cmd.GetImageKey());
 
-            WorkOffsets wko = (cmd as Command).WorkOffset;
+            WorkOffsets wko = cmd.WorkOffset;
             MachineAxes settingShifts = new MachineAxes();
             MachineManager mgr = Core.MachineManager;
             // Fills the shift from the machine manager; each shown value is the offset minus this

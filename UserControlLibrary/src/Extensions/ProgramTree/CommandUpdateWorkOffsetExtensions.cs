@@ -38,7 +38,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
             // least AxisMap.Count entries.
             for (int i = 0; i < cmd.AxisMap.Count; ++i)
             {
-                Command child = (cmd as ConstructCommand).Features[i];
+                Command child = cmd.Features[i];
                 MachineAxesEnum axisName = cmd.AxisMap[i];
 
                 // A null feature skips its axis entirely, so the node has no group for it.
