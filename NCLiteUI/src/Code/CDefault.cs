@@ -235,11 +235,13 @@ namespace NCLiteUI.Code
             m_MutexProtection.WaitOne();
 
             if ( m_frm != null ) {
-                // When called from a thread other than the form's own, the call is sent again on
-                // the UI thread; the mutex is not released on that path.
+                // When called from a thread other than the form's own, the mutex is released and
+                // the whole call is sent again on the UI thread, which takes the mutex itself.
                 if ( m_frm.InvokeRequired ) {
+                    m_MutexProtection.ReleaseMutex();
                     ShowFormCALLBACK d = new ShowFormCALLBACK(ShowForm);
                     m_frm.Invoke(d, parent);
+                    return;
                 } else {
                     if ( !m_frm.IsHandleCreated ) {
                         m_frm.Show();
