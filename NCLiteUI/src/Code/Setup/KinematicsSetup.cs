@@ -173,16 +173,15 @@ namespace NCLiteUI.Code.Setup
             MachineManager ms = Core.MachineManager;
             AxisDef[] defAxes = ms.DefinedAxes;
 
-            // This counts every enabled axis except NotAnAxis, including linear ones. LoadSetup
-            // skips linear axes, so an extra enabled linear axis shifts which axis receives the
-            // 4th or 5th values.
+            // Counts the enabled axes as LoadSetup does, skipping linear ones, so the 4th and 5th
+            // values go back to the axes they were read from.
             Int32 i, nRotCounter = 3;
             for (i = 3; i < defAxes.Length; i++)
             {
                 AxisDef defAxis = defAxes[i];
                 if (!defAxis.AxisEnabled)
                     continue;
-                if (defAxis.KinematicsType != AxisType.NotAnAxis)
+                if (defAxis.KinematicsType != AxisType.LINEAR && defAxis.KinematicsType != AxisType.NotAnAxis)
                 {
                     nRotCounter++;
 
