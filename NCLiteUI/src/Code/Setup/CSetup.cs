@@ -550,6 +550,14 @@ namespace NCLiteUI.Code.Setup
 
         private void SaveSettings()
         {
+            // Both paths are checked before either directory is created, so a bad statistics path
+            // leaves no new report directory behind. Nothing is assigned to the global manager
+            // when a check throws.
+            CheckDriveName(m_frm.ReportSavePath);
+            CheckDriveName(m_frm.StatSavePath);
+            CreateSavePath(m_frm.ReportSavePath);
+            CreateSavePath(m_frm.StatSavePath);
+
             m_globalManager.PreHit = m_frm.PreHit;
             m_globalManager.SearchDistance = m_frm.SearchDistance;
             m_globalManager.SnapValue = m_frm.SnapValue;
@@ -560,14 +568,6 @@ namespace NCLiteUI.Code.Setup
             m_globalManager.DecimalPlaces = m_frm.DecimalPlaces;
             m_globalManager.AutoSaveTypeStat = m_frm.StatSaveType;
             m_globalManager.StatFileFormat = m_frm.StatFileFormat;
-
-            // Both paths are checked before either directory is created, so a bad statistics path
-            // leaves no new report directory behind. The non-path values above are already
-            // assigned to the global manager when a check throws.
-            CheckDriveName(m_frm.ReportSavePath);
-            CheckDriveName(m_frm.StatSavePath);
-            CreateSavePath(m_frm.ReportSavePath);
-            CreateSavePath(m_frm.StatSavePath);
             // The paths are stored only after both have passed the checks and been created.
             m_globalManager.ReportPath = m_frm.ReportSavePath;
             m_globalManager.StatSavePath = m_frm.StatSavePath;
