@@ -189,11 +189,12 @@ namespace NCLiteUI.Code.Measure
 		private void m_command_hTriggerPointEventHandler(CommandArgs arg)
 		{
 			CommandFlat kCommand = m_command as CommandFlat;
-			// Unlike the key screen, only the start position is refreshed here; the width is left
-			// as it is.
+			// As on the key screen, only an acquired point refreshes position and width; every event
+			// still refreshes the UI below.
 			if (arg.Type == CommandArgsType.ACQUIRE_CURRENT_POINT && m_frm != null)
 			{
 				(m_frm as Forms.Measure.Features.Flat).StartMeasurePosition = kCommand.StartMeasurePosition;
+				(m_frm as Forms.Measure.Features.Flat).FeatureWidth = kCommand.Width;
 			}
 			TriggerUI();
 		}	
