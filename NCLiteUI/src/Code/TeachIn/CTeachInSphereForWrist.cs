@@ -35,17 +35,18 @@ namespace NCLiteUI.Code.TeachIn
         #region Virtual/Protected Function
 
             /// <summary>
-            /// The parent window is shown first. The form values and the counter name are handed
-            /// over while this feature still exists, and only then does it close and return.
+            /// The form values and the counter name are handed over while this feature still
+            /// exists; then it closes and returns, and the parent window is shown again only after
+            /// the return has restored the parent's learning command.
             /// </summary>
             protected override void AfterLearnCompleted()
             {
-                m_currentFeature.ShowWindow(true);
                 String SelectCounter = GlobalConstParameters.CounterName;
                 (m_currentFeature as NCLiteUI.Code.Calibration.CWristHeadCalibration).UpdateSphereTool(
                     (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_Center, (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_Vector, 
                     (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_Diameter, (m_frm as NCLiteUI.Forms.TeachInTransform.TeachInSphere).SphereTool_TableAngle, SelectCounter);
                 baseCode p = PressReturn();
+                m_currentFeature.ShowWindow(true);
                 OpenNewFormNotify(p);
             }
         #endregion
