@@ -32,6 +32,7 @@ namespace NCLiteUI.Code
         private Code.WorkOffset.CWorkOffsetMenu m_workoffsetMenu = null;
         private CErrorReport m_errReport = null;
         private Mutex m_MutexProtection = new Mutex();
+        private Kinematics.eSpindleType m_loadedSpindleType = Core.GlobalManager.SaveSpindleType;
 
         CFileManager m_fileManager = null;
         ReportManager m_reportManager = null;
@@ -151,10 +152,11 @@ namespace NCLiteUI.Code
         private void LoadProgramOnUI(CommonEventArgs args)
         {
             try {
-                // The value is read and compared with the same property straight away, so the
-                // counter is reset only if that property changes between the two reads.
+                // The counter is reset only when the loaded program uses another spindle than the
+                // one before it.
                 Kinematics.eSpindleType type = Core.GlobalManager.SaveSpindleType;
-                if ( type != Core.GlobalManager.SaveSpindleType ) {
+                if ( type != m_loadedSpindleType ) {
+                    m_loadedSpindleType = type;
                     m_frm.ResetCounter();
                 }
 
