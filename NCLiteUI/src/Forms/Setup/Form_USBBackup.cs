@@ -215,8 +215,7 @@ namespace NCLiteUI.Forms.Setup
         public bool IsCopying()
         {
             // The copy state is read from whether tableLayoutPanelCopy is enabled.
-            // EnableCopyButton only changes AutoCheck and enableControl, so this depends on what
-            // enableControl does to that panel.
+            // EnableCopyButton disables that panel with the other inputs while a copy runs.
             return !tableLayoutPanelCopy.Enabled;
         }
 
@@ -241,6 +240,7 @@ namespace NCLiteUI.Forms.Setup
             enableControl(tbDiskPath, isEnabled);
             enableControl(rbUS0, isEnabled);
             enableControl(rbUS1, isEnabled);
+            enableControl(tableLayoutPanelCopy, isEnabled);
         }
 
         /// <summary>
@@ -418,6 +418,7 @@ namespace NCLiteUI.Forms.Setup
             {
                 UpdateMachineStatusInfo(e.Message);
                 EnableCopyButton(true);
+                if (TriggerEvent != null) TriggerEvent();
 
                 Bugout.CreateException(e);
             }
