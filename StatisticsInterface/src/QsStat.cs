@@ -447,8 +447,12 @@ namespace Statistics.Interface
                     var container = new CompositionContainer(catlog);
                     container.ComposeParts(this);
 
+                    // A folder without the plug-in cannot connect on a retry either.
                     if (_remoteControl == null)
+                    {
+                        Status = ConnectionStatus.ConnectFailed;
                         return false;
+                    }
 
                     _remoteControl.OnDataAvailable += (s, e) => _autoResetEvent.Set();
                     _remoteControl.OnEvaluationDone += (s, e) => _autoResetEvent.Set();
