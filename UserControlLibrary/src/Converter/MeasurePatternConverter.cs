@@ -23,17 +23,15 @@ namespace UserControlLibrary.Converter
         public override object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             MeasureMethod measureMethod = (MeasureMethod)parameter;
-            // Unchecking Circle yields Circle and unchecking Grid yields Grid, so the fallback
-            // equals the parameter in both cases.
-            MeasureMethod defaultMethod = (measureMethod == MeasureMethod.Circle) ? MeasureMethod.Circle : MeasureMethod.Grid;
 
-            // A null value fails this cast before the null test below is reached.
+            // A null value fails this cast. An unchecked button leaves the source alone: the
+            // button checked in its place writes its own method.
             if ((bool)value)
             {                
                 return measureMethod;
             }
             else
-            return (value != null) ? defaultMethod : Binding.DoNothing;
+            return Binding.DoNothing;
         }
 
         #endregion

@@ -23,17 +23,15 @@ namespace UserControlLibrary.Converter
         public override object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             eSpindleType spindleType = (eSpindleType)parameter;
-            // Any parameter other than Straight falls back to Right when unchecked.
-            eSpindleType defaultType = (spindleType == eSpindleType.eSpindleTypeStraight) ? eSpindleType.eSpindleTypeStraight : eSpindleType.eSpindleTypeRight;
 
-            // As in MeasurePatternConverter, a null value throws here, so the Binding.DoNothing
-            // branch is never taken.
+            // As in MeasurePatternConverter, a null value throws here, and an unchecked button
+            // leaves the source to the button checked in its place.
             if ((bool)value)
             {
                 return spindleType;
             }
             else
-                return (value != null) ? defaultType : Binding.DoNothing;
+                return Binding.DoNothing;
         }
 
         #endregion
