@@ -79,12 +79,12 @@ namespace NCLiteCore.Commands.ConstructedFeature
                 Program program = ProgramsManager.GetCurrentProgram();
                 WorkOffsets workoffsets = program.ProgramWorkOffset;
 
-                // Without a rotary command, only the XYZ work offset is added, and it is added
-                // whatever isPoint says. For example, an offset of (10, 0, 5) moves (1, 2, 3) to
-                // (11, 2, 8). Only the first three entries of outPoint are written.
+                // Without a rotary command, only the XYZ work offset is added, and only to a point:
+                // a direction passes unchanged. For example, an offset of (10, 0, 5) moves the point
+                // (1, 2, 3) to (11, 2, 8). Only the first three entries of outPoint are written.
                 for (int inc = 0; inc < 3; inc++)
                 {
-                    outPoint[inc] = inPoint[inc] + workoffsets.gAxes.XYZ[inc];
+                    outPoint[inc] = inPoint[inc] + (isPoint ? workoffsets.gAxes.XYZ[inc] : 0.0);
                 }
             }
 
