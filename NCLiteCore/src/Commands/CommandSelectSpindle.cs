@@ -114,10 +114,6 @@ namespace NCLiteCore.Commands
 		/// <returns>Always true.</returns>
 		public override bool Compute(bool learning)
 		{
-            // Compute waits for the active work offset step to finish; until then it returns false
-            // and the status stays unchanged.
-            if(!m_activeWorkOffsetCompleted)
-                return false;
 			m_status = CommandStatus.LEARNED;
 			return true;
 		}
