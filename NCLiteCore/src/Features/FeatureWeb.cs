@@ -1,8 +1,8 @@
 namespace NCLiteCore.Features
 {
     /// <summary>
-    /// Web feature with a width and an angle; it reports itself as a ring geometry type, so code
-    /// switching on GeomType handles it as a ring.
+    /// Web feature with a width and an angle; it reports itself as a pocket geometry type, the
+    /// same two-sided shape seen from outside, so code switching on GeomType handles it as one.
     /// </summary>
     public class FeatureWeb : FeatureBase
     {
@@ -51,7 +51,7 @@ namespace NCLiteCore.Features
         {
             get
             {
-                return Utilities.GeometricFeatureType.GEOM_RING;
+                return Utilities.GeometricFeatureType.GEOM_POCKET;
             }
         }
         #endregion
