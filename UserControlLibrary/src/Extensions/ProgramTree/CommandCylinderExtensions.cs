@@ -14,8 +14,7 @@ namespace UserControlLibrary.Extensions.ProgramTree
         /// </summary>
         public static ProgramTreeNode ToTreeNode(this CommandCylinder cmd)
         {
-            // The root uses the center label and image rather than the command's own display name.
-            CommandTreeNode cmdNode = new CommandTreeNode(StringRes.PCD_MSG_CENTER, IMGKeyResource.IMG_KEY_CIRCLE_CENTER);
+            CommandTreeNode cmdNode = new CommandTreeNode(cmd.DisplayName, cmd.GetImageKey());
 
             //Center
             GroupTreeNode groupCenter = new GroupTreeNode(StringRes.PCD_MSG_CENTER, IMGKeyResource.IMG_KEY_CIRCLE_CENTER);
