@@ -145,9 +145,8 @@ namespace NCLiteUI.Code.Setup
                 chosenRotCenter.CopyTo(pivot, 0);
 
                 int theLocation = (int)m_frm.The4thAxis - 6;
-                // There is no lower-bound check here, so an axis ID below 6 gives a negative index
-                // and throws.
-                pivot[theLocation] = 0; // This slot must be ZERO! force to be ZERO!
+                if (theLocation >= 0)
+                    pivot[theLocation] = 0; // This slot must be ZERO! force to be ZERO!
 
                 m_frm.The4thPivotXYZ = pivot;
             }
@@ -160,7 +159,8 @@ namespace NCLiteUI.Code.Setup
                 chosenRotCenter.CopyTo(pivot, 0);
 
                 int theLocation = (int)m_frm.The5thAxis - 6;
-                pivot[theLocation] = 0; // This slot must be ZERO! force to be ZERO!
+                if (theLocation >= 0)
+                    pivot[theLocation] = 0; // This slot must be ZERO! force to be ZERO!
 
                 m_frm.The5thPivotXYZ = pivot;
             }
