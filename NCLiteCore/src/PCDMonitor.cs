@@ -265,10 +265,9 @@ namespace NCLiteCore
                         ret = true;
                         break;
                     case PCDRequest.WriteVariable:
-                        // The variable written is one higher than the number in the request,
-                        // unlike ReadVariable, which uses ss[3] as given; "WriteVariable a b 500
-                        // 1.5" writes 1.5 to #501.
-                        int variable = int.Parse(ss[3]) + 1;
+                        // ss[3] is the variable number, as for ReadVariable; "WriteVariable a b 500
+                        // 1.5" writes 1.5 to #500.
+                        int variable = int.Parse(ss[3]);
                         // double.Parse uses the current culture, so a comma-decimal locale changes
                         // how "1.5" is read; GetDoubleValue uses NCConvert instead.
                         double value = double.Parse(ss[4]);
