@@ -277,9 +277,11 @@ namespace NCLiteCore
                         break;
                     case PCDRequest.UpdateWorkoffset:
                         MachineAxes offset = new MachineAxes();
-                        // The read result is ignored; if it fails, the deltas below are added to
-                        // whatever offset holds after the call.
+                        // A failed read ends the request unwritten, so the deltas below are never
+                        // added to an offset that was not read.
                         ErrorCode res = machineManager.GetWorkOffsetAxes(ss[3], ref offset);
+                        if (res != ErrorCode.SUCCESS)
+                            break;
                         // Axis fields run backwards: X from ss[8], Y from ss[7], Z from ss[6].
                         // Each is added to the current offset, so "0.1" with X at 10 gives 10.1;
                         // "#" or blank keeps the axis.
@@ -301,11 +303,12 @@ namespace NCLiteCore
                             ToolOffsetDataFactory todataFac = new ToolOffsetDataFactory(NCGUtility.OEM, eToolTableType.Cutter, machineManager.GetToolOffsetMemoryType(), toolOffsetNumber.ToString(), Core.MachineManager.MachineDef.CtrlrType);
                             ToolOffsetData todata = todataFac.Create();
 
-                            // A failed read is only logged; the update goes on with the data as
-                            // created by the factory.
+                            // A failed read is logged and ends the request unwritten, so the wear
+                            // below is never added to data that was not read.
                             if (!machineManager.GetToolOffset(eToolTableType.Cutter, ref todata))
                             {
                                 Bugout.WriteFile(DebugLevels.NormalMsg, string.Format("[PC-DMIS NC] Execute the operation <GetToolOffset> failed toolOffsetNumber={0} DiameterWear={1} LengthWear={2}", toolOffsetNumber, ss[6], ss[7]));
+                                break;
                             }
 
                             if (!IsValueNoChange(ss[6]))
