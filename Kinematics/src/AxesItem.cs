@@ -46,7 +46,8 @@ namespace Kinematics
 
 
         /// <summary>
-        /// Deep-copies the axis through CopyTo, so the clone shares RotationIJK with the source.
+        /// Deep-copies the axis through CopyTo, so the clone shares RotationIJK and PivotOffset with
+        /// the source.
         /// </summary>
         public object Clone()
         {

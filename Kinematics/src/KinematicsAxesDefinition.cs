@@ -140,8 +140,8 @@ namespace Kinematics
             newKAxis.MaptoNCGAxisID = this.MaptoNCGAxisID;
             newKAxis.MacroAxis = this.MacroAxis;
             newKAxis.KinematicsType = this.KinematicsType;
-            // PivotXYZ is copied element-wise by its setter, while RotationIJK is shared by
-            // reference.
+            // PivotXYZ is copied element-wise by its setter, while RotationIJK and PivotOffset are
+            // shared by reference.
             newKAxis.PivotXYZ = this.PivotXYZ;
             newKAxis.RotationIJK = this.RotationIJK;
             newKAxis.PlusLimit = this.PlusLimit;
@@ -155,6 +155,9 @@ namespace Kinematics
             newKAxis.MacroUnlock = this.MacroUnlock;
             newKAxis.DIAx = this.DIAx;
             newKAxis.ControlAxisIndex = this.ControlAxisIndex;
+            newKAxis.CalibratedTime = this.CalibratedTime;
+            newKAxis.PivotType = this.PivotType;
+            newKAxis.PivotOffset = this.PivotOffset;
 
 
             // Type-specific fields are copied only for the matching type, so on other types the

@@ -36,7 +36,7 @@ namespace Utilities
 
         /// <summary>
         /// Copies the axis definition, the target and the safe point into data, creating it when
-        /// it is null; the copy shares no array with this one.
+        /// it is null; the copy shares only the axis's RotationIJK and PivotOffset arrays with this one.
         /// </summary>
         public void CopyTo(ref RotaryAxisData data)
         {

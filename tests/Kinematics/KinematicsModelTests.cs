@@ -1,3 +1,4 @@
+using System;
 using Kinematics;
 using Xunit;
 
@@ -111,6 +112,22 @@ namespace Tests
             MachineAxes back = new MachineAxes();
             Assert.True(model.ConvertCNCToZero(cnc, new MachineAxes(), false, ref back));
             AssertXYZ(0, 0, 1, back);
+        }
+
+        [Fact]
+        public void AxisHandedOutKeepsItsCalibration()
+        {
+            AxisDef wrist = Rotary(MachineAxesEnum.B, AxisType.wrist, new double[3], RotaryDirection.CounterClockwise);
+            wrist.CalibratedTime = new DateTime(2024, 5, 6, 7, 8, 9);
+            wrist.PivotType = ePivotType.WristZero;
+            wrist.PivotOffset = new double[] { 1, 2, 3 };
+            KinematicsModel model = Model(MachineAxesEnum.B, wrist);
+
+            AxisDef copy;
+            Assert.True(model.GetKinematicAxisby(MachineAxesEnum.B, out copy));
+            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), copy.CalibratedTime);
+            Assert.Equal(ePivotType.WristZero, copy.PivotType);
+            Assert.Equal(new double[] { 1, 2, 3 }, copy.PivotOffset);
         }
     }
 }
