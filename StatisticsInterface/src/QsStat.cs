@@ -114,7 +114,9 @@ namespace Statistics.Interface
                 if (!IsQsStatInstalled())
                     return false;
 
-                return TryConnectQsStat(dllFolder);
+                // A retry made in TryConnectQsStat's finally can connect after its result was
+                // fixed as false, so the status it ends with decides.
+                return TryConnectQsStat(dllFolder) || _status == ConnectionStatus.Connected;
             }
             catch (Exception ex)
             {
@@ -429,7 +431,7 @@ namespace Statistics.Interface
         /// <summary>
         /// Try to connect QS-Stat
         /// </summary>
-        /// <returns>whether connect is successful</returns>
+        /// <returns>whether this attempt connected; a retry made in finally shows only in Status</returns>
         private bool TryConnectQsStat(string dllFolder, int currentTry = 0)
         {
             try
