@@ -2968,8 +2968,8 @@ namespace NCLiteCore.Commands
         }
 
         /// <summary>
-        /// The Z axis is the probe direction taken to machine coordinates. Y follows the wrist axis
-        /// index, which assumes A, B and C are consecutive in the enum, and starts from (0,1,0).
+        /// The Z axis is the probe direction taken to machine coordinates. Y is the unit vector of
+        /// the wrist axis, found by its index, which assumes A, B and C are consecutive in the enum.
         /// Without a wrist, Y is the face's minor axis. X completes the frame, and the origin is
         /// the machine origin.
         /// </summary>
@@ -2977,7 +2977,7 @@ namespace NCLiteCore.Commands
         {
             double[] origin = new double[3];
             double[] xAxis = new double[3];
-            double[] yAxis = new double[] { 0, 1, 0 };
+            double[] yAxis = new double[3];
             double[] zAxis = new double[3];
             zAxis = GetProbeVectorInPartCoordinates();
             NCMath.normalize(3, ref zAxis);
