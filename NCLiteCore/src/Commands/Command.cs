@@ -3366,7 +3366,7 @@ namespace NCLiteCore.Commands
                     GetElementNode(xmlDoc, reportElement, ExpressionType.RUNOUT_TYPE, ref evaluation);
                     m_report.ReportAxis.ReportRunoutCenterline = evaluation.m_isReported;
                 }
-                if (m_commandType == CommandType.CYLINDER || m_commandType == CommandType.CONSTRUCT_CYLINDER)
+                if (m_categoryType == CommandType.CYLINDER || m_commandType == CommandType.CONSTRUCT_CYLINDER)
                 {
                     evaluation = m_report.getCylindricity();
                     GetElementNode(xmlDoc, reportElement, ExpressionType.CYLINDRICITY_TYPE, ref evaluation);
