@@ -3784,7 +3784,7 @@ namespace NCLiteCore.Commands
                     {
                         refAxis = new double[] { 1, 0, 0 };
                         isOtherParallel = NCMath.IsParallel(3, refAxis, normalizedNormal);
-                        NCMath.RotateVector2D(2, zeroNormal.XYZ, direction * otherAngle, ref rotatedNormal);
+                        NCMath.RotateVector2D(0, zeroNormal.XYZ, direction * otherAngle, ref rotatedNormal);
                     }
                     refAxis = new double[] { 0, 1, 0 };
                     isDominantParallel = NCMath.IsParallel(3, refAxis, rotatedNormal);
