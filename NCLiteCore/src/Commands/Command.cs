@@ -667,10 +667,10 @@ namespace NCLiteCore.Commands
             if (m_useFeatureForAxisMeasurement)
             {
                 Program p=ProgramsManager.GetCurrentProgram();
-                // GetCommand is not checked for null here, unlike the construction and report
-                // point getters.
+                // A reference no longer in the program leaves the position as it is, as in the
+                // construction and report point getters.
                 Command refCmd = p.GetCommand(m_dependentFeature);
-                if (refCmd.IsExecuted)
+                if (refCmd != null && refCmd.IsExecuted)
                 {
                     NCMath.PlaneLineIntersection(projectedDir, m_actual.Position, refCmd.ActualNormal, refCmd.ActualMeasurePoint, ref point);
                     m_actual.Position = point;
