@@ -370,13 +370,12 @@ namespace NCLiteCore.Commands.ConstructedFeature
         /// The command has already been created.</param>
         public override void CopyTo(ref Command featCmd)
         {
-            if (featCmd != null && featCmd is CommandDistance)
+            if (featCmd != null && featCmd is CommandG68)
             {
-                CommandDistance cmdDistance = featCmd as CommandDistance;
-                cmdDistance.ClearFeatures();
-                cmdDistance.AddFeature(FirstCommand.DisplayName);
-                cmdDistance.AddFeature(SecondCommand.DisplayName);
-                cmdDistance.CloneReport(m_report);
+                CommandG68 cmdG68 = featCmd as CommandG68;
+                cmdG68.ClearFeatures();
+                cmdG68.AddTargetFeatures(MajorCommand != null ? MajorCommand.DisplayName : string.Empty, MinorCommand != null ? MinorCommand.DisplayName : string.Empty, RotateCommand != null ? RotateCommand.DisplayName : string.Empty);
+                cmdG68.CloneReport(m_report);
                 base.CopyTo(ref featCmd);
             }
         }
