@@ -31,7 +31,7 @@ namespace NCLiteCore.Commands
         /// Target angles per axis; Load keeps wrist axes ahead of rotary axes, and
         /// BuildExecutionQueue queues moves in this order.
         /// </summary>
-        List<RotaryAxisData> m_MoveRotAxesList = null;
+        List<RotaryAxisData> m_MoveRotAxesList = new List<RotaryAxisData>();
 
         private Kinematics.PrimaryDirectionType m_primaryDirectionType;
         public Kinematics.PrimaryDirectionType PrimaryDirection
