@@ -721,6 +721,8 @@ namespace NCLiteCore.Commands
             CloneCommand(cmd);
 
             cmd.NominalMeasurePoint = this.NominalMeasurePoint;
+            cmd.StrokeEndPosition = this.StrokeEndPosition;
+            cmd.PrimaryDirection = this.PrimaryDirection;
 
             if (m_MoveRotAxesList != null && m_MoveRotAxesList.Count > 0)
                 cmd.UpdateAxesList(m_MoveRotAxesList);
