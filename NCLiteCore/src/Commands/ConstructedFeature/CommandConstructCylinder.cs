@@ -262,10 +262,16 @@ namespace NCLiteCore.Commands.ConstructedFeature
                         if (com.HitPoints != null)
                             this.m_pointBuffer.AddPoint(com.HitPoints);
                     }
-                    // With fewer than six hits, true is returned before TriggerUI and report
-                    // building, so the actual values remain cleared.
+                    // With fewer than six hits the actual axis is kept, but diameter and form
+                    // are not computed.
                     if (this.m_pointBuffer.NumberPoints < 6)
+                    {
+                        this.m_actual.Position = origin;
+                        Convert3DVectorToAngles(vAxis, ref m_actualVectorAngles);
+                        this.TriggerUI();
+                        base.BuildReportParameters();
                         return true; // too few points, giving up
+                    }
 
                     this.m_pointBuffer.getPoints(false, out pnts);
 
